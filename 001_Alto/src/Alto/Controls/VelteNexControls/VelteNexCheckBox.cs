@@ -1,0 +1,13 @@
+namespace Alto.Controls.VelteNexControls
+{
+    using VelteNex.Data;
+    using VelteNex.Data.Parameter;
+
+    /// <summary>
+    /// A checkbox that carries the name of the effect parameter it controls.
+    /// </summary>
+    public class VelteNexCheckBox : AltoCheckBox
+    {
+        public string ParameterName { get; set; }
+    }
+}
