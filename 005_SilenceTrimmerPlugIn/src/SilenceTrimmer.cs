@@ -36,7 +36,7 @@ namespace SilenceTrimmerPlugIn
 		#region  Editable Properties
 
 		[AltoPlugIns.PlugInStringParameter("Source Folder", "Path of a folder", "Input", 0, "",
-		  AltoPlugIns.StringType.Folder)]
+		  AltoPlugIns.StringType.FolderPath, null, null)]
 		public string InputFolder
 		{
 			get { return m_inputFolder; }
@@ -48,7 +48,7 @@ namespace SilenceTrimmerPlugIn
 		/// threshold".
 		/// </summary>
 		[AltoPlugIns.PlugInNumberParameter("Silence Threshold", "The level under which the signal is considered silent.", "Parameters", 1,
-		  "dB", -20, -96, 0)]
+		  "dB", -20, -96, 0, false, null, null)]
 		public float SilenceThreshold
 		{
 			get { return m_silenceThreshold; }
@@ -56,7 +56,7 @@ namespace SilenceTrimmerPlugIn
 		}
 		
 		[AltoPlugIns.PlugInEnumParameter("Output Mode", "Mode of output of the new files", "Output", 0, "", 0,
-		  new string[]{ "Output Folder", "Add Suffix" })]
+		  new string[]{ "Output Folder", "Add Suffix" }, null, null)]
 		public OutputMode Mode
 		{
 			get { return m_outputMode; }
@@ -64,7 +64,7 @@ namespace SilenceTrimmerPlugIn
 		}
 
 		[AltoPlugIns.PlugInStringParameter("Destination Folder", "Path of a folder", "Output", 2, "",
-		  AltoPlugIns.StringType.Folder)]
+		  AltoPlugIns.StringType.FolderPath, null, null)]
 		public string OutputFolder
 		{
 			get { return m_outputFolder; }
@@ -72,7 +72,7 @@ namespace SilenceTrimmerPlugIn
 		}
 
 		[AltoPlugIns.PlugInStringParameter("File Suffix", "Text to add at the end of the file name.", "Output", 5, "_fixed",
-		  AltoPlugIns.StringType.Normal)]
+		  AltoPlugIns.StringType.String, null, null)]
 		public string Suffix
 		{
 			get { return m_suffix;}

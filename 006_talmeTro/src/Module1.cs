@@ -33,104 +33,58 @@ internal static partial class Module1 {
     [System.Security.SuppressUnmanagedCodeSecurity]
     [System.Security.SecurityCritical]
     public static extern unsafe void* EncodePointer(void* _Ptr);
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* memmove(void* p0, void* p1, ulong p2);
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    internal static unsafe void* memmove(void* p0, void* p1, ulong p2) { System.Buffer.MemoryCopy(p1, p0, p2, p2); return p0; }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void ekt(sbyte* p0);
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    internal static unsafe void ekt(sbyte* p0) { throw new System.ArgumentException(new string(p0)); }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern void eku();
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    internal static void eku() { throw new System.OutOfMemoryException(); }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern void _invalid_parameter_noinfo_noreturn();
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    internal static void _invalid_parameter_noinfo_noreturn() { throw new System.ArgumentException(); }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    internal static unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1) { throw new System.Runtime.InteropServices.SEHException(); }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    internal static unsafe void __CxxUnregisterExceptionObject(void* p0, int p1) { }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern int __CxxQueryExceptionSize();
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    internal static int __CxxQueryExceptionSize() { return 0; }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int __CxxDetectRethrow(void* p0);
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    internal static unsafe int __CxxDetectRethrow(void* p0) { return 0; }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    internal static unsafe int __CxxRegisterExceptionObject(void* p0, void* p1) { return 0; }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    internal static unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3) { return 0; }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void delete(void* p0, ulong p1);
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    internal static unsafe void delete(void* p0, ulong p1) { System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)p0); }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* @new(ulong p0);
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    internal static unsafe void* @new(ulong p0) { var p = (byte*)System.Runtime.InteropServices.Marshal.AllocHGlobal((System.IntPtr)(long)p0); for (ulong i = 0; i < p0; i++) p[i] = 0; return p; }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void ekv(void* p0, ulong p1);
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    internal static unsafe void ekv(void* p0, ulong p1) { System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)p0); }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void ekw(sbyte* p0);
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    internal static unsafe void ekw(sbyte* p0) { throw new System.ArgumentOutOfRangeException(new string(p0)); }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void __ExceptionPtrDestroy(void* p0);
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    internal static unsafe void __ExceptionPtrDestroy(void* p0) { *(void**)p0 = null; }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void delete(void* p0);
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    internal static unsafe void delete(void* p0) { System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)p0); }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void __std_exception_copy(__std_exception_data* p0, __std_exception_data* p1);
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    internal static unsafe void __std_exception_copy(__std_exception_data* p0, __std_exception_data* p1) { *p1 = *p0; }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void __ExceptionPtrCopy(void* p0, void* p1);
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    internal static unsafe void __ExceptionPtrCopy(void* p0, void* p1) { *(void**)p0 = *(void**)p1; }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void __std_exception_destroy(__std_exception_data* p0);
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    internal static unsafe void __std_exception_destroy(__std_exception_data* p0) { *p0 = default(__std_exception_data); }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* _getFiberPtrId();
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    internal static unsafe void* _getFiberPtrId() { return (void*)System.Threading.Thread.CurrentThread.ManagedThreadId; }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern void _cexit();
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    internal static void _cexit() { }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern void Sleep(uint p0);
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    internal static void Sleep(uint p0) { System.Threading.Thread.Sleep((int)p0); }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern void abort();
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    internal static void abort() { System.Environment.FailFast(null); }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern void __security_init_cookie();
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    internal static void __security_init_cookie() { }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    internal static unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0) { return 0; }
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern void terminate();
+    internal static void terminate() { System.Environment.FailFast(null); }
     internal static unsafe void cgt(cylerelFeatureExtraction.AdaptiveThreshold* t) {
         var v = *(cylerelFeatureExtraction.AdaptiveThreshold.Impl**)t;
         if (v != null) {

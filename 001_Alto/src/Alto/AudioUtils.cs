@@ -6,8 +6,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using cylerel.Io;
-using UncompressedBitDepth = cylerel.Io.UncompressedBitDepth;
+using tsugi.Io;
+using UncompressedBitDepth = tsugi.Io.UncompressedBitDepth;
 using VelteNex.Data;
 
 namespace Alto
@@ -121,19 +121,19 @@ namespace Alto
                 // because of ToLower.
                 if (extension == ".wav")
                 {
-                    info = new cylerel.Io.AudioFileInfo(AudioFormat.Wave);
+                    info = new tsugi.Io.AudioFileInfo(AudioFormat.Wave);
                     info.SampleRate = (float)audioFile.SampleRate;
                     info.NumChannels = audioFile.Channels;
                 }
                 else if (extension == ".aif" || extension == ".aiff")
                 {
-                    info = new cylerel.Io.AudioFileInfo(AudioFormat.Aiff);
+                    info = new tsugi.Io.AudioFileInfo(AudioFormat.Aiff);
                     info.SampleRate = (float)audioFile.SampleRate;
                     info.NumChannels = audioFile.Channels;
                 }
                 else if (extension == ".mp3")
                 {
-                    info = new cylerel.Io.AudioFileInfo(AudioFormat.Mp3);
+                    info = new tsugi.Io.AudioFileInfo(AudioFormat.Mp3);
                     info.SampleRate = (float)audioFile.SampleRate;
                     info.NumChannels = audioFile.Channels;
                     // A BitRate of 0 means no rate was requested, so defaults are chosen.
@@ -148,7 +148,7 @@ namespace Alto
                 }
                 else if (extension == ".ogg")
                 {
-                    info = new cylerel.Io.AudioFileInfo(AudioFormat.Ogg);
+                    info = new tsugi.Io.AudioFileInfo(AudioFormat.Ogg);
                     info.SampleRate = (float)audioFile.SampleRate;
                     info.NumChannels = audioFile.Channels;
                     // With no requested rate, the Ogg lower and upper rates come from this
@@ -214,13 +214,13 @@ namespace Alto
                 }
                 else if (extension == ".flac")
                 {
-                    info = new cylerel.Io.AudioFileInfo(AudioFormat.Flac);
+                    info = new tsugi.Io.AudioFileInfo(AudioFormat.Flac);
                     info.SampleRate = (float)audioFile.SampleRate;
                     info.NumChannels = audioFile.Channels;
                 }
                 else if (extension == ".raw")
                 {
-                    info = new cylerel.Io.AudioFileInfo(AudioFormat.Raw);
+                    info = new tsugi.Io.AudioFileInfo(AudioFormat.Raw);
                     info.SampleRate = (float)audioFile.SampleRate;
                     info.NumChannels = audioFile.Channels;
                 }
@@ -243,7 +243,7 @@ namespace Alto
                 }
 
                 // Convert float[] data to byte[] and write it
-                audioWriter.Write(audioFile.Data, audioFile.Frames, new cylerel.Io.Progress((uint readProgress, string taskDescriptor) => { return (progress != null) ? progress(readProgress, taskDescriptor) : false; }), out wasCancelled);
+                audioWriter.Write(audioFile.Data, audioFile.Frames, new tsugi.Io.Progress((uint readProgress, string taskDescriptor) => { return (progress != null) ? progress(readProgress, taskDescriptor) : false; }), out wasCancelled);
                 
             }
             catch (Exception e)
@@ -369,41 +369,41 @@ namespace Alto
         /// </summary>
         /// <param name="bitDepth"></param>
         /// <returns>The corresponding AudioIO's BitDepth.</returns>
-        public static cylerel.Io.UncompressedBitDepth AltoBitDepthToAudioIoBitDepth(BitDepthType bitDepth)
+        public static tsugi.Io.UncompressedBitDepth AltoBitDepthToAudioIoBitDepth(BitDepthType bitDepth)
         {
             // Bit depths that are not listed fall back to Signed16.
-            cylerel.Io.UncompressedBitDepth newBitDepth = cylerel.Io.UncompressedBitDepth.Signed16;
+            tsugi.Io.UncompressedBitDepth newBitDepth = tsugi.Io.UncompressedBitDepth.Signed16;
 
             switch (bitDepth)
             {
                 case BitDepthType.Unsigned8:
                     {
-                        newBitDepth = cylerel.Io.UncompressedBitDepth.Unsigned8;
+                        newBitDepth = tsugi.Io.UncompressedBitDepth.Unsigned8;
                         break;
                     }
                 case BitDepthType.Signed16:
                     {
-                        newBitDepth = cylerel.Io.UncompressedBitDepth.Signed16;
+                        newBitDepth = tsugi.Io.UncompressedBitDepth.Signed16;
                         break;
                     }
                 case BitDepthType.Signed24:
                     {
-                        newBitDepth = cylerel.Io.UncompressedBitDepth.Signed24;
+                        newBitDepth = tsugi.Io.UncompressedBitDepth.Signed24;
                         break;
                     }
                 case BitDepthType.Signed32:
                     {
-                        newBitDepth = cylerel.Io.UncompressedBitDepth.Signed32;
+                        newBitDepth = tsugi.Io.UncompressedBitDepth.Signed32;
                         break;
                     }
                 case BitDepthType.Float:
                     {
-                        newBitDepth = cylerel.Io.UncompressedBitDepth.Float;
+                        newBitDepth = tsugi.Io.UncompressedBitDepth.Float;
                         break;
                     }
                 case BitDepthType.Double:
                     {
-                        newBitDepth = cylerel.Io.UncompressedBitDepth.Double;
+                        newBitDepth = tsugi.Io.UncompressedBitDepth.Double;
                         break;
                     }
                 default:
@@ -548,21 +548,21 @@ namespace Alto
         /// </summary>
         /// <param name="format"></param>
         /// <returns></returns>
-        public static string AudioFormatToString(cylerel.Io.AudioFormat format)
+        public static string AudioFormatToString(tsugi.Io.AudioFormat format)
         {
             switch (format)
             {
-                case cylerel.Io.AudioFormat.Wave:
+                case tsugi.Io.AudioFormat.Wave:
                     return "WAVE";
-                case cylerel.Io.AudioFormat.Aiff:
+                case tsugi.Io.AudioFormat.Aiff:
                     return "AIFF";
-                case cylerel.Io.AudioFormat.Flac:
+                case tsugi.Io.AudioFormat.Flac:
                     return "FLAC";
-                case cylerel.Io.AudioFormat.Mp3:
+                case tsugi.Io.AudioFormat.Mp3:
                     return "MP3";
-                case cylerel.Io.AudioFormat.Ogg:
+                case tsugi.Io.AudioFormat.Ogg:
                     return "OGG";
-                case cylerel.Io.AudioFormat.Raw:
+                case tsugi.Io.AudioFormat.Raw:
                     return "RAW";
                 default:
                     return "UNKNOWN";

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Alto.Utils.SpeechUtils;
-using Alto.Utils.SpeechSynthesizerUtils;
+using static Alto.Utils.SpeechUtils;
+using static Alto.Utils.SpeechSynthesizerUtils;
 
 namespace Alto
 {

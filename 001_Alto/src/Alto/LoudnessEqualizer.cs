@@ -4,7 +4,6 @@ using System.IO;
 using System.Threading;
 using tsugi;
 using tsugi.DSP;
-using tsugi.DSP.DynamicsProcessing;
 using Alto.DSP;
 using System.Linq;
 using System.Diagnostics;

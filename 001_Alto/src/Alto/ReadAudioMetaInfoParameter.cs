@@ -2,6 +2,11 @@ using System.Collections.Generic;
 
 namespace Alto
 {
+    /// <summary>
+    /// Called by ReadAudioMetaInfoWorker once it has read the headers, stopped or failed.
+    /// </summary>
+    public delegate void ReadAudioMetaInfoCompletedEventHandler();
+
     public class ReadAudioMetaInfoParameter
     {
         /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace Alto
+namespace Alto.Controls.BatchRenamer
 {
     /// <summary>
     /// Image-based remove button that swaps among normal, hot and selected images by pointer state.

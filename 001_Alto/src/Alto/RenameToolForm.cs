@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Alto.Data;
 
-using tsugiSrc;
+using tsugi.DSP;
 using Alto.Controls;
 using Alto.Controls.BatchRenamer;
 using System.Security;

@@ -11,7 +11,7 @@ using System.IO;
 using Alto.Controls.BatchRenamer;
 using System.Diagnostics;
 using Alto.Data;
-using tsugiSrc;
+using tsugi.DSP;
 
 
 namespace Alto

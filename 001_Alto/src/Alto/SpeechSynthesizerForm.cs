@@ -1,9 +1,9 @@
 using Alto.Controls;
-using Alto.Controls.AltoListBox;
 using Alto.Controls.BatchRenamer;
 using Alto.Controls.SpeechSynthesizer;
 using Alto.Utils;
 using Alto.Data;
+using Valdezo;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

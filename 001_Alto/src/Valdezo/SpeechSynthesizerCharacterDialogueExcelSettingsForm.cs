@@ -6,7 +6,11 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Valdezo.Controls;
-using Valdezo.Properties;
+using Alto;
+using Alto.Properties;
+using ValdezoButton = Alto.Controls.AltoButton;
+using ValdezoCheckBox = Alto.Controls.AltoCheckBox;
+using ValdezoComboBox2 = Alto.Controls.AltoComboBox2;
 
 namespace Valdezo
 {
@@ -198,8 +202,8 @@ namespace Valdezo
 
             if (comboBoxes.Exists(cmb => cmb.SelectedText == sourceComboBox.SelectedText))
             {
-                ValdezoMessageBox.Show("The same column has been selected for more than one type of data.", this,
-                    ValdezoMessageBox.ValdezoMessageBoxButtons.OK, ValdezoMessageBox.ValdezoMessageBoxIcon.Message);
+                AltoMessageBox.Show("The same column has been selected for more than one type of data.", this,
+                    AltoMessageBox.AltoMessageBoxButtons.OK, AltoMessageBox.AltoMessageBoxIcon.Message);
 
                 // The fallback is this box's items minus the other box's selection. When "None" is
                 // present, two or fewer candidates fall back to "None"; otherwise the first column

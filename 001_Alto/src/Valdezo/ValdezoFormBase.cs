@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Security.Permissions;
 
 using Valdezo.Controls;
-using Valdezo.Properties;
+using Alto.Properties;
 
 namespace Valdezo
 {
@@ -13,7 +13,7 @@ namespace Valdezo
     /// <remarks>
     /// This is very tightly coupled with Valdezo
     /// </remarks>
-    public partial class ValdezoFormBase : Form
+    public partial class ValdezoFormBase : Alto.AltoFormBase
     {
         #region Fields (2)
 

@@ -105,8 +105,8 @@ namespace VelteNex
             m_modulators = new Dictionary<string, Modulator>();
             // These keys are the names LoadPreset looks up and GetModulationValues indexes, so
             // renaming one breaks both preset loading and modulation routing.
-            m_modulators.Add("LFO 1", new LFO());
-            m_modulators.Add("LFO 2", new LFO());
+            m_modulators.Add("LFO 1", new Data.LFO());
+            m_modulators.Add("LFO 2", new Data.LFO());
             m_modulators.Add("Envelope 1", new Envelope ());
             m_modulators.Add("Envelope 2", new Envelope ());
             m_modulators.Add("Amplitude", new Curve ());

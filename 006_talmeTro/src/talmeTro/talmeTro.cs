@@ -494,7 +494,7 @@ public class EventDetector : IDisposable
 }
 }
 namespace talmeTro {
-public class AmplitudeAnalysisSetting : IDisposable
+public partial class AmplitudeAnalysisSetting : IDisposable
 {
   /// <summary>
   /// Nothing in this class assigns m_impl, so callers set it before touching WinSize, which
@@ -538,7 +538,7 @@ public class AmplitudeAnalysisSetting : IDisposable
 }
 }
 namespace talmeTro {
-public class NoisinessAnalysisSetting : IDisposable
+public partial class NoisinessAnalysisSetting : IDisposable
 {
   /// <summary>
   /// m_impl must be assigned by the caller before WinSize is used.
@@ -578,7 +578,7 @@ public class NoisinessAnalysisSetting : IDisposable
 }
 }
 namespace talmeTro {
-public class PitchAnalysisSetting : IDisposable
+public partial class PitchAnalysisSetting : IDisposable
 {
   /// <summary>
   /// m_impl must be assigned by the caller before WinSize is used.

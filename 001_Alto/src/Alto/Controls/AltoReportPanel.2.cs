@@ -4,7 +4,7 @@ using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using tsugiSrc;
+using tsugi.DSP;
 using Alto.Module;
 using Alto.Delegates;
 using Alto.Controls.AnalysisReport;

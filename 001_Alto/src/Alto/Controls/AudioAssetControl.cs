@@ -7,7 +7,7 @@ using System.Data;
 using Alto.Controls;
 using Alto.DSP;
 using Alto.Data;
-using interop.tsugiIo.AudioFile;
+using tsugi.Io;
 
 #pragma warning disable 1591
 

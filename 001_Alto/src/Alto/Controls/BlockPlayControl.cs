@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using AltoMessageBox;
+using static Alto.AltoMessageBox;
 using Alto.Data;
 using IO = System.IO;
 using System.Collections.Generic;

@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using Alto.Data;
 using Alto.Properties;
 using Microsoft.VisualBasic;
-using IXRETRO.System;
-using IXRETRO.System.TsugiStandardIo;
 
 namespace Alto.Controls
 {
@@ -553,7 +551,7 @@ namespace Alto.Controls
                 if (stepPanel != null && stepPanel.Index == m_interactiveDialoguePlaybackStempIndex)
                 {
                     // 現在のステップを探したときに
-                    if (type == Playback.OffsetType.Start || type == Playback.OffsetType.MissingStart)
+                    if (type == Playback.OffsetType.SampleStart || type == Playback.OffsetType.MissingStart)
                     {
                         //オフセットの開始ポイントだったら
                         stepPanel.SetPlaybackWaveform(m_interactiveDialoguePlaybackFileNameList[(int)m_interactiveDialoguePlaybackStempIndex]);

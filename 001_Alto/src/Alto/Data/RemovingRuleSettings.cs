@@ -86,7 +86,7 @@ namespace Alto.Data
         public string TargetText { get { return m_removingTargetText; } set { m_removingTargetText = value; } }
 
 
-        private BatchRenameWorker.RemovePositions m_removingTextPosition = BatchRenameWorker.RemovePositions.First;
+        private BatchRenameWorker.RemovePositions m_removingTextPosition = BatchRenameWorker.RemovePositions.FirstOne;
         public BatchRenameWorker.RemovePositions Position { get { return m_removingTextPosition; } set { m_removingTextPosition = value; } }
 
         public RemovingTextDetail()

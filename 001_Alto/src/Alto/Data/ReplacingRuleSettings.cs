@@ -11,7 +11,7 @@ namespace Alto.Data
     [Serializable]
     public class ReplacingRuleSettings : RenamingRuleSettingsBase
     {
-        private BatchRenameWorker.RemovePositions m_replacingMode = BatchRenameWorker.RemovePositions.First;
+        private BatchRenameWorker.RemovePositions m_replacingMode = BatchRenameWorker.RemovePositions.FirstOne;
         public BatchRenameWorker.RemovePositions Replacing { get { return m_replacingMode; } set { m_replacingMode = value; } }
 
 

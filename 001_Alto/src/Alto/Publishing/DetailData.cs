@@ -363,7 +363,7 @@ namespace Alto.Publishing
                 m_bBadDuration = true;
                 m_refDuration = refFileReport.Duration;
                 m_locDuration = locFileReport.Duration;
-                if (timingSettings.DurationMode == TimingMode.Absolute)
+                if (timingSettings.DurationMode == AnalysisSettings.VariationMode.Absolute)
                 {
                     m_durationVariation = StringUtils.SecondsToString(locFileReport.DurationAbsDiff);
                 }
@@ -377,7 +377,7 @@ namespace Alto.Publishing
                 m_bBadPaddingIn = true;
                 m_refPaddingIn = refFileReport.PaddingIn;
                 m_locPaddingIn = locFileReport.PaddingIn;
-                if (timingSettings.PaddingInMode == TimingMode.Absolute)
+                if (timingSettings.PaddingInMode == AnalysisSettings.VariationMode.Absolute)
                 {
                     m_paddingInVariation = StringUtils.SecondsToString(locFileReport.PaddingInAbsDiff);
                 }
@@ -391,7 +391,7 @@ namespace Alto.Publishing
                 m_bBadPaddingOut = true;
                 m_refPaddingOut = refFileReport.PaddingOut;
                 m_locPaddingOut = locFileReport.PaddingOut;
-                if (timingSettings.PaddingOutMode == TimingMode.Absolute)
+                if (timingSettings.PaddingOutMode == AnalysisSettings.VariationMode.Absolute)
                 {
                     m_paddingOutVariation = StringUtils.SecondsToString(locFileReport.PaddingOutAbsDiff);
                 }

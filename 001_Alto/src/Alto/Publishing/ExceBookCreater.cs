@@ -1,7 +1,6 @@
 namespace Alto.Publishing
 {
     using Alto.Data;
-    using Alto.Data.AnalysisSettings;
     using Microsoft.Office.Core;
     using Microsoft.Office.Interop.Excel;
     using System;

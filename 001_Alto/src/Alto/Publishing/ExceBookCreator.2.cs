@@ -6,13 +6,11 @@ using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
 
-using PdfSharp.Drawing;
 
 using Microsoft.Office.Interop.Excel;
 
 using Alto.Data;
-using PdfSharp.Pdf;
-using Alto.Data.AnalysisSettings;
+using static Alto.Data.AnalysisSettings;
 
 #endregion
 

@@ -10,11 +10,7 @@ using Microsoft.Office.Core;
 using Alto.Controls;
 using System.Drawing.Drawing2D;
 using Alto.Data;
-using Alto.Plugins;
-using PdfSharp.Pdf;
-using PdfSharp.Drawing;
 using Microsoft.Win32;
-using Alto.ContainerWindows;
 using System.Reflection;
 using System.Globalization;
 

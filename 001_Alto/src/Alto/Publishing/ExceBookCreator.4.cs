@@ -8,7 +8,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using Graphics = System.Drawing.Graphics;
 using Image = System.Drawing.Image;
-using XlFileFormat = Microsoft.Office.Interop.Excel.XlFileFormat;
 
 namespace Alto.Publishing
 {

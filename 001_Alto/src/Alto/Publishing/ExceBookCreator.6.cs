@@ -10,7 +10,6 @@ using Font = System.Drawing.Font;
 using Point = System.Drawing.Point;
 using Rectangle = System.Drawing.Rectangle;
 
-using Alto.Localization;
 
 namespace Alto.Publishing
 {

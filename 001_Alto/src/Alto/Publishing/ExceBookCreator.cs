@@ -1,5 +1,5 @@
 using Alto.Data;
-using Alto.Data.AnalysisSettings;
+using static Alto.Data.AnalysisSettings;
 using Microsoft.Office.Interop.Excel;
 using System;
 using System.Collections.Generic;

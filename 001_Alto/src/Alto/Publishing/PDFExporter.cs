@@ -5,12 +5,11 @@ using System.Globalization;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using PdfSharp;
-using PdfSharp.Pdf;
-using PdfSharp.Drawing;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Drawing;
 using Alto.Controls;
 using Alto.Data;
-using Alto.Data.AnalysisSettings;
+using static Alto.Data.AnalysisSettings;
 
 namespace Alto.Publishing
 {
@@ -150,7 +149,7 @@ namespace Alto.Publishing
             InitializeFonts();
 
             // ページヘッダーを作る
-            m_pageHeader = XImage.FromGdiPlusImage(Properties.Resources.PageHeader);
+            m_pageHeader = FromGdiPlusImage(Properties.Resources.PageHeader);
 
             m_form = form;
             // The using block disposes the document even if drawing throws. ClosingDocument then
@@ -224,7 +223,7 @@ namespace Alto.Publishing
             InitializeFonts();
 
             // ページヘッダーを作る
-            m_pageHeader = XImage.FromGdiPlusImage(Properties.Resources.PageHeader);
+            m_pageHeader = FromGdiPlusImage(Properties.Resources.PageHeader);
 
             m_form = form;
             using (m_document = new PdfDocument())
@@ -299,7 +298,7 @@ namespace Alto.Publishing
         private void InitializeFonts()
         {
             // フォントのエンコードと埋め込みに指定のオブジェクトを作る
-            XPdfFontOptions options = new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default);
+            XPdfFontOptions options = new XPdfFontOptions(PdfFontEncoding.Unicode);
 
             // 使用するフォント名で異なるサイズのフォントオブジェクトを作成する
             m_size9pt = new XFont(FONT_NAME, 9D, XFontStyle.Regular, options);
@@ -930,10 +929,20 @@ namespace Alto.Publishing
         /// <param name="height">出力する高さ</param>
         private void DrawImage(Bitmap bmp, double x, double y, double width, double height)
         {
-            using (XImage img = XImage.FromGdiPlusImage(bmp))
+            using (XImage img = FromGdiPlusImage(bmp))
             {
                 m_graphics.DrawImage(img, x, y, width, height);
             }
+        }
+
+        /// <summary>
+        /// PdfSharpCore reads images only from a stream, so the bitmap is handed over as PNG.
+        /// </summary>
+        private static XImage FromGdiPlusImage(Image image)
+        {
+            var png = new MemoryStream();
+            image.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            return XImage.FromStream(() => new MemoryStream(png.ToArray()));
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using Alto.Lib.Utils;
 using Microsoft.CSharp.RuntimeBinder;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Excel;

@@ -1,4 +1,3 @@
-using Alto.Lib.Utils;
 using Alto.Properties;
 using System;
 using System.Collections.Generic;

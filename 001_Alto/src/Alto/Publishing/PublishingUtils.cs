@@ -186,7 +186,7 @@ namespace Alto.Publishing {
                         string str = "Duration - ";
                         // Any mode other than Absolute is printed as Relative, with the percentage
                         // variation.
-                        if (timingSettings.DurationMode == AnalysisSettings.TimingSettings.Mode.Absolute) {
+                        if (timingSettings.DurationMode == AnalysisSettings.VariationMode.Absolute) {
                             str += "Mode: Absolute, ";
                             str += "Variation: " + timingSettings.DurationVariationAbsolute.ToString() + " seconds";
                         }
@@ -198,7 +198,7 @@ namespace Alto.Publishing {
                     }
                     if (timingSettings.CheckPaddingIn) {
                         string str = "Silence in - ";
-                        if (timingSettings.PaddingInMode == AnalysisSettings.TimingSettings.Mode.Absolute) {
+                        if (timingSettings.PaddingInMode == AnalysisSettings.VariationMode.Absolute) {
                             str += "Mode: Absolute, ";
                             str += "Variation: " + timingSettings.PaddingInVariationAbsolute.ToString() + " seconds";
                         }
@@ -210,7 +210,7 @@ namespace Alto.Publishing {
                     }
                     if (timingSettings.CheckPaddingOut) {
                         string str = "Silence out - ";
-                        if (timingSettings.PaddingOutMode == AnalysisSettings.TimingSettings.Mode.Absolute) {
+                        if (timingSettings.PaddingOutMode == AnalysisSettings.VariationMode.Absolute) {
                             str += "Mode: Absolute, ";
                             str += "Variation: " + timingSettings.PaddingOutVariationAbsolute.ToString() + " seconds";
                         }

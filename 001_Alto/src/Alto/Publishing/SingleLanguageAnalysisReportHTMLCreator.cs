@@ -1,6 +1,5 @@
 using Alto.Controls;
 using Alto.Data;
-using Alto.Data.AnalysisSettings;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,5 +1,6 @@
 using System;
 using Alto;
+using Alto.DSP;
 
 namespace VelteNex.DSP
 {

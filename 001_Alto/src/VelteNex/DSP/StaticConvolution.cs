@@ -1,3 +1,5 @@
+using Alto;
+
 namespace VelteNex.DSP
 {
     /// <summary>
@@ -181,6 +183,7 @@ namespace VelteNex.DSP
         float[] m_fftWorkspaceB;//イン パルス レスポンス(畳み込み対象)をFFTしたバッファ格納後、各フレーム処理時毎に利用（参照のみ）
 
         float[] m_hamming;//定数で宣言してくだされば・・・・。(今は最初に作るってことで)
+        TsugiFFT2 CylerelFFT;
 
         int count;
         uint m_irSampleRate;
@@ -251,6 +254,7 @@ namespace VelteNex.DSP
             this.m_hopSize = this.m_winSize / 2;
             this.m_realTimeBufferA = new RingBuffer(this.m_winSize);
             this.m_hamming = Window.Hamming((uint)this.m_winSize);
+            this.CylerelFFT = new TsugiFFT2(this.m_winSize * 2);
             this.count = 0;
 
             //この辺ヒープ使う(保存するかは謎)

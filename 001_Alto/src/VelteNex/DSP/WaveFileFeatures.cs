@@ -1,4 +1,5 @@
 using System;
+using talmeTro;
 
 namespace VelteNex.DSP
 {

@@ -114,7 +114,7 @@ namespace VelteNex.Data
             {
                 // A missing instance is created as five bands, but the filter list is then
                 // replaced using the saved count.
-                EqInstance = new EQ5Bands();
+                EqInstance = new DSP.EQ5Bands();
             }
 
             InputGain = Convert.ToSingle(node.Attributes["InputGain"].Value, CultureInfo.InvariantCulture);
@@ -180,10 +180,10 @@ namespace VelteNex.Data
             AbstractEQ newFilter = null;
             // Only a five-band equalizer is copied; any other kind gives null as the instance
             // argument.
-            if (m_value is EQ5Bands)
+            if (m_value is DSP.EQ5Bands)
             {
-                EQ5Bands old = (EQ5Bands)m_value;
-                newFilter = new EQ5Bands();
+                DSP.EQ5Bands old = (DSP.EQ5Bands)m_value;
+                newFilter = new DSP.EQ5Bands();
 
                 newFilter.InputGain = old.InputGain;
                 newFilter.OutputGain = old.OutputGain;
@@ -209,7 +209,7 @@ namespace VelteNex.Data
                 EQCurveParameter typedParameter = (parameter as EQCurveParameter);
                 // Always a new five-band instance with copied filters, so later edits to the
                 // source don't reach this one.
-                EqInstance = new EQ5Bands();
+                EqInstance = new DSP.EQ5Bands();
 
                 EqInstance.Filters = new List<MultiTypesEQFilter>();
                 foreach (MultiTypesEQFilter p in typedParameter.EqInstance.Filters)

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 
 using Alto;
 using VelteNex.DSP;
+using talmeTro;
 
 namespace VelteNex.Data {
     /// <summary>

@@ -20,13 +20,13 @@ namespace VelteNex.Data
         /// This starts at Sine, which is index 5 in the Shape list and matches that parameter's
         /// default.
         /// </summary>
-        private LFO.Shape m_shape = LFO.Shape.Sine;
+        private DSP.LFO.Shape m_shape = DSP.LFO.Shape.Sine;
 
-        private LFO m_lfo = null;
+        private DSP.LFO m_lfo = null;
         private float[] m_previousOutput = null;
         private bool m_isModified = false;
 
-        private const LFO.Polarity POLARITY = LFO.Polarity.Positive;
+        private const DSP.LFO.Polarity POLARITY = DSP.LFO.Polarity.Positive;
         #endregion
 
         private NumberParameter m_depth;
@@ -80,7 +80,7 @@ namespace VelteNex.Data
 
         public override bool Initialize()
         {
-            m_lfo = new LFO();
+            m_lfo = new DSP.LFO();
 
             m_depth = (NumberParameter)m_parameters["Depth"];
             m_rate = (NumberParameter)m_parameters["Rate"];
@@ -169,11 +169,11 @@ namespace VelteNex.Data
             if (VelteNex.Mode == VelteNex.ProcessingMode.Batch)
             {
                 // Batch mode always reloads the shape and reports a change.
-                m_shape = (LFO.Shape)((EnumParameter)m_parameters["Shape"]).GetIndex();
+                m_shape = (DSP.LFO.Shape)((EnumParameter)m_parameters["Shape"]).GetIndex();
                 return true;
             }
 
-            LFO.Shape shape = (LFO.Shape)((EnumParameter)m_parameters["Shape"]).GetIndex();
+            DSP.LFO.Shape shape = (DSP.LFO.Shape)((EnumParameter)m_parameters["Shape"]).GetIndex();
 
             // Only the shape is compared; depth and rate changes are detected through their
             // modulations in Prepare.

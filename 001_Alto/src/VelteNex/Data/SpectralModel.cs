@@ -34,19 +34,19 @@ namespace VelteNex.Data
         public SpectrumMode Mode { get { return m_spectrumMode; } set { m_spectrumMode = value; } }
         public string SpectrumSourceFile { get { return m_spectrumSourceFile; } set { m_spectrumSourceFile = value; } }
         public float[] Spectrum { get { return m_spectrum; } set { m_spectrum = value; } }
-        public List<VelteNex.DSP.AirDeflectorParams> AirDeflectorParams { get { return m_airDeflectorParams; } set { m_airDeflectorParams = value; } }
+        public List<DSP.AirDeflectorParams> AirDeflectorParams { get { return m_airDeflectorParams; } set { m_airDeflectorParams = value; } }
 
         [Obsolete]
         private SpectrumMode m_spectrumMode;
         private string m_spectrumSourceFile = "";
         private float[] m_spectrum;
-        private List<VelteNex.DSP.AirDeflectorParams> m_airDeflectorParams;
+        private List<DSP.AirDeflectorParams> m_airDeflectorParams;
 
         public SpectralModel()
         {
-            m_airDeflectorParams = new List<VelteNex.DSP.AirDeflectorParams>();
+            m_airDeflectorParams = new List<DSP.AirDeflectorParams>();
             // Default of a single deflector, so a new model is never empty.
-            m_airDeflectorParams.Add(new VelteNex.DSP.AirDeflectorParams(1.0f, 0.14f, 200.0f, 30.0f));
+            m_airDeflectorParams.Add(new DSP.AirDeflectorParams(1.0f, 0.14f, 200.0f, 30.0f));
         }
 
         public void Randomize()
@@ -63,7 +63,7 @@ namespace VelteNex.Data
                 float gustiness = DeflectorMinGustiness + (float)rnd.NextDouble() * (DeflectorMaxGustiness - DeflectorMinGustiness);
                 float centerfreq = DeflectorMinFreq + (float)rnd.NextDouble() * (DeflectorMaxFreq - DeflectorMinFreq);
                 float q = DeflectorMinQ + (float)rnd.NextDouble() * (DeflectorMaxQ - DeflectorMinQ);
-                VelteNex.DSP.AirDeflectorParams param = new VelteNex.DSP.AirDeflectorParams(amp, gustiness, centerfreq, q);
+                DSP.AirDeflectorParams param = new DSP.AirDeflectorParams(amp, gustiness, centerfreq, q);
                 m_airDeflectorParams.Add(param);
             }
         }
@@ -89,7 +89,7 @@ namespace VelteNex.Data
                         // freq
                         float freq      = Convert.ToSingle(node.Attributes["CenterFreq"].Value, CultureInfo.InvariantCulture);
                         float q         = Convert.ToSingle(node.Attributes["Q"].Value, CultureInfo.InvariantCulture);
-                        m_airDeflectorParams.Add(new VelteNex.DSP.AirDeflectorParams(amp, gustiness, freq, q));
+                        m_airDeflectorParams.Add(new DSP.AirDeflectorParams(amp, gustiness, freq, q));
                     }
                 }
             }
@@ -114,8 +114,8 @@ namespace VelteNex.Data
             // AirDeflector
             {
                 writer.WriteStartElement("AirDeflectors");
-                List<VelteNex.DSP.AirDeflectorParams> adpList = m_airDeflectorParams;
-                foreach (VelteNex.DSP.AirDeflectorParams param in adpList)
+                List<DSP.AirDeflectorParams> adpList = m_airDeflectorParams;
+                foreach (DSP.AirDeflectorParams param in adpList)
                 {
                     writer.WriteStartElement("AirDeflector");
                     writer.WriteAttributeString("Amp", param.Amp.ToString(CultureInfo.InvariantCulture));

@@ -1,4 +1,4 @@
-using Alto.MathUtils;
+using static Alto.MathUtils;
 using VelteNex.DSP;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,6 +1,6 @@
 using VelteNex.DSP;
 using System.Drawing;
-using Alto.MathUtils;
+using static Alto.MathUtils;
 using VelteNex;
 using Alto;
 

@@ -31,29 +31,29 @@ namespace Alto.Controls.BatchRenamer
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MappingRuleSettingsPanel));
-            this.m_btnOpenExcelFile = new Alto.Controls.BatchRenamer.AltoBorderingButton();
-            this.m_txtExcelFile = new Alto.Controls.BatchRenamer.AltoTextBox();
+            this.m_btnOpenExcelFile = new Alto.Controls.AltoBorderingButton();
+            this.m_txtExcelFile = new Alto.Controls.AltoTextBox();
             this.m_lblExcelFile = new System.Windows.Forms.Label();
             this.m_picLogo = new System.Windows.Forms.PictureBox();
             this.m_picRemoveButton = new Alto.Controls.BatchRenamer.RemoveButtonPicuterBox();
             this.m_lblOriginalFilePath = new System.Windows.Forms.Label();
             this.m_lblNewFilePath = new System.Windows.Forms.Label();
             this.m_lblSheet = new System.Windows.Forms.Label();
-            this.m_cmbSheet = new Alto.Controls.BatchRenamer.AltoComboBox2();
-            this.m_cmbBeforeFilePathColumn = new Alto.Controls.BatchRenamer.AltoComboBox2();
-            this.m_cmbAfterFilePathColumn = new Alto.Controls.BatchRenamer.AltoComboBox2();
+            this.m_cmbSheet = new Alto.Controls.AltoComboBox2();
+            this.m_cmbBeforeFilePathColumn = new Alto.Controls.AltoComboBox2();
+            this.m_cmbAfterFilePathColumn = new Alto.Controls.AltoComboBox2();
             this.m_lblStartingRow = new System.Windows.Forms.Label();
-            this.m_cmbStaringRow = new Alto.Controls.BatchRenamer.AltoComboBox2();
-            this.m_chkRelativePath = new Alto.Controls.BatchRenamer.AltoCheckBox();
-            this.m_txtRelativePathRoot = new Alto.Controls.BatchRenamer.AltoTextBox();
-            this.m_btnRelativePathRoot = new Alto.Controls.BatchRenamer.AltoBorderingButton();
+            this.m_cmbStaringRow = new Alto.Controls.AltoComboBox2();
+            this.m_chkRelativePath = new Alto.Controls.AltoCheckBox();
+            this.m_txtRelativePathRoot = new Alto.Controls.AltoTextBox();
+            this.m_btnRelativePathRoot = new Alto.Controls.AltoBorderingButton();
             ((System.ComponentModel.ISupportInitialize)(this.m_picLogo)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.m_picRemoveButton)).BeginInit();
             this.SuspendLayout();
             // 
             // m_btnOpenExcelFile
             // 
-            this.m_btnOpenExcelFile.ButtonKind = Alto.Controls.BatchRenamer.AltoBorderingButton.Kind.Path;
+            this.m_btnOpenExcelFile.ButtonKind = Alto.Controls.AltoBorderingButton.Kind.Path;
             this.m_btnOpenExcelFile.Location = new System.Drawing.Point(323, 5);
             this.m_btnOpenExcelFile.Margin = new System.Windows.Forms.Padding(3, 3, 6, 3);
             this.m_btnOpenExcelFile.Name = "m_btnOpenExcelFile";
@@ -318,7 +318,7 @@ namespace Alto.Controls.BatchRenamer
             // 
             // m_btnRelativePathRoot
             // 
-            this.m_btnRelativePathRoot.ButtonKind = Alto.Controls.BatchRenamer.AltoBorderingButton.Kind.Path;
+            this.m_btnRelativePathRoot.ButtonKind = Alto.Controls.AltoBorderingButton.Kind.Path;
             this.m_btnRelativePathRoot.Enabled = false;
             this.m_btnRelativePathRoot.Location = new System.Drawing.Point(495, 31);
             this.m_btnRelativePathRoot.Margin = new System.Windows.Forms.Padding(3, 3, 6, 3);

@@ -27,7 +27,7 @@ namespace Alto.Controls.BatchRenamer
             this.m_picRemoveButton = new Alto.Controls.BatchRenamer.RemoveButtonPicuterBox();
             this.m_lblMode = new System.Windows.Forms.Label();
             this.m_pnlContent = new System.Windows.Forms.Panel();
-            this.m_cmbRemoveMode = new Alto.Controls.BatchRenamer.AltoComboBox2();
+            this.m_cmbRemoveMode = new Alto.Controls.AltoComboBox2();
             ((System.ComponentModel.ISupportInitialize)(this.m_picLogo)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.m_picRemoveButton)).BeginInit();
             this.SuspendLayout();

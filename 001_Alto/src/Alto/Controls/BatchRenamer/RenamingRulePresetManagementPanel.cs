@@ -36,7 +36,7 @@ namespace Alto.Controls.BatchRenamer
 
         private const string DEFAULT_PRESET_NAME = "Preset";
         private const string XML_FILE_NAME = "\\RenamingRulePresets.presetlist";
-        private const string PRESET_FILE_RELATIVE_PATH = "\\cylerel\\Alto\\RenamingRulePresets.presetlist";
+        private const string PRESET_FILE_RELATIVE_PATH = "/cylerel/Alto/RenamingRulePresets.presetlist";
 
         private List<RenamingRulePresetNameLabel> m_presetLabelList;
         private RenamingRulePresetNameLabel m_focusedPresetLabel;
@@ -554,8 +554,8 @@ namespace Alto.Controls.BatchRenamer
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_hScrollBar = new Alto.Controls.BatchRenamer.AltoHScrollBar();
-            this.m_vScrollBar = new Alto.Controls.BatchRenamer.AltoVScrollBar();
+            this.m_hScrollBar = new Alto.Controls.AltoHScrollBar();
+            this.m_vScrollBar = new Alto.Controls.AltoVScrollBar();
             this.m_pnlOuter = new Alto.Controls.BatchRenamer.SelectableDoubleBufferedPanel();
             this.SuspendLayout();
             // 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System;
 using System.Linq;
 using System.IO;
-using interop.cylerelIo.AudioFile;
+using tsugi.Io;
 
 namespace Alto.Controls.VelteNexControls
 {

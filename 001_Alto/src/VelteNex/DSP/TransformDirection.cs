@@ -1,0 +1,8 @@
+namespace VelteNex.DSP
+{
+    public enum TransformDirection
+    {
+        Forward,
+        Backwards
+    }
+}

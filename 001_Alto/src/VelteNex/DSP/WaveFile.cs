@@ -1,0 +1,10 @@
+namespace VelteNex.DSP
+{
+    /// <summary>
+    /// Decoded mono samples of the audio file being analysed.
+    /// </summary>
+    public class WaveFile
+    {
+        public float[] Data { get; set; }
+    }
+}
