@@ -406,7 +406,7 @@ internal static partial class Module1 {
         return System.Math.Sqrt(f->energy) < f->noiseFloor;
     }
 
-    // ---- AdaptiveThreshold: last winSize values, threshold = median / sensitivity ----
+    // ---- AdaptiveThreshold: over the last winSize values, median / sensitivity + (1 - sensitivity) ----
     internal static unsafe AdaptiveThreshold.Impl* cgl(AdaptiveThreshold.Impl* t, uint winSize, double sensitivity) {
         t->winSize = winSize == 0 ? 1 : winSize;
         t->sensitivity = sensitivity;
@@ -428,21 +428,21 @@ internal static partial class Module1 {
         cmw(_Ptr->sorted, _Ptr->winSize, 8, 8);
         delete(_Ptr, 96);
     }
-    /// <summary>Adds a value and returns the threshold over the window.</summary>
+    /// <summary>Returns the threshold over the values seen so far, then adds value to them.</summary>
     static unsafe double AdaptiveThresholdTick(AdaptiveThreshold.Impl* t, double value) {
-        t->history[t->pos] = value;
-        t->pos = (t->pos + 1) % t->winSize;
-        if (t->count < t->winSize) {
-            t->count++;
-        }
         memmove(t->sorted, t->history, (ulong)t->count * 8);
         for (uint i = 1; i < t->count; i++) {
             for (uint j = i; j > 0 && t->sorted[j] < t->sorted[j - 1]; j--) {
                 czl(t->sorted + j, t->sorted + j - 1);
             }
         }
-        double median = t->sorted[t->count / 2];
-        return median / System.Math.Max(t->sensitivity, csj());
+        double median = t->count == 0 ? 0 : t->sorted[t->count / 2];
+        t->history[t->pos] = value;
+        t->pos = (t->pos + 1) % t->winSize;
+        if (t->count < t->winSize) {
+            t->count++;
+        }
+        return (median / System.Math.Max(t->sensitivity, csj())) + (1 - t->sensitivity);
     }
 
     // ---- FIFORingMatrix ----

@@ -9,7 +9,7 @@ namespace cylerelFeatureExtraction
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct AdaptiveThreshold
     {
-        /// <summary>Median/mean threshold over a sliding window of past values.</summary>
+        /// <summary>Median threshold over a sliding window of past values.</summary>
         [StructLayout(LayoutKind.Sequential, Size = 96)]
         public unsafe struct Impl
         {
@@ -289,173 +289,173 @@ namespace cylerelFeatureExtraction
 
 namespace std
 {
-    [StructLayout(LayoutKind.Sequential, Size = 1)] public struct _Container_base0 { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct _Container_base12 { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct _Container_proxy { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] public struct _Exact_args_t { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] public struct _General_ptr_iterator_tag { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] public struct _Iterator_base0 { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct _Iterator_base12 { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] public struct _One_then_variadic_args_t { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] public struct _Really_trivial_ptr_iterator_tag { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct _Ref_count_base { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] public struct _Trivially_copyable_ptr_iterator_tag { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] public struct _Unused_parameter { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] public struct _Zero_then_variadic_args_t { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] public struct piecewise_construct_t { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] public struct random_access_iterator_tag { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct exception_ptr { }
+    public struct _Container_base0 { }
+    public struct _Container_base12 { System.IntPtr p0; }
+    public struct _Container_proxy { System.IntPtr p0; System.IntPtr p1; }
+    public struct _Exact_args_t { }
+    public struct _General_ptr_iterator_tag { }
+    public struct _Iterator_base0 { }
+    public struct _Iterator_base12 { System.IntPtr p0; System.IntPtr p1; }
+    public struct _One_then_variadic_args_t { }
+    public struct _Really_trivial_ptr_iterator_tag { }
+    public struct _Ref_count_base { System.IntPtr p0; System.IntPtr p1; }
+    public struct _Trivially_copyable_ptr_iterator_tag { }
+    public struct _Unused_parameter { }
+    public struct _Zero_then_variadic_args_t { }
+    public struct piecewise_construct_t { }
+    public struct random_access_iterator_tag { }
+    public struct exception_ptr { System.IntPtr p0; }
     // iterator/allocator tags
-    [StructLayout(LayoutKind.Sequential, Size = 1)] public struct y { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] public struct bh { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] public struct fa { }
+    public struct y { }
+    public struct bh { }
+    public struct fa { }
     // vectors: first, last, end
-    [StructLayout(LayoutKind.Sequential, Size = 24)] public struct bi { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] public struct bk { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] public struct ek { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] public struct go { }
-    [StructLayout(LayoutKind.Sequential, Size = 32)] public struct es { [StructLayout(LayoutKind.Sequential, Size = 16)] public struct _Bxty { } }
-    public struct q { public struct __l2 { [StructLayout(LayoutKind.Sequential, Size = 8)] public struct ei { } } }
+    public struct bi { System.IntPtr p0; System.IntPtr p1; System.IntPtr p2; }
+    public struct bk { System.IntPtr p0; System.IntPtr p1; System.IntPtr p2; }
+    public struct ek { System.IntPtr p0; System.IntPtr p1; System.IntPtr p2; }
+    public struct go { System.IntPtr p0; System.IntPtr p1; System.IntPtr p2; }
+    [StructLayout(LayoutKind.Sequential, Size = 32)] public struct es { public struct _Bxty { System.IntPtr p0; System.IntPtr p1; } }
+    public struct q { public struct __l2 { public struct ei { System.IntPtr p0; } } }
     // pointer-sized holders, iterators, allocators and pair/compressed-pair bases
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct bj { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct bl { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct bm { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct bn { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct bo { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct bp { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct bq { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct br { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct bs { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct bt { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct bu { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct bv { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct bw { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct bx { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct ca { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct cf { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct cg { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct ch { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct ci { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct cj { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct ck { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct cl { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct cm { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct ct { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct cu { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct cv { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct cw { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct cy { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct cz { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct da { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct db { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct dc { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct dd { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct de { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct df { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct dg { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct dh { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct di { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct dj { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct dk { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct dl { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct dm { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct dn { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct dp { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct dq { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct ds { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct dt { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct du { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct dv { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct dw { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct dx { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct dy { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct dz { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct ej { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct em { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct en { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct eo { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct eq { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct eu { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct ev { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct ew { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct ey { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct fb { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct fc { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct fd { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct fe { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct fj { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct fk { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct fl { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct fm { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct fp { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct fq { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct fr { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] public struct ft { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct fu { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct fx { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct fy { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct fz { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct ga { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct gb { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct gc { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct gd { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct ge { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] public struct gf { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct gg { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct gh { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] public struct gi { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct gj { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct gk { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct gl { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] public struct gm { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct gn { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct gp { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct gt { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct gu { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct gv { }
+    public struct bj { System.IntPtr p0; }
+    public struct bl { System.IntPtr p0; }
+    public struct bm { System.IntPtr p0; }
+    public struct bn { System.IntPtr p0; }
+    public struct bo { System.IntPtr p0; }
+    public struct bp { System.IntPtr p0; }
+    public struct bq { System.IntPtr p0; }
+    public struct br { System.IntPtr p0; }
+    public struct bs { System.IntPtr p0; }
+    public struct bt { System.IntPtr p0; }
+    public struct bu { System.IntPtr p0; }
+    public struct bv { System.IntPtr p0; }
+    public struct bw { System.IntPtr p0; }
+    public struct bx { System.IntPtr p0; }
+    public struct ca { System.IntPtr p0; }
+    public struct cf { System.IntPtr p0; }
+    public struct cg { System.IntPtr p0; }
+    public struct ch { System.IntPtr p0; }
+    public struct ci { System.IntPtr p0; System.IntPtr p1; }
+    public struct cj { System.IntPtr p0; System.IntPtr p1; }
+    public struct ck { System.IntPtr p0; }
+    public struct cl { System.IntPtr p0; }
+    public struct cm { System.IntPtr p0; }
+    public struct ct { System.IntPtr p0; }
+    public struct cu { System.IntPtr p0; }
+    public struct cv { System.IntPtr p0; }
+    public struct cw { System.IntPtr p0; }
+    public struct cy { System.IntPtr p0; }
+    public struct cz { System.IntPtr p0; }
+    public struct da { System.IntPtr p0; }
+    public struct db { System.IntPtr p0; }
+    public struct dc { System.IntPtr p0; }
+    public struct dd { System.IntPtr p0; }
+    public struct de { System.IntPtr p0; }
+    public struct df { System.IntPtr p0; }
+    public struct dg { System.IntPtr p0; }
+    public struct dh { System.IntPtr p0; }
+    public struct di { System.IntPtr p0; }
+    public struct dj { System.IntPtr p0; }
+    public struct dk { System.IntPtr p0; }
+    public struct dl { System.IntPtr p0; }
+    public struct dm { System.IntPtr p0; }
+    public struct dn { System.IntPtr p0; }
+    public struct dp { System.IntPtr p0; }
+    public struct dq { System.IntPtr p0; }
+    public struct ds { System.IntPtr p0; }
+    public struct dt { System.IntPtr p0; }
+    public struct du { System.IntPtr p0; }
+    public struct dv { System.IntPtr p0; }
+    public struct dw { System.IntPtr p0; }
+    public struct dx { System.IntPtr p0; }
+    public struct dy { System.IntPtr p0; }
+    public struct dz { System.IntPtr p0; }
+    public struct ej { System.IntPtr p0; }
+    public struct em { System.IntPtr p0; }
+    public struct en { System.IntPtr p0; }
+    public struct eo { System.IntPtr p0; }
+    public struct eq { System.IntPtr p0; }
+    public struct eu { System.IntPtr p0; }
+    public struct ev { System.IntPtr p0; }
+    public struct ew { System.IntPtr p0; }
+    public struct ey { System.IntPtr p0; }
+    public struct fb { System.IntPtr p0; }
+    public struct fc { System.IntPtr p0; }
+    public struct fd { System.IntPtr p0; }
+    public struct fe { System.IntPtr p0; }
+    public struct fj { System.IntPtr p0; }
+    public struct fk { System.IntPtr p0; }
+    public struct fl { System.IntPtr p0; }
+    public struct fm { System.IntPtr p0; }
+    public struct fp { System.IntPtr p0; }
+    public struct fq { System.IntPtr p0; }
+    public struct fr { System.IntPtr p0; }
+    public struct ft { }
+    public struct fu { System.IntPtr p0; }
+    public struct fx { System.IntPtr p0; }
+    public struct fy { System.IntPtr p0; System.IntPtr p1; }
+    public struct fz { System.IntPtr p0; System.IntPtr p1; }
+    public struct ga { System.IntPtr p0; System.IntPtr p1; }
+    public struct gb { System.IntPtr p0; System.IntPtr p1; }
+    public struct gc { System.IntPtr p0; System.IntPtr p1; }
+    public struct gd { System.IntPtr p0; System.IntPtr p1; }
+    public struct ge { System.IntPtr p0; }
+    public struct gf { System.IntPtr p0; System.IntPtr p1; System.IntPtr p2; }
+    public struct gg { System.IntPtr p0; System.IntPtr p1; }
+    public struct gh { System.IntPtr p0; }
+    public struct gi { System.IntPtr p0; System.IntPtr p1; System.IntPtr p2; }
+    public struct gj { System.IntPtr p0; System.IntPtr p1; }
+    public struct gk { System.IntPtr p0; }
+    public struct gl { System.IntPtr p0; }
+    public struct gm { System.IntPtr p0; System.IntPtr p1; System.IntPtr p2; }
+    public struct gn { System.IntPtr p0; System.IntPtr p1; }
+    public struct gp { System.IntPtr p0; }
+    public struct gt { System.IntPtr p0; }
+    public struct gu { System.IntPtr p0; }
+    public struct gv { System.IntPtr p0; }
     [StructLayout(LayoutKind.Sequential, Size = 56)] public struct gw { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct gx { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct gy { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] public struct gz { }
+    public struct gx { System.IntPtr p0; }
+    public struct gy { System.IntPtr p0; System.IntPtr p1; }
+    public struct gz { }
     [StructLayout(LayoutKind.Sequential, Size = 56)] public struct ha { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct hb { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct hc { }
+    public struct hb { System.IntPtr p0; }
+    public struct hc { System.IntPtr p0; System.IntPtr p1; }
     [StructLayout(LayoutKind.Sequential, Size = 56)] public struct hd { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct he { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct hf { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct hg { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] public struct hh { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct hi { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct hj { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct hk { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct hl { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct hm { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct hn { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct ho { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct hp { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] public struct hq { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct hr { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct hs { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct ht { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct hu { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct hv { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct hw { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct hx { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct hy { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct ik { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct im { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] public struct io { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct ip { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct iq { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct ir { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct it { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct iu { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct iv { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct iw { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct ix { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct iy { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct iz { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct ja { }
+    public struct he { System.IntPtr p0; }
+    public struct hf { System.IntPtr p0; System.IntPtr p1; }
+    public struct hg { System.IntPtr p0; }
+    public struct hh { System.IntPtr p0; System.IntPtr p1; System.IntPtr p2; }
+    public struct hi { System.IntPtr p0; }
+    public struct hj { System.IntPtr p0; }
+    public struct hk { System.IntPtr p0; System.IntPtr p1; }
+    public struct hl { System.IntPtr p0; System.IntPtr p1; }
+    public struct hm { System.IntPtr p0; System.IntPtr p1; }
+    public struct hn { System.IntPtr p0; System.IntPtr p1; }
+    public struct ho { System.IntPtr p0; System.IntPtr p1; }
+    public struct hp { System.IntPtr p0; System.IntPtr p1; }
+    public struct hq { System.IntPtr p0; System.IntPtr p1; System.IntPtr p2; }
+    public struct hr { System.IntPtr p0; }
+    public struct hs { System.IntPtr p0; }
+    public struct ht { System.IntPtr p0; }
+    public struct hu { System.IntPtr p0; }
+    public struct hv { System.IntPtr p0; }
+    public struct hw { System.IntPtr p0; }
+    public struct hx { System.IntPtr p0; System.IntPtr p1; }
+    public struct hy { System.IntPtr p0; System.IntPtr p1; }
+    public struct ik { System.IntPtr p0; }
+    public struct im { System.IntPtr p0; }
+    public struct io { System.IntPtr p0; System.IntPtr p1; System.IntPtr p2; }
+    public struct ip { System.IntPtr p0; }
+    public struct iq { System.IntPtr p0; }
+    public struct ir { System.IntPtr p0; }
+    public struct it { System.IntPtr p0; }
+    public struct iu { System.IntPtr p0; }
+    public struct iv { System.IntPtr p0; }
+    public struct iw { System.IntPtr p0; }
+    public struct ix { System.IntPtr p0; }
+    public struct iy { System.IntPtr p0; }
+    public struct iz { System.IntPtr p0; }
+    public struct ja { System.IntPtr p0; }
 }
 
 /// <summary>Copy of an exception's message (what, do-free flag).</summary>

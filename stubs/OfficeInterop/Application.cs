@@ -5,10 +5,13 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using ClosedXML.Excel;
 
 namespace Microsoft.Office.Interop.Excel
 {
+    /// <summary>Carries Excel's class id, as Excel.Application's coclass does.</summary>
+    [Guid("00024500-0000-0000-C000-000000000046")]
     public class Application
     {
         public bool Visible { get; set; }

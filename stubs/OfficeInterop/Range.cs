@@ -151,6 +151,18 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
+        /// <summary>Fits the widths of the range's columns to their contents.</summary>
+        public void AutoFit()
+        {
+            foreach (var area in Areas)
+            {
+                for (int c = area.RangeAddress.FirstAddress.ColumnNumber; c <= area.RangeAddress.LastAddress.ColumnNumber; c++)
+                {
+                    Sheet.Sheet.Column(c).AdjustToContents();
+                }
+            }
+        }
+
         public void Clear()
         {
             foreach (var area in Areas)
@@ -279,7 +291,11 @@ namespace Microsoft.Office.Interop.Excel
         public dynamic Color
         {
             get { return ColorTranslator.ToOle(First.FontColor.Color); }
-            set { Apply(f => f.FontColor = Range.ToColor(value)); }
+            set
+            {
+                XLColor color = Range.ToColor(value);
+                Apply(f => f.FontColor = color);
+            }
         }
     }
 
@@ -295,7 +311,11 @@ namespace Microsoft.Office.Interop.Excel
         public dynamic Color
         {
             get { return ColorTranslator.ToOle(m_range.Areas[0].FirstCell().Style.Fill.BackgroundColor.Color); }
-            set { m_range.Areas.ForEach(a => a.Style.Fill.BackgroundColor = Range.ToColor(value)); }
+            set
+            {
+                XLColor color = Range.ToColor(value);
+                m_range.Areas.ForEach(a => a.Style.Fill.BackgroundColor = color);
+            }
         }
     }
 
@@ -324,7 +344,7 @@ namespace Microsoft.Office.Interop.Excel
             get { return XlLineStyle.xlContinuous; }
             set
             {
-                var style = ToStyle(value);
+                XLBorderStyleValues style = ToStyle(value);
                 m_range.Areas.ForEach(a => a.Style.Border.SetOutsideBorder(style).Border.SetInsideBorder(style));
             }
         }
@@ -349,7 +369,7 @@ namespace Microsoft.Office.Interop.Excel
             get { return XlLineStyle.xlContinuous; }
             set
             {
-                var style = Borders.ToStyle(value);
+                XLBorderStyleValues style = Borders.ToStyle(value);
                 foreach (var area in m_range.Areas)
                 {
                     switch (m_index)

@@ -129,6 +129,7 @@ namespace Microsoft.Office.Interop.Excel
         {
             m_sheet = sheet;
             m_picture = picture;
+            m_picture.Placement = ClosedXML.Excel.Drawings.XLPicturePlacement.Move;
             m_left = left;
             m_top = top;
         }

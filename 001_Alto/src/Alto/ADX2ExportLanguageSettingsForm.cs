@@ -74,7 +74,7 @@ namespace Alto
                     {
                         var setting = new Data.FolderProject.Language(
                             lang.Value.Name,
-                            lang.Value.Path.Replace("\\", string.Empty),
+                            lang.Value.Path.Replace(System.IO.Path.DirectorySeparatorChar.ToString(), string.Empty),
                             lang.Value.Prefix,
                             lang.Value.Suffix
                             );

@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 
 using Alto.Data;
 using Alto.DSP;
-using Alto.DataManagement;
+using ChannelMapping = AltoPlugIns.ChannelMapping;
 
 namespace Alto
 {
@@ -217,7 +217,7 @@ namespace Alto
                             }
                             if (settings.Timing.CheckDuration)
                             {
-                                if (settings.Timing.DurationMode == AnalysisDurationTypes.Absolute)
+                                if (settings.Timing.DurationMode == AnalysisSettings.VariationMode.Absolute)
                                 {
                                     locReport.DurationAbsDiff = Math.Abs(refReport.Duration - locReport.Duration);
                                     locReport.BadDuration = locReport.DurationAbsDiff > settings.Timing.DurationVariationAbsolute;
@@ -233,7 +233,7 @@ namespace Alto
                             }
                             if (settings.Timing.CheckPaddingIn)
                             {
-                                if (settings.Timing.PaddingInMode == AnalysisDurationTypes.Absolute)
+                                if (settings.Timing.PaddingInMode == AnalysisSettings.VariationMode.Absolute)
                                 {
                                     locReport.PaddingInAbsDiff = Math.Abs(refReport.PaddingIn - locReport.PaddingIn);
                                     locReport.BadPaddingInDuration = locReport.PaddingInAbsDiff > settings.Timing.PaddingInVariationAbsolute;
@@ -246,7 +246,7 @@ namespace Alto
                             }
                             if (settings.Timing.CheckPaddingOut)
                             {
-                                if (settings.Timing.PaddingOutMode == AnalysisDurationTypes.Absolute)
+                                if (settings.Timing.PaddingOutMode == AnalysisSettings.VariationMode.Absolute)
                                 {
                                     locReport.PaddingOutAbsDiff = Math.Abs(refReport.PaddingOut - locReport.PaddingOut);
                                     locReport.BadPaddingOutDuration = locReport.PaddingOutAbsDiff > settings.Timing.PaddingOutVariationAbsolute;
@@ -531,7 +531,7 @@ namespace Alto
                     {
                         // Runs after the level and padding checks, since it is called on the
                         // shared sample buffer.
-                        Converter.MultiChannelToMono(audioData.Data, (int)audioData.Channels);
+                        float[] monoData = Converter.MultiChannelToMono(audioData.Data, (int)audioData.Channels);
 
                         // The pitch search covers 80 to 500 Hz in 20 ms hops. Frames below -30 are
                         // ignored.
@@ -540,7 +540,7 @@ namespace Alto
                         float minLevel = -30;
                         float hopSize = 0.02f;
                         PitchDetector pitched = new PitchDetector(minFund, maxFund, minLevel, hopSize, (float) audioData.SampleRate);
-                        float[] ccs = pitched.Extract(audioData.Data);
+                        float[] ccs = pitched.Extract(monoData);
                         if (ccs == null || ccs.Length == 0)
                         {
                             report.Centroid = 0;

@@ -279,6 +279,9 @@ namespace Alto
         {
             if (basePath.Contains(" "))
             {
+                // Short names come from kernel32; elsewhere the path is quoted instead.
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                    return "\"" + basePath + "\"";
                 if (File.Exists(basePath) == false)
                 {
                     File.Create(basePath).Close();

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Threading;
 
 using Alto.Data;
-using Alto.DataManagement;
 
 namespace Alto
 {

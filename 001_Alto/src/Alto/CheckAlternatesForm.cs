@@ -3,7 +3,6 @@ namespace Alto
     using Alto.Controls;
     using Alto.Controls.BatchRenamer;
     using Alto.Data;
-    using Alto.IO;
     using Alto.Properties;
     using System;
     using System.Collections.Generic;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Alto.Data;
-using Alto.DataManagement;
 
 namespace Alto
 {

@@ -84,7 +84,7 @@ namespace Alto
                         {
                             float[] InSampleData = altoServer.GetSampleData(referneceFilePath, out bitDepth, out sampleRate, out channels);
                             float[] targetSampleData = null;
-                            targetFileLevel = altoServer.CalculateLKFS(InSampleData, sampleRate, channels, AltoPlugIns.ChannelMapping.Standard, out targetSampleData);
+                            targetFileLevel = altoServer.CalculateLKFS(InSampleData, sampleRate, channels, AltoPlugIns.ChannelMapping.ITU, out targetSampleData);
                         }
 
                         // The reference read overwrites these through its out parameters, so they
@@ -109,7 +109,7 @@ namespace Alto
                             string outputFilePath = string.Empty;
                             if (m_parameters.OutputMethod == Data.CorrectionSettings.CorrectionMode.CreateNewFile)
                             {
-                                if (m_parameters.NewFileCreationMethod == Data.CorrectionSettings.NewFileCreationMode.NewFolder)
+                                if (m_parameters.NewFileCreationMethod == Data.CorrectionSettings.NewFileCreation.UnderNewRoot)
                                 {
                                     if (m_parameters.IsKeepHierarchy)
                                         outputFilePath = m_parameters.NewFolder + file.Replace(commonDirectoryName, string.Empty);

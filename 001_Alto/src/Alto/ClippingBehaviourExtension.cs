@@ -29,7 +29,7 @@ namespace Alto
         }
 
         //============================================================
-        public static LoudnessEqualizerParameters.ClippingBehaviour TextToClippingBehaviour(String text)
+        public static LoudnessEqualizerParameters.ClippingBehaviour TextToClippingBehaviour(this String text)
         //============================================================
         {
             switch (text)

@@ -303,7 +303,7 @@ namespace Alto
             this.m_cmbCorrectionMode.TabIndex = 18;
             this.m_cmbCorrectionMode.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.m_cmbCorrectionMode.TextBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(30)))), ((int)(((byte)(44)))), ((int)(((byte)(61)))));
-            this.m_cmbCorrectionMode.IndexChanged += new Alto.Controls.IndexChangeEventHandler(this.m_cmbCorrectionMode_IndexChanged);
+            this.m_cmbCorrectionMode.IndexChanged += new Alto.IndexChangeEventHandler(this.m_cmbCorrectionMode_IndexChanged);
             // 
             // m_labelNewFileCreation
             // 
@@ -330,7 +330,7 @@ namespace Alto
             this.m_cmbNewFileCreation.TabIndex = 20;
             this.m_cmbNewFileCreation.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.m_cmbNewFileCreation.TextBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(30)))), ((int)(((byte)(44)))), ((int)(((byte)(61)))));
-            this.m_cmbNewFileCreation.IndexChanged += new Alto.Controls.IndexChangeEventHandler(this.m_cmbNewFileCreation_IndexChanged);
+            this.m_cmbNewFileCreation.IndexChanged += new Alto.IndexChangeEventHandler(this.m_cmbNewFileCreation_IndexChanged);
             this.m_cmbNewFileCreation.EnabledChanged += new System.EventHandler(this.m_cmbNewFileCreation_EnabledChanged);
             // 
             // m_labelNewRoot

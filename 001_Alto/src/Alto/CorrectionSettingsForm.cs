@@ -129,7 +129,7 @@ namespace Alto
                 }
                 // With the new-name option on a Default project, corrected files are written
                 // beside the originals in the project folder.
-                if (Globals.Project.SourceProject.ProjectType == ProjectType.Default && Globals.Project.CorrectionSettings.FileCorrection == CorrectionSettings.CorrectionMode.CreateNewFile && Globals.Project.CorrectionSettings.NewFilePath == CorrectionSettings.NewFileCreation.WithNewName)
+                if (Globals.Project.SourceProject.ProjectType == SourceProject.SourceProjectType.Folder && Globals.Project.CorrectionSettings.FileCorrection == CorrectionSettings.CorrectionMode.CreateNewFile && Globals.Project.CorrectionSettings.NewFilePath == CorrectionSettings.NewFileCreation.WithNewName)
                 {
                     if (AltoMessageBox.Show("Corrected files will be put in the project folder and will be part of your project along the original files. Are you sure you want to continue?", AltoMessageBox.AltoMessageBoxButtons.OKCancel, AltoMessageBox.AltoMessageBoxIcon.Question) == DialogResult.Cancel)
                     {
@@ -137,7 +137,7 @@ namespace Alto
                     }
                 }
 
-                if (Globals.Project.CorrectionSettings.FileCorrection == CorrectionSettings.CorrectionMode.OverwriteFiles) 
+                if (Globals.Project.CorrectionSettings.FileCorrection == CorrectionSettings.CorrectionMode.Overwrite) 
                 {
                     if(AltoMessageBox.Show("Are you sure you want to overwrite some files?", AltoMessageBox.AltoMessageBoxButtons.OKCancel, AltoMessageBox.AltoMessageBoxIcon.Question) == DialogResult.Cancel)
                     e.Cancel = true;

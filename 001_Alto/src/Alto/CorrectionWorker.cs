@@ -68,7 +68,7 @@ namespace Alto
 			// Assumes every excluded file is one of the reference paths; otherwise the total is
 			// too low.
 			m_parameters.TotalTasks = GetTotalNumTasks();
-			ComparativeAnalysisSettings caSettings = Globals.Project.ComparativeAnalysisSettings;
+			AnalysisSettings caSettings = Globals.Project.ComparativeAnalysisSettings;
 			CorrectionSettings corSettings = Globals.Project.CorrectionSettings;
 			m_parameters.UnauthorizedAccessFiles = new Dictionary<string, string>();
 			DateTime dtStart = DateTime.Now;
@@ -149,7 +149,7 @@ namespace Alto
 				{
 					outputFile = Path.GetDirectoryName(path) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(path) + m_parameters.CorrectionSettings.NewFileSuffix + Path.GetExtension(path);
 				}
-				else if (m_parameters.CorrectionSettings.NewFilePath == CorrectionSettings.NewFileCreation.WithNewFolder)
+				else if (m_parameters.CorrectionSettings.NewFilePath == CorrectionSettings.NewFileCreation.UnderNewRoot)
 				{
 					if (m_parameters.CorrectionSettings.KeepFolderHierarchy)
 					{
@@ -224,7 +224,7 @@ namespace Alto
 
 			if (corSettings.CorrectSampleRate && report.WrongSampleRate)
 			{
-				sampleRate = refReport.SampleRate;
+				sampleRate = (uint)refReport.SampleRate;
 				// The ratio is the new rate over the old one. For example, 48000 over 44100 is
 				// about 1.088, so 44100 samples become 47984 once rounded up.
 				double ratio = (double)sampleRate / report.SampleRate;
@@ -261,7 +261,7 @@ namespace Alto
 
 			if (corSettings.CorrectPaddingIn && report.BadPaddingInDuration)
 			{
-				if (corSettings.PaddingInTarget == CorrectionSettings.CorrectionTarget.ReferenceFile)
+				if (corSettings.PaddingInTarget == CorrectionSettings.CorrectionTarget.Exact)
 				{
 					paddingIn = refReport.PaddingIn;
 				}
@@ -269,7 +269,7 @@ namespace Alto
 				{
 					float lowerPadding = refReport.PaddingIn;
 					float upperPadding = refReport.PaddingIn;
-					if (anSettings.Timing.PaddingInMode == AnalysisSettings.TimingDetection.PaddingMode.Absolute)
+					if (anSettings.Timing.PaddingInMode == AnalysisSettings.VariationMode.Absolute)
 					{
 						lowerPadding -= anSettings.Timing.PaddingInVariationAbsolute;
 						upperPadding += anSettings.Timing.PaddingInVariationAbsolute;
@@ -317,7 +317,7 @@ namespace Alto
 
 			if (corSettings.CorrectPaddingOut && report.BadPaddingOutDuration)
 			{
-				if (corSettings.PaddingOutTarget == CorrectionSettings.CorrectionTarget.ReferenceFile)
+				if (corSettings.PaddingOutTarget == CorrectionSettings.CorrectionTarget.Exact)
 				{
 					paddingOut = refReport.PaddingOut;
 				}
@@ -325,7 +325,7 @@ namespace Alto
 				{
 					float lowerPadding = refReport.PaddingOut;
 					float upperPadding = refReport.PaddingOut;
-					if (anSettings.Timing.PaddingOutMode == AnalysisSettings.TimingDetection.PaddingMode.Absolute)
+					if (anSettings.Timing.PaddingOutMode == AnalysisSettings.VariationMode.Absolute)
 					{
 						lowerPadding -= anSettings.Timing.PaddingOutVariationAbsolute;
 						upperPadding += anSettings.Timing.PaddingOutVariationAbsolute;
@@ -368,7 +368,7 @@ namespace Alto
 			// float.MaxValue marks a level that could not be measured, and skips the gain step.
 			if (corSettings.CorrectLoudness && report.BadLevelAverage && refReport.LevelAverage != float.MaxValue && report.LevelAverage != float.MaxValue)
 			{
-                if (corSettings.LoudnessTarget == CorrectionSettings.CorrectionTarget.ReferenceFile)
+                if (corSettings.LoudnessTarget == CorrectionSettings.CorrectionTarget.Exact)
 				{
 					level = refReport.LevelAverage;
 				}

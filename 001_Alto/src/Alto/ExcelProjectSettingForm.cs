@@ -11,6 +11,7 @@ using Excel = Microsoft.Office.Interop.Excel;
 using Alto.Data;
 using Alto.Controls;
 using Alto.Controls.CustomGridViewCellAndColumns;
+using Marshal = Alto.InteropMarshal;
 
 namespace Alto
 {

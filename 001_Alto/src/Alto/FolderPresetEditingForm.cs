@@ -1,6 +1,6 @@
 using Alto.Controls;
-using Alto.Controls.LanguageSettingPanel;
-using Alto.Data.FolderProject;
+using static Alto.Controls.LanguageSettingPanel;
+using static Alto.Data.FolderProject;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

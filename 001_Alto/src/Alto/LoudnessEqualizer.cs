@@ -5,6 +5,7 @@ using System.Threading;
 using tsugi;
 using tsugi.DSP;
 using Alto.DSP;
+using ChannelMapping = AltoPlugIns.ChannelMapping;
 using System.Linq;
 using System.Diagnostics;
 

@@ -2,6 +2,7 @@ using Alto.Controls;
 using Alto.Controls.BatchRenamer;
 using Alto.Data;
 using Alto.DSP;
+using ChannelMapping = AltoPlugIns.ChannelMapping;
 using Alto.Properties;
 using System;
 using System.Collections.Generic;
@@ -108,7 +109,7 @@ namespace Alto
 
             // Items are the enum names themselves, matched again in OnLoad and parsed back with
             // Enum.Parse on Process. Display text must stay identical to the names.
-            string[] arrChannelModes = System.Enum.GetNames(typeof(Alto.DSP.ChannelMapping));
+            string[] arrChannelModes = System.Enum.GetNames(typeof(ChannelMapping));
             foreach (string ChannelMode in arrChannelModes)
             {
                 m_cmbChannelMapping.Items.Add(ChannelMode);
@@ -129,7 +130,7 @@ namespace Alto
             // IndexChanged handlers attached above then set which dependent controls are enabled.
             m_cmbNewFileCreation.SelectedIndex = m_cmbNewFileCreation.Items.IndexOf(m_s_parameters.NewFileCreationMethod == LoudnessEqualizerParameters.NewFileMode.CopyToNewFolder ? CorrectionSettings.NewFileCreation.UnderNewRoot.ToFriendlyString() : CorrectionSettings.NewFileCreation.WithNewName.ToFriendlyString());
             // OverWrite maps to Overwrite; any other method shows CreateNewFile.
-            m_cmbOutputMode.SelectedIndex = m_cmbOutputMode.Items.IndexOf(m_s_parameters.OutputMethod == LoudnessEqualizerParameters.OutputMode.OverWrite ? CorrectionSettings.CorrectionMode.Overwrite.ToFriendlyString() : CorrectionSettings.CorrectionMode.CreateNewFile.ToFriendlyString());
+            m_cmbOutputMode.SelectedIndex = m_cmbOutputMode.Items.IndexOf(m_s_parameters.OutputMethod == LoudnessEqualizerParameters.OutputMode.Overwrite ? CorrectionSettings.CorrectionMode.Overwrite.ToFriendlyString() : CorrectionSettings.CorrectionMode.CreateNewFile.ToFriendlyString());
             m_textSuffix.Text = m_s_parameters.Suffix;
             m_textNewRoot.Text = m_s_parameters.NewFolder;
             m_cmbChannelMapping.SelectedIndex = m_cmbChannelMapping.Items.IndexOf(Enum.GetName(typeof(ChannelMapping), m_s_parameters.ChannelMapping));
@@ -178,7 +179,7 @@ namespace Alto
         {
             if (m_s_parameters.OutputMethod == LoudnessEqualizerParameters.OutputMode.CreateNewFile)
             {
-                if (m_s_parameters.NewFileCreationMethod == LoudnessEqualizerParameters.NewFileMode.WithNewName)
+                if (m_s_parameters.NewFileCreationMethod == LoudnessEqualizerParameters.NewFileMode.AddSuffix)
                 {
                     // Only an exactly empty suffix is rejected here.
                     if (m_s_parameters.Suffix == "")
@@ -428,7 +429,7 @@ namespace Alto
                         bool isRefFile = false;
                         string langageName = String.Empty;
 
-                        if (Globals.Project.IsFilePartOfProject(path, out langageName, out isRefFile) && (Globals.MainForm.ReportPanelKind != ReportPanelKind.None))
+                        if (Globals.Project.IsFilePartOfProject(path, out langageName, out isRefFile) && (Globals.MainForm.ReportPanelKind != AltoReportPanel.Kinds.None))
                         {
                             AltoMessageBox.Show(MESSAGE_NEW_ANALYSIS_NEEDED, this, AltoMessageBox.AltoMessageBoxButtons.OK, AltoMessageBox.AltoMessageBoxIcon.Warning);
                             break;
@@ -565,8 +566,8 @@ namespace Alto
             m_s_parameters.LUFStarget = (float)m_nudLoudness.Value;
             CorrectionSettings correctionSettings = new CorrectionSettings();
             // Any mode other than CreateNewFile is stored as OverWrite.
-            m_s_parameters.OutputMethod = (CorrectionModeTypeExtensions.FriendlyStringToCorrectionMode(m_cmbOutputMode.SelectedText) == CorrectionSettings.CorrectionMode.CreateNewFile) ? LoudnessEqualizerParameters.OutputMode.CreateNewFile : LoudnessEqualizerParameters.OutputMode.OverWrite;
-            m_s_parameters.NewFileCreationMethod = (CorrectionNewFileCreationTypeExtension.FriendlyStringToNewFileCreation(m_cmbNewFileCreation.SelectedText) == CorrectionSettings.NewFileCreation.UnderNewRoot) ? LoudnessEqualizerParameters.NewFileMode.CopyToNewFolder : LoudnessEqualizerParameters.NewFileMode.WithNewName;
+            m_s_parameters.OutputMethod = (CorrectionModeTypeExtensions.FriendlyStringToCorrectionMode(m_cmbOutputMode.SelectedText) == CorrectionSettings.CorrectionMode.CreateNewFile) ? LoudnessEqualizerParameters.OutputMode.CreateNewFile : LoudnessEqualizerParameters.OutputMode.Overwrite;
+            m_s_parameters.NewFileCreationMethod = (CorrectionNewFileCreationTypeExtension.FriendlyStringToNewFileCreation(m_cmbNewFileCreation.SelectedText) == CorrectionSettings.NewFileCreation.UnderNewRoot) ? LoudnessEqualizerParameters.NewFileMode.CopyToNewFolder : LoudnessEqualizerParameters.NewFileMode.AddSuffix;
             m_s_parameters.Suffix = m_textSuffix.Text;
             m_s_parameters.NewFolder = m_textNewRoot.Text;
             // Works because the combo items are the raw enum names added in OnLoad.
@@ -621,7 +622,7 @@ namespace Alto
 
             // In a default project, suffixed copies are written beside the originals and so join
             // the project; the user confirms this first.
-            if ((Globals.Project != null) && (Globals.Project.SourceProject.ProjectType == ProjectType.Default) && (m_s_parameters.OutputMethod == LoudnessEqualizerParameters.OutputMode.CreateNewFile) && (m_s_parameters.NewFileCreationMethod == LoudnessEqualizerParameters.NewFileMode.WithNewName))
+            if ((Globals.Project != null) && (Globals.Project.SourceProject.ProjectType == SourceProject.SourceProjectType.Folder) && (m_s_parameters.OutputMethod == LoudnessEqualizerParameters.OutputMode.CreateNewFile) && (m_s_parameters.NewFileCreationMethod == LoudnessEqualizerParameters.NewFileMode.AddSuffix))
             {
                 DialogResult result = AltoMessageBox.Show("Corrected files will be put in the project folder and will be part of your project along the original files. Are you sure you want to continue?", this, AltoMessageBox.AltoMessageBoxButtons.OKCancel, AltoMessageBox.AltoMessageBoxIcon.Question);
 
@@ -632,7 +633,7 @@ namespace Alto
                 }
             }
 
-            if (m_s_parameters.OutputMethod == LoudnessEqualizerParameters.OutputMode.OverWrite)
+            if (m_s_parameters.OutputMethod == LoudnessEqualizerParameters.OutputMode.Overwrite)
             {
                 DialogResult result = AltoMessageBox.Show("Are you sure you want to overwrite some files?", this, AltoMessageBox.AltoMessageBoxButtons.OKCancel, AltoMessageBox.AltoMessageBoxIcon.Question);
 

@@ -27,7 +27,7 @@ namespace Alto
         private List<string> m_reportTexts = new List<string>();
         private List<Label> m_reportLabels = new List<Label>();
         private Label m_timeLabel;
-        private Controls.tsugiProgressBar m_progressBar;
+        private Controls.cylerelProgressBar m_progressBar;
         private Label m_labelPercentage;
         private Controls.AltoButton m_btnCancel;
         private Worker m_worker;
@@ -200,7 +200,7 @@ namespace Alto
 
             offsety += 10;
 
-            m_progressBar = new Controls.tsugiProgressBar();
+            m_progressBar = new Controls.cylerelProgressBar();
             m_progressBar.Anchor = ((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
             m_progressBar.Location = new Point(12, offsety);
             m_progressBar.Name = "m_progressBar";

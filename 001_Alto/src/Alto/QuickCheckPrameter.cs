@@ -1,5 +1,4 @@
 using Alto;
-using Alto.Utils.ExportUtils.ExportForScript;
 using System.Collections.Generic;
 
 namespace Alto

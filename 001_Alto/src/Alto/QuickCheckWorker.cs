@@ -8,6 +8,8 @@ using System.Threading;
 using Excel = Microsoft.Office.Interop.Excel;
 
 using Alto.DSP;
+using ChannelMapping = AltoPlugIns.ChannelMapping;
+using Marshal = Alto.InteropMarshal;
 
 namespace Alto
 {
@@ -278,7 +280,7 @@ namespace Alto
                 // Excel is started through COM by its class id rather than by typed construction,
                 // so the report needs a local Excel installation; without one this throws and the
                 // finally block has nothing to save.
-                Type t = Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046"));
+                Type t = Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046"));
                 excelApp = (Excel.Application)Activator.CreateInstance(t);
                 excelApp.Visible = false;
                 excelApp.DisplayAlerts = false;

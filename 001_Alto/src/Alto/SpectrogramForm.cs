@@ -2,11 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Alto.Lib;
-using Alto.DB;
-using Alto.Lib.Layout;
 using Alto.Controls;
-using TSUGIDSP;
 using Alto.DSP;
 using Alto.Forms;
 using System.Drawing.Drawing2D;

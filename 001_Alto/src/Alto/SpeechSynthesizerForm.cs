@@ -16,6 +16,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
+using Marshal = Alto.InteropMarshal;
 
 namespace Alto
 {
@@ -978,7 +979,7 @@ namespace Alto
 					parameter.DialogueLines = parameter.DialogueLines.GetRange(0, Globals.Project.ReferencePaths.Count);
 				}
 
-				if(Globals.Project != null && Globals.Project.SourceProject.ProjectType == Alto.IO.ProjectType.Directory && Globals.Project.SourceProject.ProjectPath == parameter.OutputFolder)
+				if(Globals.Project != null && Globals.Project.SourceProject.ProjectType == SourceProject.SourceProjectType.Folder && Globals.Project.SourceProject.ProjectPath == parameter.OutputFolder)
 				{
 					if(AltoMessageBox.Show("Synthesized files will be put in the project folder and will be part of your project along the original files. Are you sure you want to continue?",
 						AltoMessageBox.AltoMessageBoxButtons.OKCancel, AltoMessageBox.AltoMessageBoxIcon.Question) == DialogResult.Cancel)

@@ -93,7 +93,7 @@ namespace Alto
             return answer;
         }
 
-        public static bool HasInvalidCharactersForFileName(string text)
+        public static bool HasInvalidCharactersForFileName(this string text)
         {
             // Only the invalid path characters are checked; characters that are invalid in file
             // names alone, such as '?' or '*', pass.

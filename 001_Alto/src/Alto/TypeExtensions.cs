@@ -136,7 +136,7 @@ namespace Alto
 		/// Unknown labels, including null, fall back to Exact, so a typo in a label quietly selects
 		/// Exact instead of failing.
 		/// </summary>
-		public static CorrectionSettings.CorrectionTarget FriendlyStringToCorrectionTarget( string str )
+		public static CorrectionSettings.CorrectionTarget FriendlyStringToCorrectionTarget( this string str )
 		{
 			CorrectionSettings.CorrectionTarget ret = CorrectionSettings.CorrectionTarget.Exact;
 			switch ( str )
@@ -173,7 +173,7 @@ namespace Alto
 		/// Unknown labels, including null, fall back to CreateNewFile. Each label here must match
 		/// ToFriendlyString exactly, because the switch is case-sensitive.
 		/// </summary>
-		public static CorrectionSettings.CorrectionMode FriendlyStringToCorrectionMode( string str )
+		public static CorrectionSettings.CorrectionMode FriendlyStringToCorrectionMode( this string str )
 		{
 			CorrectionSettings.CorrectionMode ret = CorrectionSettings.CorrectionMode.CreateNewFile;
 
@@ -211,7 +211,7 @@ namespace Alto
 		/// Unknown labels fall back to UnderNewRoot. The case strings must stay identical to the
 		/// ones ToFriendlyString produces, or the round trip breaks.
 		/// </summary>
-		public static CorrectionSettings.NewFileCreation FriendlyStringToNewFileCreation( string str )
+		public static CorrectionSettings.NewFileCreation FriendlyStringToNewFileCreation( this string str )
 		{
 			CorrectionSettings.NewFileCreation ret = CorrectionSettings.NewFileCreation.UnderNewRoot;
 
@@ -248,7 +248,7 @@ namespace Alto
 		/// Unlike the other parsers, this one has no default: any label it doesn't know, including
 		/// null or empty, throws ArgumentException instead of falling back to an option.
 		/// </summary>
-		public static CorrectionSettings.CorrectMissingFileMode FriendlyStringToCorrectMissingFileMode( string str )
+		public static CorrectionSettings.CorrectMissingFileMode FriendlyStringToCorrectMissingFileMode( this string str )
 		{
 			switch ( str )
 			{

@@ -10,6 +10,7 @@ using VelteNex.DSP;
 using Alto.Controls;
 using Alto.Controls.VelteNexControls;
 using VelteNex;
+using EQ5Bands = VelteNex.DSP.EQ5Bands;
 
 namespace Alto
 {

@@ -212,7 +212,7 @@ namespace Alto
 		private void StoreOriginalFilesForOverwriting(string overwriteTempDirectory, string originalFilePath,
 													  bool existFile, Dictionary<string, string> overwriteStoresDictionary)
 		{
-			if (m_outputParameters.OutputMode == CorrectionSettings.CorrectionMode.OverwriteInputFiles)
+			if (m_outputParameters.OutputMode == CorrectionSettings.CorrectionMode.Overwrite)
 			{
 				// The relative path mirrors the source tree in the temp directory, so files with
 				// the same name in different folders do not clash.
@@ -241,7 +241,7 @@ namespace Alto
 		private void RestoreOriginalFilesForOverwriting(ProgressForm form, Dictionary<string, string> overwriteStoresDictionary,
 			float count, string[] reports)
 		{
-			if ((m_outputParameters.OutputMode == CorrectionSettings.CorrectionMode.OverwriteInputFiles) && form.Aborted)
+			if ((m_outputParameters.OutputMode == CorrectionSettings.CorrectionMode.Overwrite) && form.Aborted)
 			{
 				foreach (var overwriteStore in overwriteStoresDictionary)
 				{

@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Windows.Forms;
 using Alto;
-using Alto.UI;
 
 namespace VelteNex
 {

@@ -149,9 +149,16 @@ namespace Alto.Controls
         /// <summary>
         /// This button draws one of three images by mouse state: normal, hover or pressed.
         /// </summary>
-        private class ShowItemsButton : Button
+        internal class ShowItemsButton : Button
         {
             private ButtonState m_currentState;
+
+            /// <summary>
+            /// Images drawn in place of the drop-down resources when set.
+            /// </summary>
+            public Image NormalImage { get; set; }
+            public Image HotImage { get; set; }
+            public Image PressedImage { get; set; }
 
             public ShowItemsButton()
             {
@@ -167,8 +174,10 @@ namespace Alto.Controls
                 pevent.Graphics.SmoothingMode = SmoothingMode.HighQuality;
                 pevent.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
 
-
-                switch (m_currentState)
+                Image image = m_currentState == ButtonState.Hot ? HotImage : m_currentState == ButtonState.Pressed ? PressedImage : NormalImage;
+                if (image != null)
+                    pevent.Graphics.DrawImage(image, 0, 0, image.Width, image.Height);
+                else switch (m_currentState)
                 {
                     case ButtonState.Normal:
                         {

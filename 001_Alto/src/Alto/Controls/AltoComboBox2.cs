@@ -1,5 +1,6 @@
 #region Imports
 using System;
+using ShowItemsButton = Alto.Controls.AltoComboBox.ShowItemsButton;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;

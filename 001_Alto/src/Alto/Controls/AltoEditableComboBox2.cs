@@ -1,4 +1,5 @@
 using System;
+using ShowItemsButton = Alto.Controls.AltoComboBox.ShowItemsButton;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;

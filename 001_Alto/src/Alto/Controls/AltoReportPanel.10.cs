@@ -6,9 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
-using CylerelAudioExporter;
-using CylerelAudioIO.Formats;
-using CylerelAudioUtils;
 
 namespace Alto.Controls
 {

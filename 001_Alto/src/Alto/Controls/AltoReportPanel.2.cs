@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using tsugi.DSP;
-using Alto.Module;
-using Alto.Delegates;
 using Alto.Controls.AnalysisReport;
 
 namespace Alto.Controls

@@ -10,8 +10,6 @@ using System.Windows.Forms;
 using Alto.Data;
 using Alto.Properties;
 
-using CylerelAudio.Utils;
-using CylerelAudioLib;
 
 namespace Alto.Controls
 {
@@ -308,7 +306,7 @@ namespace Alto.Controls
                             // In absolute mode the difference is shown as a time; otherwise
                             // DurationRelDiff is shown rounded to two decimals as a percentage,
                             // e.g. 12.345 becomes "12.35 %".
-                            if (analysisSettings.Timing.DurationMode == DurationMode.Absolute)
+                            if (analysisSettings.Timing.DurationMode == AnalysisSettings.VariationMode.Absolute)
                             {
                                 m_errorDetailList.Add(new ErrorDetail(
                                     "Duration",
@@ -330,7 +328,7 @@ namespace Alto.Controls
                         if (locReport.BadPaddingInDuration && timingSettings.CheckPaddingIn)
                         {
                             // Same absolute/relative choice as duration, driven by PaddingInMode.
-                            if (analysisSettings.Timing.PaddingInMode == PaddingMode.Absolute)
+                            if (analysisSettings.Timing.PaddingInMode == AnalysisSettings.VariationMode.Absolute)
                             {
                                 m_errorDetailList.Add(new ErrorDetail(
                                     "Silence in",
@@ -352,7 +350,7 @@ namespace Alto.Controls
                         if (locReport.BadPaddingOutDuration && timingSettings.CheckPaddingOut)
                         {
                             // Same absolute/relative choice as duration, driven by PaddingOutMode.
-                            if (analysisSettings.Timing.PaddingOutMode == PaddingMode.Absolute)
+                            if (analysisSettings.Timing.PaddingOutMode == AnalysisSettings.VariationMode.Absolute)
                             {
                                 m_errorDetailList.Add(new ErrorDetail(
                                     "Silence out",

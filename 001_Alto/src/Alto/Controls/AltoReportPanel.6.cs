@@ -8,8 +8,6 @@ using Alto.Data;
 using Alto.Forms;
 using Alto.Publishing;
 using Microsoft.WindowsAPICodePack.Dialogs;
-using PdfSharp.Drawing;
-using PdfSharp.Pdf;
 using static System.Math;
 
 namespace Alto.Controls
@@ -329,6 +327,7 @@ namespace Alto.Controls
             private const int INDICATION_LINE_START_POINT_OFFSET = -10;
             private const int MAX_ALPHA = 255;
             private const int MIN_ALPHA = 20;
+            private const int SMALLER_FONT_SIZE = 9;
 
 
             public LanguageSecondPieChart(int x, int y, ErrorStatistics stats, string languageName)

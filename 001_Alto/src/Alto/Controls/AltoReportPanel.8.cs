@@ -6,9 +6,7 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using Alto.Data;
-using Alto.Modeless;
-using PdfSharp.Pdf;
-using PdfSharp.Drawing;
+using PdfSharpCore.Drawing;
 
 namespace Alto.Controls
 {
@@ -418,10 +416,10 @@ namespace Alto.Controls
                     XFont font = new XFont(FONT_NAME, 9);
                     // Text is placed by a point rather than a layout rectangle, so it is not
                     // centred the way the screen version is.
-                    g.DrawString(data.Text, font, PdfSharp.Drawing.XBrushes.Black, rectLocation.X, rectLocation.Y);
+                    g.DrawString(data.Text, font, PdfSharpCore.Drawing.XBrushes.Black, rectLocation.X, rectLocation.Y);
                     Point from = data.OnCirclePoint;
                     Point to = data.TextBasePoint;
-                    g.DrawLine(Pens.Black, from, to);
+                    g.DrawLine(XPens.Black, from.X, from.Y, to.X, to.Y);
                 }
             }
 

@@ -1,6 +1,4 @@
 using Alto.Data;
-using Alto.Lib;
-using Alto.Logics;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

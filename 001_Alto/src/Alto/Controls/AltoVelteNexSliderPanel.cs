@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using VelteNex.Data;
-using VelteNex.Data.Parameter;
+using static VelteNex.Data.Parameter;
 
 using Alto.Controls.VelteNexControls;
 using Alto.Properties;

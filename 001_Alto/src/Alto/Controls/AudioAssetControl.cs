@@ -484,9 +484,9 @@ namespace Alto.Controls
         /// </summary>
         public void Play()
         {
-            if (Globals.Playback.EngineMode == Playback.Mode.Stopped || (string)Globals.Playback.UserData != Name)
+            if (Globals.Playback.EngineMode == Playback.Mode.None || (string)Globals.Playback.UserData != Name)
             {
-                if ((string)Globals.Playback.UserData != Name && Globals.Playback.EngineMode != Playback.Mode.Stopped)
+                if ((string)Globals.Playback.UserData != Name && Globals.Playback.EngineMode != Playback.Mode.None)
                 {
                     m_ctrlWaveform.Cursor = m_stopCursor;
                     // Clears the playback display of the panel that was playing.

@@ -326,7 +326,7 @@ namespace Alto.Controls
 				// name means this view owns the running playback, so the click only stops it.
 				if( (String)Globals.Playback.UserData == Parent.Name ) me = true;
 			}
-			else if( (Globals.Playback.EngineMode ==  Playback.Mode.Stop) )
+			else if( (Globals.Playback.EngineMode ==  Playback.Mode.None) )
 			{
 				Cursor = m_stopCursor;
 

@@ -5,7 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Alto.DSP;
-using Alto.DSP.Spectrum;
+using static Alto.DSP.Spectrum;
+using FrequencyTrack = VelteNex.DSP.FrequencyTrack;
 
 namespace Alto.Controls
 {

@@ -2,8 +2,8 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Alto.DSP;
-using Alto.DSP.Spectrum;
-using Alto.Widgets;
+using static Alto.DSP.Spectrum;
+using FrequencyTrack = VelteNex.DSP.FrequencyTrack;
 
 namespace Alto.Controls
 {

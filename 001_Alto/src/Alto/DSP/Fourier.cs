@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using TransformDirection = VelteNex.DSP.TransformDirection;
 
 namespace Alto.DSP
 {

@@ -1,4 +1,5 @@
 using System.IO;
+using ChannelMapping = AltoPlugIns.ChannelMapping;
 
 namespace Alto.DSP
 {

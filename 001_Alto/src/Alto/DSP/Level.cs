@@ -1,4 +1,5 @@
 using System;
+using ChannelMapping = AltoPlugIns.ChannelMapping;
 
 
 namespace Alto.DSP

@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using ChannelMapping = AltoPlugIns.ChannelMapping;
+using TransformDirection = VelteNex.DSP.TransformDirection;
 
 /// <summary>
 /// This class implements pitch detection with Yingram (using YIN).

@@ -241,7 +241,7 @@ namespace Alto.Data
                 m_cueSheets = new List<string>();
                 // Cue sheets are named "workUnitRoot:cueSheet"; ReadSpecific and GetReferencePaths
                 // compare against this exact form. A missing WorkUnits folder throws.
-                foreach (string workUnitFile in Directory.GetFiles(m_projectFolder + "\\WorkUnits", "*" + ".atmcunit", SearchOption.AllDirectories))
+                foreach (string workUnitFile in Directory.GetFiles(m_projectFolder + System.IO.Path.DirectorySeparatorChar + "WorkUnits", "*" + ".atmcunit", SearchOption.AllDirectories))
                 {
                     xmlDoc = new XmlDocument();
                     try
@@ -283,7 +283,7 @@ namespace Alto.Data
 
             XmlDocument xmlDoc = new XmlDocument();
             // Loop on Work Units
-            foreach (string workUnitFile in Directory.GetFiles(m_projectFolder + "\\WorkUnits", "*" + ".atmcunit", SearchOption.AllDirectories))
+            foreach (string workUnitFile in Directory.GetFiles(m_projectFolder + System.IO.Path.DirectorySeparatorChar + "WorkUnits", "*" + ".atmcunit", SearchOption.AllDirectories))
             {
                 try
                 {
@@ -354,7 +354,7 @@ namespace Alto.Data
                                             {
                                                 ADX2Language availableLanguage = pair.Value;
                                                 
-                                                waveName = waveName.Replace("/", "\\");
+                                                waveName = waveName.Replace('/', System.IO.Path.DirectorySeparatorChar);
                                                 string fileName = System.IO.Path.GetFileNameWithoutExtension(waveName);
                                                 if (availableLanguage.Prefix != "")
                                                 {
@@ -387,7 +387,7 @@ namespace Alto.Data
                                                 // Matches only a whole folder segment, so a language
                                                 // folder name occurring inside another folder name
                                                 // is left alone.
-                                                waveName = waveName.Replace("\\" + availableLanguage.OutputFolder+"\\", "\\" + referenceLanguage.OutputFolder + "\\");
+                                                waveName = waveName.Replace(System.IO.Path.DirectorySeparatorChar + availableLanguage.OutputFolder+System.IO.Path.DirectorySeparatorChar, System.IO.Path.DirectorySeparatorChar + referenceLanguage.OutputFolder + System.IO.Path.DirectorySeparatorChar);
                                                 
                                                 if (referenceWaves.Contains(waveName))
                                                 {

@@ -178,7 +178,7 @@ namespace Alto.Data
 
                 // Cue sheets are keyed "unit:sheet" so that equal sheet names in different work
                 // units stay distinct. A unit that fails to parse is skipped silently.
-                foreach (string filePath in System.IO.Directory.GetFiles(m_projectFolder + "\\WorkUnits", "*.atmcunit", System.IO.SearchOption.AllDirectories))
+                foreach (string filePath in System.IO.Directory.GetFiles(m_projectFolder + System.IO.Path.DirectorySeparatorChar + "WorkUnits", "*.atmcunit", System.IO.SearchOption.AllDirectories))
                 {
                     xml = new XmlDocument();
 
@@ -208,7 +208,7 @@ namespace Alto.Data
         {
             List<string> referencePaths = new List<string>();
 
-            foreach (string filePath in System.IO.Directory.GetFiles(m_projectFolder + "\\WorkUnits", "*.atmcunit", System.IO.SearchOption.AllDirectories))
+            foreach (string filePath in System.IO.Directory.GetFiles(m_projectFolder + System.IO.Path.DirectorySeparatorChar + "WorkUnits", "*.atmcunit", System.IO.SearchOption.AllDirectories))
             {
                 XmlDocument xml = new XmlDocument();
 
@@ -278,7 +278,7 @@ namespace Alto.Data
 
                                                 // Project links use '/' separators, while the folder
                                                 // checks and Replace calls below only look for '\\'.
-                                                wavePath = wavePath.Replace("/", "\\");
+                                                wavePath = wavePath.Replace('/', System.IO.Path.DirectorySeparatorChar);
 
                                                 bool pathIsInFolder = true;
                                                 if (thisLanguage.Folder != string.Empty)
@@ -286,7 +286,7 @@ namespace Alto.Data
                                                     // The folder must be the last directory segment,
                                                     // e.g. "...\\Materials\\voice\\en" matches Folder
                                                     // "en" but not "men".
-                                                    pathIsInFolder = System.IO.Path.GetDirectoryName(wavePath).EndsWith("\\" + thisLanguage.Folder);
+                                                    pathIsInFolder = System.IO.Path.GetDirectoryName(wavePath).EndsWith(System.IO.Path.DirectorySeparatorChar + thisLanguage.Folder);
                                                 }
                                                 if (pathIsInFolder)
                                                 {
@@ -320,7 +320,7 @@ namespace Alto.Data
                                                     wavePath = System.IO.Path.GetDirectoryName(wavePath) + System.IO.Path.DirectorySeparatorChar + fileName + System.IO.Path.GetExtension(wavePath);
 
                                                     //replace language folder
-                                                    wavePath = wavePath.Replace("\\" + thisLanguage.Folder + "\\", "\\" + foundLanguage.Folder + "\\");
+                                                    wavePath = wavePath.Replace(System.IO.Path.DirectorySeparatorChar + thisLanguage.Folder + System.IO.Path.DirectorySeparatorChar, System.IO.Path.DirectorySeparatorChar + foundLanguage.Folder + System.IO.Path.DirectorySeparatorChar);
 
                                                     // Both branches break. A duplicate is skipped, and
                                                     // once a language matches, no other language is

@@ -296,7 +296,7 @@ namespace Alto.Data
                     projectPath = projectPath.Replace("SampleUser", System.Environment.UserName);
                     // A tutorial always uses the local tutorial folder, so the previous line's
                     // replacement has no effect here.
-                    projectPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\tsugi\Alto\Tutorial";   
+                    projectPath = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "cylerel", "Alto", "Tutorial");   
                 }
                 else
                 {

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml;
+using Marshal = Alto.InteropMarshal;
 
 namespace Alto.Data
 {

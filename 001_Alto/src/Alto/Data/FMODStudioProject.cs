@@ -309,7 +309,7 @@ namespace Alto.Data
             List<Locale> locales = new List<Locale>();
 
             // Parse all the files in the MetaData/Locale directory
-            string localePath = System.IO.Path.GetDirectoryName(projectPath) + "\\MetaData\\Locale";
+            string localePath = System.IO.Path.GetDirectoryName(projectPath) + "\\MetaData\\Locale".Replace('\\', System.IO.Path.DirectorySeparatorChar);
             if (Directory.Exists(localePath))
             {
                 foreach (string localeFile in Directory.GetFiles(localePath, "*.xml"))
@@ -344,7 +344,7 @@ namespace Alto.Data
 
             // read the banks names
             // 1. get the bank folder
-            string releaseBanksPath = System.IO.Path.GetDirectoryName(projectPath) + "\\MetaData\\Bank";
+            string releaseBanksPath = System.IO.Path.GetDirectoryName(projectPath) + "\\MetaData\\Bank".Replace('\\', System.IO.Path.DirectorySeparatorChar);
             string[] bankFiles = Directory.GetFiles(releaseBanksPath, "*.xml");
             for (int i = 0; i < bankFiles.Length; ++i)
             {

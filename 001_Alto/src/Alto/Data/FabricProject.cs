@@ -250,7 +250,7 @@ namespace Alto.Data
             string languageFolder = m_availableLanguages[m_referenceLanguage].Folder;
             if (languageFolder != String.Empty)
             {
-                refFolderPath = refFolderPath + "\\" + languageFolder;
+                refFolderPath = refFolderPath + System.IO.Path.DirectorySeparatorChar + languageFolder;
             }
 
             // get all audio files for specific language
@@ -288,12 +288,12 @@ namespace Alto.Data
                 {
                     // Example: root R, folder "fr", prefix "fr_", reference "en_hello.wav" gives
                     // R\fr\fr_hello.wav.
-                    localizedPath = localizedPath + "\\" + languageFolder;
+                    localizedPath = localizedPath + System.IO.Path.DirectorySeparatorChar + languageFolder;
                 }
             }
 
             // update path with file name.
-            localizedPath = localizedPath + "\\" + localizedFileName + ".wav";
+            localizedPath = localizedPath + System.IO.Path.DirectorySeparatorChar + localizedFileName + ".wav";
 
             return localizedPath;
         }

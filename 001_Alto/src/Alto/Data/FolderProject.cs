@@ -187,7 +187,7 @@ namespace Alto.Data
                 {
                     // The leading backslash marks the subfolder as set directly under the project
                     // folder in GetReferencePaths.
-                    subfolder = "\\" + langNames[i];
+                    subfolder = Path.DirectorySeparatorChar + langNames[i];
                 }
 
                 languages.Add(new Language(langNames[i], subfolder, prefix, suffix));
@@ -343,7 +343,7 @@ namespace Alto.Data
 
             // collapsing the doubled separators also removes the leading '\' of UNC paths,
             // so add it back only if the original path was UNC-based
-            target = target.Replace(@"\\", @"\");
+            target = target.Replace(new string(Path.DirectorySeparatorChar, 2), Path.DirectorySeparatorChar.ToString());
             if (new Uri(refFilePath).IsUnc)
                 target = @"\" + target;
 

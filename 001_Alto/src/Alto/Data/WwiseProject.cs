@@ -18,7 +18,7 @@ namespace Alto.Data
         {
             m_path      = path;
             // Trailing backslash matters: language names are appended directly to this path.
-            m_dialoguePath = System.IO.Path.GetDirectoryName(m_path) + @"\Originals\Voices\";
+            m_dialoguePath = System.IO.Path.GetDirectoryName(m_path) + @"\Originals\Voices\".Replace('\\', System.IO.Path.DirectorySeparatorChar);
             m_type      = SourceProjectType.Wwise;
 
             XmlDocument document = new XmlDocument();

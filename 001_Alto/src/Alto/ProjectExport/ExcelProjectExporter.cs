@@ -5,6 +5,7 @@ using Excel = Microsoft.Office.Interop.Excel;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 using System.Linq;
+using Marshal = Alto.InteropMarshal;
 
 namespace Alto.ProjectExport
 {

@@ -11,6 +11,7 @@ using Microsoft.Office.Interop.Excel;
 
 using Alto.Data;
 using static Alto.Data.AnalysisSettings;
+using Marshal = Alto.InteropMarshal;
 
 #endregion
 
@@ -754,6 +755,16 @@ namespace Alto.Publishing
             range.Merge();
         }
 
+        private void HeaderRangeBorderHelper(ref Microsoft.Office.Interop.Excel.Range range)
+        {
+            range.Borders.LineStyle = XlLineStyle.xlLineStyleNone;
+            range.Borders[XlBordersIndex.xlEdgeRight].LineStyle = XlLineStyle.xlContinuous;
+            range.Borders[XlBordersIndex.xlEdgeLeft].LineStyle = XlLineStyle.xlContinuous;
+            range.Borders[XlBordersIndex.xlEdgeTop].LineStyle = XlLineStyle.xlContinuous;
+            range.Borders[XlBordersIndex.xlEdgeBottom].LineStyle = XlLineStyle.xlContinuous;
+            range.Font.Color = System.Drawing.Color.White;
+        }
+
         private void HeaderFontSizeAndBackgroundColorHelper(ref Microsoft.Office.Interop.Excel.Range range)
         {
             range.Font.Size = 15;
@@ -804,6 +815,35 @@ namespace Alto.Publishing
                 {
                     // When B/J, default color
                     SetEdgeBorder(rangeData.Item3, rangeData.Item4, rangeData.Item1, rangeData.Item2, null);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Rows are 0-based table indexes; the sheet row is one more. The outer edges get double
+        /// lines and the inner cells single ones.
+        /// </summary>
+        private void SetEdgeBorder(int startRow, int endRow, string startColumn, string endColumn, System.Drawing.Color? foreColor)
+        {
+            Microsoft.Office.Interop.Excel.Range range = null;
+            try
+            {
+                range = m_sheetDetail.Range[startColumn + (startRow + 1), endColumn + (endRow + 1)];
+                range.Borders.LineStyle = XlLineStyle.xlContinuous;
+                range.Borders[XlBordersIndex.xlEdgeRight].LineStyle = XlLineStyle.xlDouble;
+                range.Borders[XlBordersIndex.xlEdgeLeft].LineStyle = XlLineStyle.xlDouble;
+                range.Borders[XlBordersIndex.xlEdgeTop].LineStyle = XlLineStyle.xlDouble;
+                range.Borders[XlBordersIndex.xlEdgeBottom].LineStyle = XlLineStyle.xlDouble;
+                if (foreColor != null)
+                {
+                    range.Font.Color = foreColor.Value;
+                }
+            }
+            finally
+            {
+                if (range != null)
+                {
+                    Marshal.ReleaseComObject(range);
                 }
             }
         }

@@ -13,6 +13,7 @@ using Alto.Data;
 using Microsoft.Win32;
 using System.Reflection;
 using System.Globalization;
+using Marshal = Alto.InteropMarshal;
 
 namespace Alto.Publishing
 {
@@ -49,8 +50,8 @@ namespace Alto.Publishing
 
             // SetupRanges is given IsAborted so the styling can stop part way when the user
             // cancels.
-            PublishingExcelUtils.SetupRanges(listAltBackColorRanges.ToArray(), ref m_sheetDetail, (string rng, Excel.Worksheet ws) => { ws.Range[rng].Interior.Color = Colors.FileItemAlternativeBackColor; }, IsAborted);
-            PublishingExcelUtils.SetupRanges(listFileNameRanges.ToArray(), ref m_sheetDetail, (string rng, Excel.Worksheet ws) => { ws.Range[rng].Font.Italic = true; }, IsAborted);
+            PublishingExcelUtils.SetupRanges(listAltBackColorRanges.ToArray(), ref m_sheetDetail, (ref Excel.Range rng) => { rng.Interior.Color = Colors.RowDarkBackground; }, IsAborted);
+            PublishingExcelUtils.SetupRanges(listFileNameRanges.ToArray(), ref m_sheetDetail, (ref Excel.Range rng) => { rng.Font.Italic = true; }, IsAborted);
         }
 
         void AddRangesData(ref List<string> listAltBackColorRanges, ref List<string> listFileNameRanges, TableItemRangeData[] tableItemRangeData, string fileNameEndColumn)
@@ -76,7 +77,7 @@ namespace Alto.Publishing
             PublishingExcelUtils.AdjustmentColumnWidth(ws);
 
             int rowIndex = 1;
-            StatsData[] statsData = PublishingUtils.GetStatsDataList(stats);
+            StatsData[] statsData = PublishingUtils.GetStatsDataList(stats).ToArray();
 
             {
                 foreach (var item in statsData)

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using Graphics = System.Drawing.Graphics;
 using Image = System.Drawing.Image;
+using Marshal = Alto.InteropMarshal;
 
 namespace Alto.Publishing
 {
@@ -113,7 +114,7 @@ namespace Alto.Publishing
 			rowIndex += 2;
 
 			Range range = null;
-			range = ws[$"C{rowIndex.ToString()}", $"E{rowIndex.ToString()}"];
+			range = ws.Range[$"C{rowIndex.ToString()}", $"E{rowIndex.ToString()}"];
 			range.Merge();
 			range.RowHeight = 15;
 			range.Font.Name = "Calibri";
@@ -211,7 +212,7 @@ namespace Alto.Publishing
 			// start.
 			--rowIndex;
 
-			range = ws[$"C{dataStartRow.ToString()}", $"H{rowIndex.ToString()}"];
+			range = ws.Range[$"C{dataStartRow.ToString()}", $"H{rowIndex.ToString()}"];
 			PublishingExcelUtils.DrawBorders(range, PublishingExcelUtils.Borders.All);
 
 			if (range != null)
@@ -266,7 +267,7 @@ namespace Alto.Publishing
 		{
 			string topLeftCell = $"A{rowIndex.ToString()}";
 			string bottomRightCell = $"E{rowIndex.ToString()}";
-			Microsoft.Office.Interop.Excel.Range range = ws[topLeftCell, bottomRightCell];
+			Microsoft.Office.Interop.Excel.Range range = ws.Range[topLeftCell, bottomRightCell];
 			SetLabelVisual(range);
 			range.Value = languageName;
 			range.HorizontalAlignment = XlHAlign.xlHAlignLeft;
@@ -275,7 +276,7 @@ namespace Alto.Publishing
 
 			topLeftCell = $"F{rowIndex.ToString()}";
 			bottomRightCell = $"J{rowIndex.ToString()}";
-			range = ws[topLeftCell, bottomRightCell];
+			range = ws.Range[topLeftCell, bottomRightCell];
 			SetLabelVisual(range);
 			range.Font.Color = ColorTranslator.ToOle(Color.Yellow);
 			range.Value = $"{percentageToAllLanguages.ToString(CultureInfo.CurrentCulture)}% of all errors";

@@ -3,7 +3,9 @@ using Microsoft.Office.Interop.Excel;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using Font = System.Drawing.Font;
 using System.Runtime.InteropServices;
+using Marshal = Alto.InteropMarshal;
 
 namespace Alto.Publishing
 {

@@ -9,6 +9,7 @@ using System.Drawing;
 using Font = System.Drawing.Font;
 using Point = System.Drawing.Point;
 using Rectangle = System.Drawing.Rectangle;
+using Marshal = Alto.InteropMarshal;
 
 
 namespace Alto.Publishing
@@ -32,7 +33,7 @@ namespace Alto.Publishing
             {
                 ++rowIndex;
 
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(xlRange);
+                Marshal.ReleaseComObject(xlRange);
                 xlRange = ws.get_Range(from, "F" + rowIndex.ToString());
             }
 
@@ -40,7 +41,7 @@ namespace Alto.Publishing
             // returned index is where the caller continues.
             rowIndex += 6;
             int circleSize = (int)((double)xlRange.Width);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(xlRange);
+            Marshal.ReleaseComObject(xlRange);
             // The picture area spans E through H, wider than the circle, so outside labels to the
             // side have space.
             xlRange = ws.get_Range(from, "H" + rowIndex.ToString());
@@ -60,7 +61,7 @@ namespace Alto.Publishing
                 ((dynamic)wreference).ScaleHeight(1, Office.MsoTriState.msoTrue);
                 ((dynamic)wreference).ScaleWidth(1, Office.MsoTriState.msoTrue);
                 if (wreference != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(wreference);
+                    Marshal.ReleaseComObject(wreference);
             }
 
             #endregion
@@ -68,7 +69,7 @@ namespace Alto.Publishing
             #region - release -
 
             if (xlRange != null)
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(xlRange);
+                Marshal.ReleaseComObject(xlRange);
 
             return rowIndex;
 
@@ -266,7 +267,7 @@ namespace Alto.Publishing
 
             if (validatedOffsetCell != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(validatedOffsetCell);
+                Marshal.ReleaseComObject(validatedOffsetCell);
             }
 
                 using (Bitmap bitmap = new Bitmap(130, 40))
@@ -298,7 +299,7 @@ namespace Alto.Publishing
                     ((dynamic)wreference).ScaleHeight(1, Office.MsoTriState.msoTrue);
                     ((dynamic)wreference).ScaleWidth(1, Office.MsoTriState.msoTrue);
                     if (wreference != null)
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(wreference);
+                        Marshal.ReleaseComObject(wreference);
                 }
             
         }

@@ -5,6 +5,7 @@ using System.Globalization;
 using System.Runtime.InteropServices;
 using Microsoft.Office.Core;
 using Excel = Microsoft.Office.Interop.Excel;
+using Marshal = Alto.InteropMarshal;
 
 namespace Alto.Publishing {
     partial class ExceBookCreator {

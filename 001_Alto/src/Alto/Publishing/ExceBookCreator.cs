@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Alto.Properties;
+using Marshal = Alto.InteropMarshal;
 
 namespace Alto.Publishing
 {

@@ -4,6 +4,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using Alto.Data;
 using Microsoft.Office.Interop.Excel;
+using Marshal = Alto.InteropMarshal;
 
 namespace Alto.Publishing
 {

@@ -33,5 +33,13 @@ namespace Alto.Publishing
         /// </summary>
         Utf8
     }
+
+    /// <summary>
+    /// &lt;link&gt;要素の rel属性にとる値を表す列挙型です。
+    /// </summary>
+    public enum HTML5RelAttributeValue
+    {
+        Stylesheet
+    }
     #endregion
 }

@@ -11,7 +11,8 @@ namespace Alto.Publishing
         /// Lower-cased member names become attribute names in the output, so Charset is written as
         /// charset.
         /// </summary>
-        Lang, Prefix, Charset, Style
+        Lang, Prefix, Charset, Style,
+        Class, Rel, Href, Type, Src, Alt, Width, Height, Colspan
     }
 
     #endregion

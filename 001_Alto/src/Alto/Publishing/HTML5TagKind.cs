@@ -11,7 +11,8 @@ namespace Alto.Publishing
         /// Member names are written in lower case as tag names, so each name must match an HTML5
         /// tag.
         /// </summary>
-        Html, Head, Title, Body, H1, H2, H3, P, Ol, Ul, Li
+        Html, Head, Title, Body, H1, H2, H3, P, Ol, Ul, Li,
+        Meta, Link, Div, Span, Img, A, Table, Tr, Td, Footer
     }
 
     #endregion

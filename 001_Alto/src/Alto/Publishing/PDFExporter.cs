@@ -727,7 +727,7 @@ namespace Alto.Publishing
                         if (dataCount == 0)
                         {
                             XFont font = new XFont(FONT_NAME, LABEL_FONT_SIZE);
-                            XSolidBrush foreBrush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfNoErrorsForeColor));
+                            XSolidBrush foreBrush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfNoErrorsForeColor.ToArgb()));
                             const string text = "No errors were found";
 
                             double xOffset = m_graphics.MeasureString(text, font).Width;
@@ -1093,7 +1093,7 @@ namespace Alto.Publishing
         /// <param name="languageName"></param>
         private void DrawLanguageNameLabel(string languageName)
         {
-            XSolidBrush brush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfLabelBackground));
+            XSolidBrush brush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfLabelBackground.ToArgb()));
 
             XFont font = new XFont(FONT_NAME, LABEL_FONT_SIZE);
             XSize textSize = m_graphics.MeasureString(languageName, font);
@@ -1839,7 +1839,7 @@ namespace Alto.Publishing
         private void DrawDetailTableHeaderBackground()
         {
             // 背景色を出力
-            m_graphics.DrawRectangle(new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfDetailTableHeaderBackground)), CONTENT_LEFT_OFFSET,
+            m_graphics.DrawRectangle(new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfDetailTableHeaderBackground.ToArgb())), CONTENT_LEFT_OFFSET,
                                   GetDetailTableRowTop(), CONTENT_WIDTH, DETAIL_TABLE_ROW_HEIGHT);
 
             // テーブルの枠線
@@ -2062,7 +2062,7 @@ namespace Alto.Publishing
         /// <param name="top">出力位置のy座標</param>
         private void DrawStatsLabel(string text, ref double top)
         {
-            XSolidBrush brush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfLabelBackground));
+            XSolidBrush brush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfLabelBackground.ToArgb()));
 
             XFont font = new XFont(FONT_NAME, LABEL_FONT_SIZE);
             XSize textSize = m_graphics.MeasureString(text, font);
@@ -2095,7 +2095,7 @@ namespace Alto.Publishing
             XRect circle = new XRect(20, top, 125, 125);
 
             // 背景の円を描く
-            XSolidBrush backBrush = new XSolidBrush(XColor.FromArgb(Colors.TotalCircleColor));
+            XSolidBrush backBrush = new XSolidBrush(XColor.FromArgb(Colors.TotalCircleColor.ToArgb()));
             m_graphics.DrawEllipse(backBrush, circle);
 
             // 参照言語の情報
@@ -2188,7 +2188,7 @@ namespace Alto.Publishing
                 }
 
                 // 棒を描く
-                XSolidBrush brush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfPieChartColors[pair.Key]));
+                XSolidBrush brush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfPieChartColors[pair.Key].ToArgb()));
                 m_graphics.DrawRectangle(brush, barChartRect);
 
                 // 合計値を棒の左側に出力
@@ -2272,7 +2272,7 @@ namespace Alto.Publishing
             {
                 // 円を作る
                 XRect circle = new XRect(leftPosOfPieChart, top, pieCharWidthHeight, pieCharWidthHeight);
-                XSolidBrush backBrush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfTotalStatsSmallerCircleBackground));
+                XSolidBrush backBrush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfTotalStatsSmallerCircleBackground.ToArgb()));
                 m_graphics.DrawEllipse(backBrush, circle);
                 if (smallerPieCharData.Percentage != 0)
                 {
@@ -2490,7 +2490,7 @@ namespace Alto.Publishing
         /// <param name="top">矢印の基準のy座標</param>
         private void DrawStatsArrow(double top)
         {
-            XSolidBrush solidBrush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfStatsArrowColor));
+            XSolidBrush solidBrush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfStatsArrowColor.ToArgb()));
             List<XPoint> points = new List<XPoint>();
             points.Add(new XPoint(160, top + FONT_SIZE_SLA_DETAIL_FILE_NAME + 37));
             points.Add(new XPoint(215, top + FONT_SIZE_SLA_DETAIL_FILE_NAME + 37));
@@ -2534,7 +2534,7 @@ namespace Alto.Publishing
         {
             // エラーファイルの割合の円グラフ
             XRect circle = new XRect(30, top, 100, 100);
-            XSolidBrush backBrush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfLocStatsCircleBackground));
+            XSolidBrush backBrush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfLocStatsCircleBackground.ToArgb()));
             m_graphics.DrawEllipse(backBrush, circle);
             if (data.ErrorFileNum != 0)
             {
@@ -2597,7 +2597,7 @@ namespace Alto.Publishing
             if (data.SecoundPieChartSourceDic.Count != 0)
             {
                 // 円の背景を描く
-                XSolidBrush backBrush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfLocStatsCircleBackground));
+                XSolidBrush backBrush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfLocStatsCircleBackground.ToArgb()));
                 m_graphics.DrawEllipse(backBrush, circle);
 
                 // 末尾の要素から順に扇形を重ねて描く
@@ -2607,7 +2607,7 @@ namespace Alto.Publishing
                     // 扇形の角度を計算する
                     double pieSize = 360 * (pieSum / 100);
                     // 扇形を描く
-                    backBrush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfPieChartColors[pair.Key]));
+                    backBrush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfPieChartColors[pair.Key].ToArgb()));
                     m_graphics.DrawPie(backBrush, circle, STATS_PIE_CHART_START_ANGLE, pieSize);
                     // 残りの割合
                     pieSum -= pair.Value;
@@ -2983,7 +2983,7 @@ namespace Alto.Publishing
         /// <param name="top">ラベルのトップ位置。描画後はラベルの下端になる</param>
         private void DrawFileNameLabel(string fileName, ref double top)
         {
-            XSolidBrush brush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfLabelBackground));
+            XSolidBrush brush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfLabelBackground.ToArgb()));
 
             XFont singleLanguageBackdataHeader = new XFont(FONT_NAME, FONT_SIZE_SLA_DETAIL_FILE_NAME);
             XSize fileNameSize = m_graphics.MeasureString(fileName, singleLanguageBackdataHeader);
@@ -3227,7 +3227,7 @@ namespace Alto.Publishing
         /// <summary>
         /// The red used across the report is the colour assigned to the "Files" category.
         /// </summary>
-        private readonly XSolidBrush PDF_RED = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfPieChartColors["Files"]));
+        private readonly XSolidBrush PDF_RED = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfPieChartColors["Files"].ToArgb()));
 
         /// <summary>
         /// Single-language statistics: the Total band, the main pie, the format bar charts, then
@@ -3265,7 +3265,7 @@ namespace Alto.Publishing
         {
             top += 5;
             XRect circle = new XRect(30, top, 135, 135);
-            XSolidBrush backBrush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfTotalStatsSmallerCircleBackground));
+            XSolidBrush backBrush = new XSolidBrush(XColor.FromArgb(Colors.PublishingPdfTotalStatsSmallerCircleBackground.ToArgb()));
             m_graphics.DrawEllipse(backBrush, circle);
             // The red arc covers the share of files that are present. Example: 10 files with 2
             // missing give 360 * 0.8 = 288°.

@@ -7,6 +7,7 @@ using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using Marshal = Alto.InteropMarshal;
 
 namespace Alto.Publishing
 {
@@ -287,5 +288,35 @@ namespace Alto.Publishing
         }
 
         #endregion SetupRange
+
+        #region DrawBorders
+
+        /// <summary>
+        /// Draws continuous lines on the edges that borders names; All also lines the inner cells
+        /// and None draws nothing.
+        /// </summary>
+        public static void DrawBorders(Microsoft.Office.Interop.Excel.Range range, Borders borders)
+        {
+            if (borders == Borders.All)
+            {
+                range.Borders.LineStyle = XlLineStyle.xlContinuous;
+                return;
+            }
+
+            var edges = new Dictionary<string, XlBordersIndex>
+            {
+                { "Left", XlBordersIndex.xlEdgeLeft }, { "Right", XlBordersIndex.xlEdgeRight },
+                { "Top", XlBordersIndex.xlEdgeTop }, { "Bottom", XlBordersIndex.xlEdgeBottom },
+            };
+            foreach (var edge in edges)
+            {
+                if (borders.ToString().Contains(edge.Key))
+                {
+                    range.Borders[edge.Value].LineStyle = XlLineStyle.xlContinuous;
+                }
+            }
+        }
+
+        #endregion DrawBorders
     }
 }

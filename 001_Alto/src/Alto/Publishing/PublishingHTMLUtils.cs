@@ -178,7 +178,7 @@ namespace Alto.Publishing
             // The charset meta tag is added first so the browser knows the encoding before it
             // reads the title text.
             tag.Attributes.Add(new HTML5Creator.TagAttribute(HTML5TagAttributeKind.Charset,
-                                                             HTML5CharSetAttributeValue.UTF8.ToFriendlyString()));
+                                                             HTML5CharSetAttributeValue.Utf8.ToFriendlyString()));
             creator.Head.Children.Add(tag);
 
             // <title> tag

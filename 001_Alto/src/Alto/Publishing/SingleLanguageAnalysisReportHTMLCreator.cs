@@ -569,7 +569,7 @@ namespace Alto.Publishing
             var body = PublishingHTMLUtils.GetLayoutDivTag();
 
             var statsBlock = PublishingHTMLUtils.GetStatsBlock();
-            statsBlock.Children.Add(PublishingHTMLUtils.GetStatsBlockTitle("Total"));
+            statsBlock.Children.Add(PublishingHTMLUtils.GetStatsBlockTitle("Total", null));
 
             statsBlock.Children.Add(GetStatsPieChart(resourceFolderPath));
             statsBlock.Children.Add(GetCenterInfoBlock());

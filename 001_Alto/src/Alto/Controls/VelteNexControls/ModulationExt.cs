@@ -3,7 +3,7 @@ namespace Alto.Controls.VelteNexControls
     using System.Drawing;
     using System.Drawing.Drawing2D;
     using System.Windows.Forms;
-    using VelteNex.Data.Parameter;
+    using static VelteNex.Data.Parameter;
 
     /// <summary>
     /// Maps each modulation source to its thumbnail and colour and paints round dots in that

@@ -1,7 +1,7 @@
 namespace Alto.Controls.VelteNexControls
 {
     using VelteNex.Data;
-    using VelteNex.Data.Parameter;
+    using static VelteNex.Data.Parameter;
 
     /// <summary>
     /// A checkbox that carries the name of the effect parameter it controls.

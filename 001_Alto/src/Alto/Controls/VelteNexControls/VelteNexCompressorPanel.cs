@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace Alto.Controls.VelteNexControls
 {
-    [VelteNexEffectPanel(typeof(Compressor))]
+    [VelteNexEffectPanel(typeof(VelteNex.Data.Compressor))]
     public partial class VelteNexCompressorPanel : VelteNexEffectPanelBase
     {
         /// <summary>

@@ -195,7 +195,7 @@ namespace Alto.Controls.VelteNexControls
             // Playback is shared. If another owner is playing, its finished callback runs first so
             // its own state resets, then the signal is stopped. That leaves the engine Stopped, so
             // this panel starts at once.
-            if (Globals.Playback.EngineMode != Playback.EngineModes.Stopped &&
+            if (Globals.Playback.EngineMode != Playback.Mode.None &&
                 (Globals.Playback.UserData.ToString() != currentPanelString))
             {
                 Globals.Playback.InvokePlaybackFinishedCallback();
@@ -203,7 +203,7 @@ namespace Alto.Controls.VelteNexControls
                 Globals.Playback.StopSignal();
             }
 
-            if (Globals.Playback.EngineMode == Playback.EngineModes.Stopped)
+            if (Globals.Playback.EngineMode == Playback.Mode.None)
             {
                 Convolver convolver = RackInstance.Rack as Convolver;
                 if (convolver != null)

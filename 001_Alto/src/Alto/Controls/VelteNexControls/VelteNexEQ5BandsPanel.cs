@@ -1,6 +1,4 @@
 using Alto.Properties;
-using Data = VelteNex.Data;
-using DSP = VelteNex.DSP;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -12,6 +10,8 @@ using VelteNex;
 
 namespace Alto.Controls.VelteNexControls
 {
+    using Data = VelteNex.Data;
+    using DSP = VelteNex.DSP;
     /// <summary>
     /// 五頻イコライザのエフェクトパネル
     /// </summary>

@@ -5,10 +5,10 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using VelteNex;
-using Data = VelteNex.Data;
 
 namespace Alto.Controls.VelteNexControls
 {
+    using Data = VelteNex.Data;
     /// <summary>
     /// フランジャーのエフェクトパネル
     /// </summary>

@@ -3,10 +3,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using VelteNex;
-using Data = VelteNex.Data;
 
 namespace Alto.Controls.VelteNexControls
 {
+    using Data = VelteNex.Data;
     /// <summary>
     /// フォルマントフィルタのエフェクトパネル
     /// </summary>

@@ -3,10 +3,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using Alto.Properties;
 using VelteNex;
-using Data = VelteNex.Data;
 
 namespace Alto.Controls.VelteNexControls
 {
+    using Data = VelteNex.Data;
     /// <summary>
     /// フリカンシーシフターのエフェクトパネル
     /// </summary>

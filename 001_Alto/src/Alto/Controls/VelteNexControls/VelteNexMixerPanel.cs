@@ -5,10 +5,10 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Data = VelteNex.Data;
 
 namespace Alto.Controls.VelteNexControls
 {
+    using Data = VelteNex.Data;
     /// <summary>
     /// ミキサーのエフェクトパネル
     /// </summary>
@@ -238,7 +238,7 @@ namespace Alto.Controls.VelteNexControls
             string userData = "fromVelteNexMixer_" + this.m_id.ToString();
             // Playback owned by someone else is stopped first. Its finished callback is invoked so
             // its owner's UI resets.
-            if (Globals.Playback.EngineMode != PlaybackExtension.PlaybackEngineMode.Stop
+            if (Globals.Playback.EngineMode != Playback.Mode.None
                 && Globals.Playback.UserData.ToString() != userData)
             {
                 PlaybackExtension.InvokePlaybackFinishedCallback(Globals.Playback);
@@ -247,7 +247,7 @@ namespace Alto.Controls.VelteNexControls
 
             // If nothing is playing now, start this sample. Otherwise the playing signal is this
             // panel's own, so the click stops it.
-            if (Globals.Playback.EngineMode == PlaybackExtension.PlaybackEngineMode.Stop)
+            if (Globals.Playback.EngineMode == Playback.Mode.None)
             {
                 Data.Mixer mixer = this.RackInstance.Rack as Data.Mixer;
                 if (mixer != null)

@@ -5,7 +5,7 @@ using System.Drawing;
 
 namespace Alto.Controls.VelteNexControls
 {
-    [VelteNexEffectPanel(typeof(Resonator))]
+    [VelteNexEffectPanel(typeof(VelteNex.Data.Resonator))]
     public partial class VelteNexResonatorPanel : VelteNexEffectPanelBase
     {
         public VelteNexResonatorPanel(RackInstance rackInstance)

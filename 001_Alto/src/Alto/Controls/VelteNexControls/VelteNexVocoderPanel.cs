@@ -722,14 +722,14 @@ namespace Alto.Controls.VelteNexControls
 		{
 			string tagId = "fromVelteNexVocoder_" + m_id.ToString();
 			// Playback이 재생중인데 재생중인 사용처가 이 자신이 아니라면, 콜백을 호출 시키고 기존의 재생중인 Playback을 종료 명령을 해준다.
-			if (Globals.Playback.EngineMode!= PlayBackMode.Stop && Globals.Playback.UserData.ToString() != tagId)
+			if (Globals.Playback.EngineMode!= Playback.Mode.None && Globals.Playback.UserData.ToString() != tagId)
 			{
 				// The callback runs before the stop so the other owner's button state is restored.
 				Globals.Playback.InvokePlaybackFinishedCallback();
 				Globals.Playback.StopSignal();
 			}
 			// Playback이 Stop인 상태라면... Preview를 요청하고 버튼의 상태를 바꿔주며 콜백을 재정의해준다.
-			if (Globals.Playback.EngineMode== PlayBackMode.Stop)
+			if (Globals.Playback.EngineMode== Playback.Mode.None)
 			{
 				Vocoder vocoder = RackInstance.Rack as Vocoder;
 				if (vocoder != null)

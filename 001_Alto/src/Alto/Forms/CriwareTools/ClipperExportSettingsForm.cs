@@ -6,9 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Alto.Controls;
-using Alto.Lib;
-using Alto.Lib.UI;
-using Alto.Lib.Windows.Forms;
 
 namespace Alto.Forms.CriwareTools
 {

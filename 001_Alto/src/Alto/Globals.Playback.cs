@@ -1,0 +1,7 @@
+namespace Alto
+{
+    public static partial class Globals
+    {
+        public static Playback Playback = new Playback();
+    }
+}
