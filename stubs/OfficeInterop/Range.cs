@@ -22,6 +22,14 @@ namespace Microsoft.Office.Interop.Excel
 
         private IXLRange First => Areas[0];
 
+        /// <summary>Whole columns take the style as columns, not cell by cell.</summary>
+        internal IXLStyle StyleOf(IXLRange area)
+        {
+            return area.IsEntireColumn()
+                ? Sheet.Sheet.Columns(area.RangeAddress.FirstAddress.ColumnNumber, area.RangeAddress.LastAddress.ColumnNumber).Style
+                : area.Style;
+        }
+
         /// <summary>
         /// On a whole sheet: an address ("A1", "A1:K9", "B2:J2,B4:J4"), a column letter ("A"),
         /// two corners (addresses or ranges), or a row and a column (numbers or a column letter).
@@ -233,7 +241,7 @@ namespace Microsoft.Office.Interop.Excel
                     case XlHAlign.xlHAlignRight: alignment = XLAlignmentHorizontalValues.Right; break;
                     default: alignment = XLAlignmentHorizontalValues.Left; break;
                 }
-                Areas.ForEach(a => a.Style.Alignment.Horizontal = alignment);
+                Areas.ForEach(a => StyleOf(a).Alignment.Horizontal = alignment);
             }
         }
 
@@ -262,7 +270,7 @@ namespace Microsoft.Office.Interop.Excel
 
         private IXLFont First => m_range.Areas[0].FirstCell().Style.Font;
 
-        private void Apply(Action<IXLFont> set) => m_range.Areas.ForEach(a => set(a.Style.Font));
+        private void Apply(Action<IXLFont> set) => m_range.Areas.ForEach(a => set(m_range.StyleOf(a).Font));
 
         public dynamic Name
         {
@@ -314,7 +322,7 @@ namespace Microsoft.Office.Interop.Excel
             set
             {
                 XLColor color = Range.ToColor(value);
-                m_range.Areas.ForEach(a => a.Style.Fill.BackgroundColor = color);
+                m_range.Areas.ForEach(a => m_range.StyleOf(a).Fill.BackgroundColor = color);
             }
         }
     }

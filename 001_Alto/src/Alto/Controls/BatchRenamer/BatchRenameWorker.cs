@@ -1,4 +1,3 @@
-using Alto.IO;
 using System;
 using System.Windows.Forms;
 
