@@ -642,7 +642,7 @@ namespace AltoCLI
 
                 string key = Globals.Settings.LicenseKey;
 
-                if (Alto.Program.Licensing.ObtainLicense(ref key) != Alto.Program.Licensing.LicenseStatusType.OK)
+                if (Alto.Program.Licensing.ObtainLicense(ref key) != cylerelLicensing.LicensingResult.Success)
                 {
                     Console.WriteLine("\nThis version of Alto Studio does not seem to be licensed.\n");
                     return;
@@ -798,7 +798,7 @@ namespace AltoCLI
 
         private static bool IsSingleLanguageProject()
         {          
-            return Globals.Project.SourceProject.ProjectType == SourceProject.SourceProjectType.Game &&
+            return Globals.Project.SourceProject.ProjectType == SourceProject.SourceProjectType.Folder &&
                 Globals.Project.SourceProject.Languages.Count == 1;
         }
 

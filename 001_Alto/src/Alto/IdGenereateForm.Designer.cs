@@ -97,7 +97,7 @@ namespace Alto
             this.m_cmbTypeOfID.DropDownHeight = 100;
             this.m_cmbTypeOfID.Font = new System.Drawing.Font("Calibri", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_cmbTypeOfID.ForeColor = System.Drawing.Color.White;
-            this.m_cmbTypeOfID.Items.AddRange(new object[] {
+            this.m_cmbTypeOfID.Items.AddRange(new string[] {
             "GUID",
             "Hash",
             "Index"});
@@ -125,7 +125,7 @@ namespace Alto
             this.m_cmbTypeOfFormat.DropDownHeight = 100;
             this.m_cmbTypeOfFormat.Font = new System.Drawing.Font("Calibri", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_cmbTypeOfFormat.ForeColor = System.Drawing.Color.White;
-            this.m_cmbTypeOfFormat.Items.AddRange(new object[] {
+            this.m_cmbTypeOfFormat.Items.AddRange(new string[] {
             "XML",
             "XLS",
             ".h (C/C++ Header file)",

@@ -126,7 +126,7 @@ namespace Alto
 
 		/// <summary>
 		/// Tries the Studio key first and the Batch key second. The executable path is the value of
-		/// LastInstallPath plus "facefx-studio", wrapped in quotes.
+		/// LastInstallPath plus "facefx-studio.exe"; Process quotes it itself.
 		/// </summary>
 		private string GetCommandLine()
 		{
@@ -144,7 +144,7 @@ namespace Alto
 			}
 			installationPath = (string)key.GetValue("LastInstallPath", installationPath);
 			
-			return StringUtils.AddQuotes(installationPath + Path.DirectorySeparatorChar + "facefx-studio");
+			return installationPath + Path.DirectorySeparatorChar + "facefx-studio.exe";
 		}
 
 		/// <summary>

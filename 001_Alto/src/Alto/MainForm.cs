@@ -174,7 +174,7 @@ namespace Alto
             System.Reflection.Assembly exe = System.Reflection.Assembly.GetExecutingAssembly();
             // Location is a full path, so everything before the last backslash is the folder. For
             // example, C:\Tools\Alto.exe gives C:\Tools.
-            m_exeFolder = exe.Location.Substring(0, exe.Location.LastIndexOf("\\"));
+            m_exeFolder = exe.Location.Substring(0, exe.Location.LastIndexOf(Path.DirectorySeparatorChar));
             m_mapBitmap = new Bitmap(exe.GetManifestResourceStream("Alto.Bitmaps.BackgroundMap.png"));
             DoubleBuffered = true;
             AllowDrop = true;
@@ -1661,10 +1661,9 @@ namespace Alto
         /// <param name="document">The document name.</param>
         private void DisplayDocument(string document)
         {
-            string path = m_exeFolder + "\\" + document;
+            string path = Path.Combine(m_exeFolder, document);
             try
             {
-                path = "\"" + path + "\"";
                 System.Diagnostics.Process.Start(path);
             }
             catch

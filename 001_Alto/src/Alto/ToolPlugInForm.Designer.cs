@@ -8,7 +8,6 @@ using System.Drawing.Drawing2D;
 using Alto.Controls;
 using AltoPlugIns;
 using Microsoft.WindowsAPICodePack.Dialogs;
-using Alto.DataClasses;
 using Alto.Utils;
 
 namespace Alto {

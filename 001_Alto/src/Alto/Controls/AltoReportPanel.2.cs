@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using tsugi.DSP;
-using Alto.Controls.AnalysisReport;
 
 namespace Alto.Controls
 {
@@ -524,7 +523,7 @@ namespace Alto.Controls
         private void InitializeComponent()
         {
             this.m_pnlTabControls = new System.Windows.Forms.Panel();
-            this.m_pnlContent = new Alto.Controls.AnalysisReport.ReportViewer();
+            this.m_pnlContent = new AltoDoubleBufferedPanel();
             this.m_scrollVerti = new AltoVScrollBar();
             this.m_btnNextLabel = new AltoReportUpDownScroolButton();
             this.m_btnNextLanguage = new AltoReportUpDownScroolButton();

@@ -42,7 +42,7 @@ namespace Alto.Controls
         private AltoReportUpDownScroolButton m_btnPrevLanguage;
         private AltoReportUpDownScroolButton m_btnNextLabel;
         private AltoReportUpDownScroolButton m_btnNextLanguage;
-        private Alto.Controls.AnalysisReport.ReportViewer m_pnlContent;
+        private AltoDoubleBufferedPanel m_pnlContent;
         private AltoTextBox m_txtSearchForSingleLanguageAnalysis;
 
         #endregion

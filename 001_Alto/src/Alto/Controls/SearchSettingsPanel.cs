@@ -7,10 +7,11 @@ using System.Windows.Forms;
 using Alto.Controls.BatchRenamer;
 using Alto.Controls.CustomGridViewCellAndColumns;
 using Alto.Data;
-using Alto.Data.Project;
+using Project = Alto.Data.AltoProject;
 using Alto.Properties;
 using Alto.Utils;
 using static Alto.Controls.BatchRenamer.BatchRenamerAllFileCheckeButton;
+using ConditionCheckMethodExtension = Alto.Controls.BatchRenamer.ConditionCheckMethodExtension;
 
 namespace Alto.Controls
 {

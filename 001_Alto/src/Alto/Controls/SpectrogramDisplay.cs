@@ -343,7 +343,7 @@ namespace Alto.Controls
 			{
 				switch (m_params.DisplayMode)
 				{
-					case SpectrogramDisplayParameters.Mode.Detailed:
+					case SpectrogramDisplayParameters.Mode.Sonogram:
 					{
 						// Detailed mode renders only the chosen frame and frequency range and
 						// stretches it over the whole control.
@@ -379,7 +379,7 @@ namespace Alto.Controls
 
 				m_bitmap = null;
 			}
-			else if (m_params.DisplayMode == SpectrogramDisplayParameters.Mode.Detailed)
+			else if (m_params.DisplayMode == SpectrogramDisplayParameters.Mode.Sonogram)
 			{
 				if (m_zoomLevel < 1)
 					m_zoomLevel = 1;
@@ -559,7 +559,7 @@ namespace Alto.Controls
 					this.Refresh();
 				}
 			} 
-			else if (m_params.DisplayMode == SpectrogramDisplayParameters.Mode.Detailed)
+			else if (m_params.DisplayMode == SpectrogramDisplayParameters.Mode.Sonogram)
 			{
 				if (Cursor.Current == Cursors.Hand)
 				{
@@ -652,7 +652,7 @@ namespace Alto.Controls
 				m_anchorY  = (e.Y - m_offsetY);
 				Cursor.Current = Cursors.Hand;
 			}
-			else if (m_params.DisplayMode == SpectrogramDisplayParameters.Mode.Detailed)
+			else if (m_params.DisplayMode == SpectrogramDisplayParameters.Mode.Sonogram)
 			{
 				m_anchorX = e.X;
 				m_anchorY = e.Y;
@@ -749,7 +749,7 @@ namespace Alto.Controls
 			{
 				m_zoomLevel = 2;
 			} 
-			else if (m_params.DisplayMode == SpectrogramDisplayParameters.Mode.Detailed)
+			else if (m_params.DisplayMode == SpectrogramDisplayParameters.Mode.Sonogram)
 			{
 				m_zoomLevel = 1;
 

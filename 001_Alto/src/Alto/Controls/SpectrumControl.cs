@@ -1,7 +1,7 @@
 namespace Alto.Controls
 {
 	using Alto.DSP;
-	using SpectrogramDisplay;
+	using static SpectrogramDisplay;
 	using System;
 	using System.Collections.Generic;
 	using System.ComponentModel;

@@ -39,11 +39,11 @@ namespace Alto.Publishing
             try
             {
                 PublishingExcelUtils.StartPublishing();
-                m_sheetStats = wb.Worksheets.Add();
+                m_sheetStats = (Worksheet)wb.Worksheets.Add();
                 m_sheetStats.Name = PublishingExcelUtils.SHEET_NAME_STATISTICS;
-                m_sheetDetail = wb.Worksheets.Add();
+                m_sheetDetail = (Worksheet)wb.Worksheets.Add();
                 m_sheetDetail.Name = PublishingExcelUtils.SHEET_NAME_DETAILS;
-                m_sheetHeader = wb.Worksheets.Add();
+                m_sheetHeader = (Worksheet)wb.Worksheets.Add();
                 m_sheetHeader.Name = PublishingExcelUtils.SHEET_NAME_HEADER;
 
                 foreach (Worksheet ws in wb.Worksheets)

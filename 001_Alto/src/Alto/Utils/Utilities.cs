@@ -16,7 +16,6 @@ using AltoPlugIns;
 
 using Alto.Controls;
 using Alto.Controls.BatchRenamer;
-using Alto.Controls.PropertyHandling;
 
 
 namespace Alto.Utils
@@ -121,7 +120,7 @@ namespace Alto.Utils
         
             switch (param.m_stringType)
             {
-                case StringType.STRING_TYPE_OPEN_FILE:
+                case StringType.FileReadPath:
                 {
                     btn.Click += (sender, e) => { textButton_Click_OpenFile(sender, e); };
                     pnl.Controls.Add(btn);
@@ -129,7 +128,7 @@ namespace Alto.Utils
                 }
                 break;
 
-                case StringType.STRING_TYPE_SAVE_FILE:
+                case StringType.FileWritePath:
                 {
                     btn.Click += (sender, e) => { textButton_Click_SaveFile(sender, e); };
                     pnl.Controls.Add(btn);
@@ -137,7 +136,7 @@ namespace Alto.Utils
                 }
                 break;
 
-                case StringType.STRING_TYPE_FOLDER:
+                case StringType.FolderPath:
                 {
                     btn.Click += (sender, e) => { textButton_Click_SelectFolder(sender, e); };
                     pnl.Controls.Add(btn);
@@ -145,7 +144,7 @@ namespace Alto.Utils
                 }
                 break;
 
-                case StringType.STRING_TYPE_FREE:
+                case StringType.String:
                 default:
                 break;
             }
