@@ -280,10 +280,9 @@ namespace AltoPlugIns
                 {
                     // path index is one less than language index (first item is reference path)
                     int index = m_languages.IndexOf(language);
-                    // Asking for the reference language gives index 0 here, so paths[-1] throws
-                    // ArgumentOutOfRangeException; with languages "en,fr,de", "de" is index 2 and
-                    // maps to paths[1].
-                    return paths[index - 1];
+                    // The reference language (index 0) is the reference path itself; with
+                    // languages "en,fr,de", "de" is index 2 and maps to paths[1].
+                    return index == 0 ? refFilePath : paths[index - 1];
                 }
             }
             return null;

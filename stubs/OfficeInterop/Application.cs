@@ -118,6 +118,15 @@ namespace Microsoft.Office.Interop.Excel
             {
                 Active.Sheet.SetTabActive();
             }
+            // ClosedXML names only .xlsx-like extensions; an .xls file gets the same workbook format.
+            if (string.Equals(Path.GetExtension((string)Filename), ".xls", StringComparison.OrdinalIgnoreCase))
+            {
+                using (var stream = File.Create((string)Filename))
+                {
+                    Book.SaveAs(stream);
+                }
+                return;
+            }
             Book.SaveAs((string)Filename);
         }
 

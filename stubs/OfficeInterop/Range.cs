@@ -112,14 +112,22 @@ namespace Microsoft.Office.Interop.Excel
                     {
                         for (int c = 0; c < array.GetLength(1); c++)
                         {
-                            First.Cell(r + 1, c + 1).Value = XLCellValue.FromObject(array.GetValue(row0 + r, column0 + c));
+                            object item = array.GetValue(row0 + r, column0 + c);
+                            // As in Excel, text starting with '=' is a formula.
+                            if (IsFormula(item))
+                                First.Cell(r + 1, c + 1).FormulaA1 = (string)item;
+                            else
+                                First.Cell(r + 1, c + 1).Value = XLCellValue.FromObject(item);
                         }
                     }
                     return;
                 }
                 foreach (var area in Areas)
                 {
-                    area.Value = XLCellValue.FromObject(value);
+                    if (IsFormula(value))
+                        area.FormulaA1 = (string)value;
+                    else
+                        area.Value = XLCellValue.FromObject(value);
                 }
             }
         }
@@ -135,6 +143,12 @@ namespace Microsoft.Office.Interop.Excel
         public void set_Value(object RangeValueDataType, object value)
         {
             Value = value;
+        }
+
+        private static bool IsFormula(object value)
+        {
+            string text = value as string;
+            return text != null && text.Length > 1 && text[0] == '=';
         }
 
         private static object ToObject(XLCellValue value)
@@ -186,6 +200,12 @@ namespace Microsoft.Office.Interop.Excel
             {
                 foreach (var area in Areas)
                 {
+                    // Whole columns hold every row: the sheet's default row height, not a row at a time.
+                    if (area.IsEntireColumn())
+                    {
+                        Sheet.Sheet.RowHeight = Convert.ToDouble(value);
+                        continue;
+                    }
                     for (int r = area.RangeAddress.FirstAddress.RowNumber; r <= area.RangeAddress.LastAddress.RowNumber; r++)
                     {
                         Sheet.Sheet.Row(r).Height = Convert.ToDouble(value);

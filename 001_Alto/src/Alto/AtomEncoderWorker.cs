@@ -262,6 +262,18 @@ namespace Alto
 
         private void RunAtomEncoder(string csvFilePath)
         {
+            // Arguments: the CSV, the AWB file to make and -acb when the ACB file is wanted too.
+            ProcessStartInfo info = new ProcessStartInfo()
+            {
+                FileName = m_parameters.AtomEncoderPath,
+                Arguments = GetShortPath(csvFilePath) + " " + GetShortPath(m_parameters.AWBFilePath) + (m_parameters.CreateACBFile ? " -acb" : ""),
+                UseShellExecute = false,
+                CreateNoWindow = true
+            };
+            using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(info))
+            {
+                process.WaitForExit();
+            }
         }
 
         private void process_OutputDataReceived(object sender, DataReceivedEventArgs e)

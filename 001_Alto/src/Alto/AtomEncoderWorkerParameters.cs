@@ -21,6 +21,7 @@ namespace Alto
         public string EncodingQuality = string.Empty;
         public float Volume_Scaling;
         public string AWBFilePath = string.Empty;
+        public string AtomEncoderPath = string.Empty;
         public bool CreateACBFile;
     }
 }

@@ -290,6 +290,7 @@ namespace Alto.Data
             writer.WriteAttributeString("ProcessSfd2ewproj", m_bProcessSfd2ewproj.ToString());
             writer.WriteAttributeString("ProcessSfd2encprojh264", m_bProcessSfd2encprojh264.ToString());
             writer.WriteAttributeString("NumberOfSoundFilesOfLanguage", m_numberOfSoundFilesOfLanguage.ToString());
+            writer.WriteEndElement();
         }
 
         #endregion Implemented Methods

@@ -171,7 +171,7 @@ namespace Alto.Publishing {
                         result.Add(str);
                     }
                     if (levelSettings.CheckPeak) {
-                        string str = "Peak - Variation: " + levelSettings.LKFSVariation.ToString() + " dBTB";
+                        string str = "Peak - Variation: " + levelSettings.PeakVariation.ToString() + " dBTB";
                         result.Add(str);
                     }
                     result.Add(" ");

@@ -1,0 +1,209 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Alto.Controls.BatchRenamer;
+using Alto.Data;
+using Xunit;
+using Excel = Microsoft.Office.Interop.Excel;
+
+namespace Alto.Tests
+{
+    /// <summary>
+    /// Issue 12: the batch renamer's rules (adding, removing, replacing, conditions, a mapping
+    /// sheet) preview and rename a project's WAV files, and its presets are saved and reloaded.
+    /// </summary>
+    [Collection("Windows")]
+    public class RenamerTests
+    {
+        /// <summary>Writes the mapping sheet through the Excel stand-in: header, then path pairs.</summary>
+        private static string WriteMappingSheet(string folder, string from, string to)
+        {
+            string path = Path.Combine(folder, "map.xlsx");
+            var excel = new Excel.Application();
+            Excel.Workbook book = excel.Workbooks.Add();
+            Excel.Worksheet sheet = book.Worksheets[1];
+            sheet.Cells[1, 1].Value = "original";
+            sheet.Cells[1, 2].Value = "mapped";
+            sheet.Cells[2, 1].Value = from;
+            sheet.Cells[2, 2].Value = to;
+            book.SaveAs(path);
+            excel.Quit();
+            return path;
+        }
+
+        /// <summary>
+        /// The rules as a user sets them: "SFX_" before the name, "_01" removed, "old" replaced by
+        /// "new", and files longer than five seconds get "_long"; then the mapping sheet.
+        /// </summary>
+        private static RenamingRuleSettingsNode Rules(string sheet)
+        {
+            var root = new RenamingRuleSettingsNode(RenamingRule.Root);
+            var adding = root.AddNode(RenamingRule.Adding);
+            var a = (AddingRuleSettings)adding.RenamingRuleSettings;
+            a.AddingMode = BatchRenameWorker.Addings.Text;
+            a.Position = BatchRenameWorker.AddingPositions.Beginning;
+            a.AddingTextDetail.Text = "SFX_";
+            a.AddingMacroDetail.AddingLanguageName = "";   // as the adding panel leaves it
+            var removing = adding.AddNode(RenamingRule.Removing);
+            var r = (RemovingRuleSettings)removing.RenamingRuleSettings;
+            r.RemoveMode = BatchRenameWorker.Removes.Text;
+            r.RemovingTextDetail.TargetText = "_01";
+            r.RemovingTextDetail.Position = BatchRenameWorker.RemovePositions.All;
+            var replacing = removing.AddNode(RenamingRule.Replacing);
+            var p = (ReplacingRuleSettings)replacing.RenamingRuleSettings;
+            p.OldString = "old";
+            p.NewString = "new";
+            var condition = replacing.AddNode(RenamingRule.Condition);
+            var c = (ConditionRuleSettings)condition.RenamingRuleSettings;
+            c.Condition = BatchRenameWorker.Conditions.Duration;
+            c.DurationDetail.Duration = 5;
+            c.DurationDetail.CheckMethod = BatchRenameWorker.ConditionCheckMethod.Greater;
+            var longOnly = condition.AddNode(RenamingRule.Adding);
+            var l = (AddingRuleSettings)longOnly.RenamingRuleSettings;
+            l.AddingMode = BatchRenameWorker.Addings.Text;
+            l.Position = BatchRenameWorker.AddingPositions.End;
+            l.AddingTextDetail.Text = "_long";
+            l.AddingMacroDetail.AddingLanguageName = "";
+            var mapping = replacing.AddNode(RenamingRule.Mapping);
+            var m = (MappingRuleSettings)mapping.RenamingRuleSettings;
+            m.ExcelFilePath = sheet;
+            m.SheetName = "Sheet1";
+            m.ColumnIndexOfOriginFilePath = "A";
+            m.ColumnIndexOfMappedFilePath = "B";
+            m.StartingRow = "1";
+            return root;
+        }
+
+        /// <summary>
+        /// Reads the files' headers into the renamer's table, as its reading worker does when
+        /// files are added (the worker itself needs its progress window shown modally).
+        /// </summary>
+        private static void ReadMetaInfo(List<string> files)
+        {
+            RenameToolForm.AudioMetaInfoDictionary.Clear();
+            foreach (string file in files)
+            {
+                RenameToolForm.AudioMetaInfoDictionary[file] = AudioUtils.GetAudioHeader(file);
+            }
+        }
+
+        /// <summary>The rules panel showing a preset, as in the renamer window.</summary>
+        private static RenamingRulesPanel ShowRules(Form form, XElement tree)
+        {
+            var rules = new RenamingRulesPanel { Dock = DockStyle.Fill };
+            form.Controls.Add(rules);
+            form.Show();
+            Application.DoEvents();
+            var label = new RenamingRulePresetNameLabel(100, "Test") { RenamingRuleTree = tree };
+            rules.SetFocusedRenamingRulePresetLabel(label);
+            Application.DoEvents();
+            return rules;
+        }
+
+        [Fact]
+        public void RulesRenameTheProjectFilesAsThePreviewShows()
+        {
+            string folder = TestFiles.NewFolder();
+            bool fromCommandLine = Globals.FromCommandLine;
+            try
+            {
+                string kick = TestFiles.WriteSine(Path.Combine(folder, "kick_01.wav"), 0.5f, 440, 1, 8000);
+                string snare = TestFiles.WriteSine(Path.Combine(folder, "snare_01.wav"), 0.5f, 440, 6, 8000);
+                string hat = TestFiles.WriteSine(Path.Combine(folder, "hat_old.wav"), 0.5f, 440, 2, 8000);
+                string sheet = WriteMappingSheet(folder, hat, Path.Combine(folder, "hat_mapped.wav"));
+                var files = new List<string> { kick, snare, hat };
+                ReadMetaInfo(files);
+
+                using (var form = new Form { Width = 900, Height = 800 })
+                {
+                    XElement tree = Rules(sheet).Child.GetXmlElement();
+                    var rules = ShowRules(form, tree);
+                    var functions = rules.GetRenamingFunctionTree();
+                    var preview = files.ToDictionary(f => f, f => BatchRenameWorker.GetPreviewFileName(f, functions, false));
+
+                    Assert.Equal("SFX_kick.wav", preview[kick]);         // added, removed; too short for "_long"
+                    Assert.Equal("SFX_snare_long.wav", preview[snare]);  // the duration condition holds
+                    Assert.Equal("hat_mapped.wav", preview[hat]);        // replaced, then mapped by the sheet
+
+                    // The project's reference files, keyed as the window keys them.
+                    var parameter = new BatchRenameParameter
+                    {
+                        RenameTargets = files.ToArray(),
+                        RenameFunctionTreeRoot = rules.GetRenamingFunctionTree(),
+                        RenamedFileDictionary = files.ToDictionary(f => f, f => string.Empty)
+                    };
+                    Globals.FromCommandLine = true;
+                    using (var progress = new ProgressForm())
+                    {
+                        new BatchRenameWorker(parameter).Process(progress);
+                    }
+
+                    foreach (string file in files)
+                    {
+                        string renamed = Path.Combine(folder, preview[file]);
+                        Assert.True(File.Exists(renamed), renamed);
+                        Assert.False(File.Exists(file), file);
+                        Assert.Equal(renamed, parameter.RenamedFileDictionary[file]);
+                    }
+                }
+            }
+            finally
+            {
+                Globals.FromCommandLine = fromCommandLine;
+                RenameToolForm.AudioMetaInfoDictionary.Clear();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
+        /// A preset made in the preset list is written to the user's preset file and comes back,
+        /// with its rules, in a new preset list.
+        /// </summary>
+        [Fact]
+        public void APresetIsSavedAndReloaded()
+        {
+            string folder = TestFiles.NewFolder();
+            string dataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            try
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", folder);
+                XElement tree = Rules(Path.Combine(folder, "map.xlsx")).Child.GetXmlElement();
+                using (var form = new Form())
+                {
+                    var presets = new RenamingRulePresetManagementPanel();
+                    RenamingRulePresetNameLabel focused = null;
+                    presets.ForcusedLabelChange += label => focused = label;
+                    form.Controls.Add(presets);
+                    form.Show();
+                    Application.DoEvents();
+                    Assert.Equal(0, presets.PresetCount);
+                    presets.AddNewPreset();
+                    focused.RenamingRuleTree = tree;
+                    presets.SavePresets();
+                }
+                Assert.True(File.Exists(Path.Combine(folder, "cylerel", "Alto", "RenamingRulePresets.presetlist")));
+
+                using (var form = new Form())
+                {
+                    var presets = new RenamingRulePresetManagementPanel();
+                    RenamingRulePresetNameLabel loaded = null;
+                    presets.ForcusedLabelChange += label => loaded = label;
+                    form.Controls.Add(presets);
+                    form.Show();
+                    Application.DoEvents();
+                    presets.FocusFirstPreset();
+                    Assert.Equal(1, presets.PresetCount);
+                    Assert.Equal(tree.ToString(), loaded.RenamingRuleTree.ToString());
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
