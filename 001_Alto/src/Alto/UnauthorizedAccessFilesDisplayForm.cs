@@ -16,8 +16,18 @@ namespace Alto
         private AltoButton m_btnClose;
 
         public UnauthorizedAccessFilesDisplayForm(string[] files)
+            : this(files, "These files could not be written (access denied):", "Access denied")
+        {
+        }
+
+        /// <summary>
+        /// The same list under another title, for the other jobs that list the files they failed on.
+        /// </summary>
+        protected UnauthorizedAccessFilesDisplayForm(string[] files, string title, string caption)
         {
             InitializeComponent();
+            m_lblTitle.Text = title;
+            Text = caption;
             m_txtFiles.Lines = files;
         }
 
@@ -32,7 +42,6 @@ namespace Alto
             m_lblTitle.Ellipsis = AltoLabel.EllipsisMode.None;
             m_lblTitle.Font = new Font("Calibri", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
             m_lblTitle.Location = new Point(23, 20);
-            m_lblTitle.Text = "These files could not be written (access denied):";
 
             m_txtFiles.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             m_txtFiles.BackColor = Color.FromArgb(32, 47, 64);
@@ -62,7 +71,6 @@ namespace Alto
             ShowIcon = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            Text = "Access denied";
             ResumeLayout(false);
             PerformLayout();
         }
