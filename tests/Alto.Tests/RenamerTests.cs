@@ -159,6 +159,54 @@ namespace Alto.Tests
         }
 
         /// <summary>
+        /// With a folder project open (which has no per-language sheet data), "Add adding rule"
+        /// adds the rule, and its default (an index at the end) renames the files.
+        /// </summary>
+        [Fact]
+        public void AnAddingRuleIsAddedWithAFolderProjectOpenAndRenamesTheFiles()
+        {
+            string folder = TestFiles.NewFolder();
+            bool fromCommandLine = Globals.FromCommandLine;
+            try
+            {
+                var files = new List<string> { TestFiles.WriteSine(Path.Combine(folder, "en", "kick.wav"), 0.5f), TestFiles.WriteSine(Path.Combine(folder, "en", "snare.wav"), 0.5f) };
+                var source = new FolderProject(folder) { ReferenceLanguage = "English", Languages = new List<string> { "English", "French" } };
+                source.LanguageDetails["English"] = new FolderProject.Language("English", "en", "", "");
+                source.LanguageDetails["French"] = new FolderProject.Language("French", "fr", "", "");
+                Globals.Project = new AltoProject { SourceProject = source };
+                ReadMetaInfo(files);
+
+                using (var form = new Form { Width = 900, Height = 800 })
+                {
+                    var rules = ShowRules(form, null);
+                    rules.AddRule(RenamingRule.Adding);
+                    Application.DoEvents();
+                    var parameter = new BatchRenameParameter
+                    {
+                        RenameTargets = files.ToArray(),
+                        RenameFunctionTreeRoot = rules.GetRenamingFunctionTree(),
+                        RenamedFileDictionary = files.ToDictionary(f => f, f => string.Empty)
+                    };
+                    Globals.FromCommandLine = true;
+                    using (var progress = new ProgressForm())
+                    {
+                        new BatchRenameWorker(parameter).Process(progress);
+                    }
+
+                    Assert.Equal(new[] { "kick000.wav", "snare001.wav" }, files.Select(f => Path.GetFileName(parameter.RenamedFileDictionary[f])));
+                    Assert.True(File.Exists(Path.Combine(folder, "en", "snare001.wav")));
+                }
+            }
+            finally
+            {
+                Globals.FromCommandLine = fromCommandLine;
+                Globals.Project = null;
+                RenameToolForm.AudioMetaInfoDictionary.Clear();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
         /// A preset made in the preset list is written to the user's preset file and comes back,
         /// with its rules, in a new preset list.
         /// </summary>

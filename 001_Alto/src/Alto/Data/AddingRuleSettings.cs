@@ -228,11 +228,7 @@ namespace Alto.Data
     public class AddingMacroDetails : RenamingRuleSettingsDetailBase
     {
         private BatchRenameWorker.AddingMacros m_addingMacro;
-        /// <summary>
-        /// Left null by the default constructor. XAttribute rejects a null value, so GetXmlElement
-        /// throws until this is set.
-        /// </summary>
-        private string m_addingLanguageName;
+        private string m_addingLanguageName = "";
 
         public AddingMacroDetails()
         {

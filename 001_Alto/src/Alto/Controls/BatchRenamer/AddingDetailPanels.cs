@@ -88,7 +88,7 @@ namespace Alto.Controls.BatchRenamer
             if (Globals.Project != null)
             {
                 languages.Add(Globals.Project.SourceProject.ReferenceLanguage);
-                languages.AddRange(Globals.Project.LocFilesExtraData.Keys);
+                languages.AddRange(Globals.Project.SourceProject.Languages.FindAll(language => !languages.Contains(language)));
             }
             if (!string.IsNullOrEmpty(detail.AddingLanguageName) && !languages.Contains(detail.AddingLanguageName))
             {
