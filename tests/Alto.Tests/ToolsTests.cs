@@ -190,6 +190,36 @@ namespace Alto.Tests
         }
 
         [Fact]
+        public void LipSyncIntoANewActorKeepsAnAnimationForEveryFile()
+        {
+            const string key = @"SOFTWARE\WOW6432Node\OC3 Entertainment\FaceFX\FaceFX Studio";
+            RegistryKey faceFX = Registry.LocalMachine.CreateSubKey(key);
+            object before = faceFX.GetValue("LastInstallPath");
+            faceFX.SetValue("LastInstallPath", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/FaceFX/bin/Debug")));
+            try
+            {
+                string source = Path.Combine(m_folder, "source.facefx"), destination = Path.Combine(m_folder, "new.facefx");
+                File.WriteAllText(source, "source actor");
+                string[] files = Globals.Project.GetLanguageFiles("English").OrderBy(f => f).ToArray();
+                LipSyncParameters parameters = new LipSyncParameters
+                {
+                    Settings = new FaceFXSettings { AudioFiles = files, SourceActorFile = source, OverwriteActor = false, DestinationActorFile = destination, AnimUseFileName = false, AnimText = "line" },
+                };
+
+                new LipSyncWorker(parameters).Process(null);
+
+                Assert.Equal(files, XElement.Load(destination).Elements("Animation").Select(a => (string)a.Attribute("Audio")));
+                Assert.Equal("source actor", File.ReadAllText(source));
+            }
+            finally
+            {
+                if (before == null) faceFX.DeleteValue("LastInstallPath");
+                else faceFX.SetValue("LastInstallPath", before);
+                faceFX.Close();
+            }
+        }
+
+        [Fact]
         public void BatchProcessingWritesTheFilesAndTheStepsOfTheChain()
         {
             string chain = Path.Combine(m_folder, "chain.bpc"), project = Path.Combine(m_folder, "out.bpp");

@@ -148,8 +148,9 @@ namespace Alto
 		}
 
 		/// <summary>
-		/// Writes a three-command script: load the source actor, analyze one audio file, save the
-		/// actor. Each call leaves the actor in the file it saved to.
+		/// Writes a three-command script: load the actor, analyze one audio file, save the actor.
+		/// Into a new actor file, every file after the first loads that new file, so each one's
+		/// animation is added to it.
 		/// </summary>
 		private string WriteScript(string audioFile)
 		{
@@ -160,7 +161,7 @@ namespace Alto
 			string scriptFile = Path.ChangeExtension(Path.GetTempFileName(), ".fxl");
 			StreamWriter sw = new StreamWriter(scriptFile);
 
-			string command = "%loadActor -file " + StringUtils.AddQuotes(settings.SourceActorFile);
+			string command = "%loadActor -file " + StringUtils.AddQuotes(settings.OverwriteActor || m_parameters.FinishedTasks == 0 ? settings.SourceActorFile : settings.DestinationActorFile);
 			sw.WriteLine(command);
 
 			command = "%analyze -audio " + StringUtils.AddQuotes(audioFile) + " -language " + settings.AnalysisLanguage;
@@ -199,8 +200,6 @@ namespace Alto
 			sw.WriteLine(command);
 
 			string destinationFile = settings.SourceActorFile;
-			// When OverwriteActor is off, every file saves to DestinationActorFile, while each run
-			// loads SourceActorFile again.
 			if (!settings.OverwriteActor)
 			{
 				destinationFile = settings.DestinationActorFile;
