@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Threading;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -119,6 +120,30 @@ namespace Alto.Tests
             project.InteractiveDialogue.Synchronize(project.ReferencePaths);
             Assert.Contains(added, project.ReferencePaths);
             Assert.Equal(4, project.GetAllFiles().Count);
+        }
+
+        [Fact]
+        public void ProjectInformationShowsTheOpenProjectsOwnValues()
+        {
+            Wav("Voices", "English", "hello.wav");
+            var folder = new FolderProject(Path.Combine(m_root, "Voices")) { ReferenceLanguage = "English", Languages = new List<string> { "English", "French" } };
+            folder.LanguageDetails.Add("English", new FolderProject.Language("English", Path.DirectorySeparatorChar + "English", "", ""));
+            folder.LanguageDetails.Add("French", new FolderProject.Language("French", Path.DirectorySeparatorChar + "French", "", ""));
+            SaveAndReopen(folder);
+
+            using (var form = new ProjectInfomationForm())
+            {
+                // The window paints its labels itself and takes them out of Controls when it loads.
+                var labels = form.Controls.Cast<Control>().ToDictionary(c => c.Name);
+                form.Show();
+                Application.DoEvents();
+                Assert.EndsWith(Environment.UserName, labels["m_lblAuthor"].Text);
+                Assert.Equal(File.GetLastWriteTime(Path.Combine(m_root, "game.alto")).ToString(CultureInfo.CurrentCulture), labels["m_lblLastUpdated"].Text);
+                Assert.Equal("Folder", labels["m_lblTypeOfProject"].Text);
+                Assert.Equal(Path.Combine(m_root, "Voices"), labels["m_txtSourceProjectPath"].Text);
+                Assert.Equal("English", labels["m_lblReferenceLanguage"].Text);
+                Assert.Equal("1", labels["m_lblNumberOfRefFiles"].Text);
+            }
         }
 
         private string WwiseProject(string folder)

@@ -82,10 +82,7 @@ namespace Alto
                 m_txtProjectPath.Text = Path.GetDirectoryName(Globals.Project.Path);
                 m_lblProjectFileVersion.Text = Globals.Project.Version.ToString();
 
-                string userSID = WindowsIdentity.GetCurrent().User.ToString();
-                SecurityIdentifier si = new SecurityIdentifier(userSID);
-
-                m_lblAuthor.Text = si.Translate(typeof(NTAccount)).ToString();
+                m_lblAuthor.Text = WindowsIdentity.GetCurrent().Name;
                 // A project file that no longer exists gives the 1601 placeholder time, not an
                 // exception.
                 m_lblCreated.Text = File.GetCreationTime(Globals.Project.Path).ToString(CultureInfo.CurrentCulture);
