@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -47,6 +49,43 @@ namespace Alto.Tests
                 timer.Dispose();
             }
             Assert.NotNull(launcher);
+        }
+
+        /// <summary>
+        /// The tree worker lists files from two folders under one root: the single-folder chain is
+        /// folded into the root, and each file appears once.
+        /// </summary>
+        [Fact]
+        public void TheFileTreeListsEachFileOnce()
+        {
+            string[] files = { Path.Combine(Path.GetTempPath(), "voices", "a", "one.wav"), Path.Combine(Path.GetTempPath(), "voices", "b", "two.wav") };
+            bool fromCommandLine = Globals.FromCommandLine;
+            Globals.FromCommandLine = true;
+            try
+            {
+                using (var form = new Form())
+                using (var progress = new ProgressForm())
+                {
+                    var tree = new TreeView();
+                    form.Controls.Add(tree);
+                    form.Show();
+                    new AddFilesWorker(new AddFileParameters { FilesTreeView = tree, FilePaths = files }).Process(progress);
+
+                    var listed = new List<string>();
+                    var nodes = new Stack<TreeNode>(tree.Nodes.Cast<TreeNode>());
+                    while (nodes.Count != 0)
+                    {
+                        TreeNode node = nodes.Pop();
+                        if (node.ImageIndex == 2) listed.Add((string)node.Tag);
+                        foreach (TreeNode child in node.Nodes) nodes.Push(child);
+                    }
+                    Assert.Equal(files, listed.OrderBy(f => f));
+                }
+            }
+            finally
+            {
+                Globals.FromCommandLine = fromCommandLine;
+            }
         }
     }
 }

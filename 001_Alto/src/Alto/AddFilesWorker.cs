@@ -173,7 +173,7 @@ namespace Alto
                     root.Tag = parentString;
                     // The clones were appended after the original children, so index 0 is still
                     // the original branch being replaced.
-                    m_parameters.FilesTreeView.Nodes.Remove(root.Nodes[0]);
+                    root.Nodes[0].Remove();
                 }));
 
                 if (!Globals.FromCommandLine)
