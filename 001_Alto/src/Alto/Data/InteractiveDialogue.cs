@@ -63,7 +63,7 @@ namespace Alto.Data
                 else
                 {
                     var fileName = Path.GetFileName(fileNode.Attributes["value"].Value);
-                    this.m_refFileList.Add(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "tsugi", "Alto", "Tutorial", "English", fileName));
+                    this.m_refFileList.Add(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "cylerel", "Alto", "Tutorial", "English", fileName));
                 }
                 
             }
@@ -351,7 +351,7 @@ namespace Alto.Data
                 else
                 {
                     var fileName = Path.GetFileName(stepNode.SelectSingleNode("SelectedRefFile").Attributes["value"].Value);
-                    step.SelectedRefFileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "tsugi", "Alto", "Tutorial", "English", fileName);
+                    step.SelectedRefFileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "cylerel", "Alto", "Tutorial", "English", fileName);
                 }
                 
                 this.m_stepList.Add(step);
