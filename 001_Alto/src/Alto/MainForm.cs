@@ -1664,7 +1664,11 @@ namespace Alto
             string path = Path.Combine(m_exeFolder, document);
             try
             {
-                System.Diagnostics.Process.Start(path);
+                // Mono does not hand a document to its viewer, so there it goes to xdg-open.
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                    System.Diagnostics.Process.Start("xdg-open", "\"" + path + "\"");
+                else
+                    System.Diagnostics.Process.Start(path);
             }
             catch
             {
