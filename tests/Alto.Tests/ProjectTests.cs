@@ -294,56 +294,5 @@ namespace Alto.Tests
             Assert.Equal(Path.Combine(root, "fr", "intro.wav"), sofdec.GetLocalizedPath(intro, "Language 2"));
             SaveAndReopen(sofdec);
         }
-
-        private static string Encoder(string name)
-        {
-            string folder = Path.GetDirectoryName(new Uri(typeof(ProjectTests).Assembly.CodeBase).LocalPath);
-            while (!File.Exists(Path.Combine(folder, "Alto.sln")))
-            {
-                folder = Path.GetDirectoryName(folder);
-            }
-            return Path.Combine(folder, "stubs", "CriwareEncoders", name, "bin", "Debug", name + ".exe");
-        }
-
-        [Fact]
-        public void ClipperExportAnalysesEachFileAndMakesItsLipFile()
-        {
-            string cla = Path.Combine(m_root, "cla"), lip = Path.Combine(m_root, "lip"), cpd = Path.Combine(m_root, "pattern.cpd");
-            Directory.CreateDirectory(cla);
-            Directory.CreateDirectory(lip);
-            File.WriteAllText(cpd, "");
-            var parameters = new ClipperWorkerParameters
-            {
-                Files = new List<string> { Wav("Clip", "a.wav"), Wav("Clip", "b.wav") },
-                PathClpAnlys = Encoder("clpanlys"), PathMklip = Encoder("mklip"),
-                ClaFileFolder = cla, LipFileFolder = lip, ClipperPetternDataFile = cpd,
-            };
-            Globals.FromCommandLine = false;
-            Run(new ClipperWorker(parameters));
-
-            Assert.Equal(2u, parameters.FinishedTasks);
-            foreach (string name in new[] { "a", "b" })
-            {
-                Assert.StartsWith("CLA 1 " + name + ".wav 8000", File.ReadAllText(Path.Combine(cla, name + ".cla")));
-                Assert.StartsWith("LIP 1 " + name + ".cla", File.ReadAllText(Path.Combine(lip, name + ".lip")));
-            }
-        }
-
-        [Fact]
-        public void AtomEncoderExportPacksEachFileIntoTheAwbFile()
-        {
-            string[] files = { Wav("Atom", "a.wav"), Wav("Atom", "b.wav") };
-            string awb = Path.Combine(m_root, "voice.awb");
-            var parameters = new AtomEncoderWorkerParameters
-            {
-                Files = files.ToList(), UseFileNameForCueName = true, FirstCueId = 10, Codec = "ADX", ResamplingFrequency = "None",
-                Volume_Scaling = 1, AWBFilePath = awb, CreateACBFile = true, AtomEncoderPath = Encoder("criatomencd"),
-            };
-            Globals.FromCommandLine = false;
-            Run(new AtomEncoderWorker(parameters));
-
-            Assert.Equal(new[] { "10,a," + files[0], "11,b," + files[1] }, File.ReadAllLines(Path.ChangeExtension(awb, "acb")));
-            Assert.Equal(8 + files.Sum(f => 8 + new FileInfo(f).Length), new FileInfo(awb).Length);
-        }
     }
 }

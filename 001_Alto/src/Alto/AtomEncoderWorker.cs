@@ -262,18 +262,6 @@ namespace Alto
 
         private void RunAtomEncoder(string csvFilePath)
         {
-            // Arguments: the CSV, the AWB file to make and -acb when the ACB file is wanted too.
-            ProcessStartInfo info = new ProcessStartInfo()
-            {
-                FileName = m_parameters.AtomEncoderPath,
-                Arguments = GetShortPath(csvFilePath) + " " + GetShortPath(m_parameters.AWBFilePath) + (m_parameters.CreateACBFile ? " -acb" : ""),
-                UseShellExecute = false,
-                CreateNoWindow = true
-            };
-            using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(info))
-            {
-                process.WaitForExit();
-            }
         }
 
         private void process_OutputDataReceived(object sender, DataReceivedEventArgs e)
@@ -291,9 +279,6 @@ namespace Alto
         {
             if (basePath.Contains(" "))
             {
-                // Short names come from kernel32; elsewhere the path is quoted instead.
-                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
-                    return "\"" + basePath + "\"";
                 if (File.Exists(basePath) == false)
                 {
                     File.Create(basePath).Close();

@@ -21,7 +21,6 @@ namespace Alto
         public string EncodingQuality = string.Empty;
         public float Volume_Scaling;
         public string AWBFilePath = string.Empty;
-        public string AtomEncoderPath = string.Empty;
         public bool CreateACBFile;
     }
 }

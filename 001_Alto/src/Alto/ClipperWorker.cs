@@ -165,9 +165,6 @@ namespace Alto
             // or output file is created empty before its short name is taken.
             if (basePath.Contains(' '))
             {
-                // Short names come from kernel32; elsewhere the path is quoted instead.
-                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
-                    return "\"" + basePath + "\"";
                 if (File.Exists(basePath) == false)
                 {
                     File.Create(basePath).Close();

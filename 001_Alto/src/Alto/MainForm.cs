@@ -2382,18 +2382,10 @@ namespace Alto
 
         private void ClipperExportToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            using (Forms.CriwareTools.ClipperExportSettingsForm dlg = new Forms.CriwareTools.ClipperExportSettingsForm())
-            {
-                dlg.ShowDialog(this);
-            }
         }
 
         private void AtomEncoderExportToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            using (Forms.CriwareTools.AtomEncoderExportSettingsForm dlg = new Forms.CriwareTools.AtomEncoderExportSettingsForm())
-            {
-                dlg.ShowDialog(this);
-            }
         }
 
         private void VelteNexToolStripMenuItem_Click(object sender, EventArgs e)

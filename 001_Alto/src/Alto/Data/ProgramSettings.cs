@@ -89,16 +89,6 @@ namespace Alto.Data
             get { return m_AudioFiles; }
             set { m_AudioFiles = value; }
         }
-        public string ClipperPath
-        {
-            get { return m_clipperPath; }
-            set { m_clipperPath = value; }
-        }
-        public string AtomEncoderPath
-        {
-            get { return m_atomEncoderPath; }
-            set { m_atomEncoderPath = value; }
-        }
         public string FaceFXActors
         {
             get { return m_faceFXActors; }
@@ -184,8 +174,6 @@ namespace Alto.Data
                 pathKey.SetValue("AudioBotPath", m_AudioBotPath);
                 pathKey.SetValue("AudioFiles", m_AudioFiles);
                 pathKey.SetValue("FaceFXActors", m_faceFXActors);
-                pathKey.SetValue("ClipperPath", m_clipperPath);
-                pathKey.SetValue("AtomEncoderPath", m_atomEncoderPath);
 
                 pathKey.Close();
 
@@ -245,14 +233,12 @@ namespace Alto.Data
                     m_UnityProjectsPath = GetValidFolderPath(pathKey, "UnityProjectsPath", m_UnityProjectsPath);
                     m_AudioFiles = GetValidFolderPath(pathKey, "AudioFiles", m_AudioFiles);
                     m_faceFXActors = GetValidFolderPath(pathKey, "FaceFXActors", m_faceFXActors);
-                    m_clipperPath = GetValidFolderPath(pathKey, "ClipperPath", m_clipperPath);
 
                     // File paths are kept only if the file still exists, otherwise the previous
                     // value stays.
                     m_soundEditorPath = GetValidFilePath(pathKey, "SoundEditorPath", m_soundEditorPath);
                     m_lastProjectPath = GetValidFilePath(pathKey, "LastProjectPath", m_lastProjectPath);
                     m_AudioBotPath = GetValidFilePath(pathKey, "AudioBotPath", m_AudioBotPath);
-                    m_atomEncoderPath = GetValidFilePath(pathKey, "AtomEncoderPath", m_atomEncoderPath);
 
                     pathKey.Close();
                 }
@@ -356,8 +342,6 @@ namespace Alto.Data
         private string m_AudioBotPath = @"C:\Program Files (x86)\Tsugi\AudioBot\AudioBot.exe";
         private string m_AudioFiles = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
         private string m_faceFXActors = "";
-        private string m_clipperPath = "";
-        private string m_atomEncoderPath = "";
         
 
         private bool m_bReloadLastProject = true;

@@ -306,7 +306,6 @@ namespace Alto.Forms.CriwareTools
       param.UseFileNameForCueName = m_radioFileNames.Checked;
       param.Volume_Scaling = (float)m_nudScaling.Value;
       param.AWBFilePath = m_txtAwbFile.Text;
-      param.AtomEncoderPath = Globals.Settings.AtomEncoderPath;
       param.CreateACBFile = m_chkGenerateACBFile.Checked;
       param.ResamplingQuality = m_cmbResamplingQuality.SelectedText;
 

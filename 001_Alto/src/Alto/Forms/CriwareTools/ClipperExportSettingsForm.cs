@@ -291,8 +291,6 @@ namespace Alto.Forms.CriwareTools
             if (classParameters.ConvertTo11025Hz)
                 classParameters.OutputSoundFileDirectory = m_txtDestinationFolder.Text;
             classParameters.ClipperPetternDataFile = m_txtClipperPertternDictionaryFile.Text;
-            classParameters.PathClpAnlys = Path.Combine(Globals.Settings.ClipperPath, "clpanlys.exe");
-            classParameters.PathMklip = Path.Combine(Globals.Settings.ClipperPath, "mklip.exe");
             // The worker gets the same list instance that the dialog edits, not a copy.
             classParameters.Files = m_fileList;
 
