@@ -1,6 +1,7 @@
 namespace Alto.Publishing
 {
     using Alto.Data;
+    using Alto.Data.AnalysisSettings;
     using Microsoft.Office.Core;
     using Microsoft.Office.Interop.Excel;
     using System;
@@ -12,7 +13,6 @@ namespace Alto.Publishing
     using System.IO;
     using System.Linq;
     using System.Windows.Forms;
-    using Font = System.Drawing.Font;
 
     public class ExceBookCreater
     {
@@ -863,7 +863,7 @@ namespace Alto.Publishing
                             this.m_headerRowData.LanguageLabel.NumberOfRows++;
 
                             List<DetailFilesData> listFilesData = null;
-                            PublishingUtils.GetDetailDataLists(
+                            PublishingUtils.GetDetailDetaLists(
                                 languageReport.Value.FileReports,
                                 ref listFilesData);
 
@@ -1191,7 +1191,7 @@ namespace Alto.Publishing
                             table[indexOfRow++, 0] = languageReport.Key;
 
                             List<DetailFilesData> listFilesData = null;
-                            PublishingUtils.GetDetailDataLists(
+                            PublishingUtils.GetDetailDetaLists(
                                 languageReport.Value.FileReports,
                                 ref listFilesData);
                             indexOfRow = this.SetFilesDataToTable(ref table, indexOfRow, listFilesData, ref tablesData);
@@ -2046,7 +2046,7 @@ namespace Alto.Publishing
                         gr.DrawString(refLangInfoStr, font, Brushes.Black, fSize);
                         fSize.Y += fSize.Height;
 
-                        if (!Controls.AltoReportPanel.CheckOnlyFilesAnalysis())
+                        if (!Controls.AltoReportPanel.CheckOnleyFilesAnalysis())
                         {
                             refLangInfoStr = StringUtils.SecondsToString(data.RefLanguageTotalDuration);
                             fSize.Size = gr.MeasureString(refLangInfoStr, font);
@@ -2081,8 +2081,8 @@ namespace Alto.Publishing
             range.HorizontalAlignment = XlHAlign.xlHAlignLeft;
             // Divides by LocalizedFilesNum as a float, so zero localized files gives infinity or
             // NaN rather than an exception. Example: 3 of 40 gives 7.5.
-            var eofp = Math.Round(data.NoDuplicationErrorNum / (float)data.LocalizedFilesNum * 100, ROUND_DIGITS);
-            range.set_Value(Type.Missing, data.NoDuplicationErrorNum + "(" + eofp.ToString(CultureInfo.CurrentCulture) + "%) errors found");
+            var eofp = Math.Round(data.NoDupricationErrorNum / (float)data.LocalizedFilesNum * 100, ROUND_DIGITS);
+            range.set_Value(Type.Missing, data.NoDupricationErrorNum + "(" + eofp.ToString(CultureInfo.CurrentCulture) + "%) errors found");
             System.Runtime.InteropServices.Marshal.ReleaseComObject(range);
 
             rowIndex++;
@@ -2097,7 +2097,7 @@ namespace Alto.Publishing
             range.Font.Color = ColorTranslator.ToOle(Color.White);
             range.HorizontalAlignment = XlHAlign.xlHAlignLeft;
             string nightDiscName = "in " + data.LocalizedFilesNum + " files";
-            if (!Controls.AltoReportPanel.CheckOnlyFilesAnalysis())
+            if (!Controls.AltoReportPanel.CheckOnleyFilesAnalysis())
             {
                 nightDiscName += " (" + StringUtils.SecondsToString(data.LocalizedTotalDuration) + ", " + StringUtils.BytesToString(data.LocalizedTotalFileSize) + ")";
             }
@@ -2277,7 +2277,7 @@ namespace Alto.Publishing
         {
             // グラフ用の一番大きいデータを取得
             uint biggestNum = 0;
-            foreach (var tableData in data.TableData)
+            foreach (var tableData in data.TableDatas)
             {
                 uint sumOfTable = 0;
                 tableData.Value.Values.ToList().ForEach(v => sumOfTable += v);
@@ -2288,7 +2288,7 @@ namespace Alto.Publishing
             // グラフを書く
             Range range = null;
 
-            foreach (var tableData in data.TableData)
+            foreach (var tableData in data.TableDatas)
             {
                 uint sumOfChartNum = 0;
                 tableData.Value.Values.ToList().ForEach(v => sumOfChartNum += v);
@@ -2367,7 +2367,7 @@ namespace Alto.Publishing
             var columnIndex = 0;
             var rowCounter = 0;
 
-            foreach (var tableData in data.TableData)
+            foreach (var tableData in data.TableDatas)
             {
                 var rowBackColor = rowCounter % 2 == 0 ? Colors.RowDarkBackground : Colors.RowLightBackground;
 
@@ -2776,7 +2776,7 @@ namespace Alto.Publishing
                         }
                     }
 
-                    spTManager.DrawSupplementalText(gr, false);
+                    spTManager.DrawSupplementalText(gr);
                 }
             }
 
