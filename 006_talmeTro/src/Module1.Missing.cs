@@ -485,24 +485,6 @@ internal static partial class Module1 {
         cmw(t->prevMag, (t->frame.fftSize / 2) + 1, 8, 8);
         FrameFree(&t->frame);
     }
-    internal static unsafe void SpectralFluxProcess(SpectralFlux.Impl* t, double* samples) {
-        FrameAnalyse(&t->frame, samples);
-        double hfc = 0, raw = 0, half = 0, sq = 0;
-        uint bins = (t->frame.fftSize / 2) + 1;
-        for (uint k = 0; k < bins; k++) {
-            double m = t->frame.mag[k];
-            double d = m - t->prevMag[k];
-            hfc += k * m * m;
-            raw += d;
-            half += eeg(d);
-            sq += eeg(d) * eeg(d);
-            t->prevMag[k] = m;
-        }
-        t->hfc = hfc / bins;
-        t->raw = raw;
-        t->half = half;
-        t->squared = sq;
-    }
     internal static unsafe double dkx(SpectralFlux* t) {
         return (*(SpectralFlux.Impl**)t)->hfc;
     }
@@ -756,34 +738,6 @@ internal static partial class Module1 {
     /// <summary>Change of the complex-domain value since the previous frame.</summary>
     internal static unsafe double cnl(ComplexDomain.Impl* t) {
         return t->rawCD - t->prevCD;
-    }
-    internal static unsafe void ComplexDomainProcess(ComplexDomain.Impl* t, double* samples) {
-        FrameAnalyse(&t->frame, samples);
-        uint bins = (t->frame.fftSize / 2) + 1;
-        double pd = 0, rpd = 0, cd = 0, hcd = 0;
-        for (uint k = 0; k < bins; k++) {
-            double mag = t->frame.mag[k];
-            double phase = System.Math.Atan2(t->frame.spec[(2 * k) + 1], t->frame.spec[2 * k]);
-            double target = (2 * t->prevPhase[k]) - t->prevPhase2[k];
-            double dev = System.Math.Abs(cns(t, phase - target));
-            pd += dev;
-            double dist = System.Math.Sqrt(System.Math.Max(0.0, (t->prevMag[k] * t->prevMag[k]) + (mag * mag) - (2 * t->prevMag[k] * mag * System.Math.Cos(phase - target))));
-            cd += dist;
-            if (mag >= t->prevMag[k]) {
-                rpd += dev;
-                hcd += dist;
-            }
-            t->prevPhase2[k] = t->prevPhase[k];
-            t->prevPhase[k] = phase;
-            t->prevMag[k] = mag;
-        }
-        t->phaseDev = pd / bins;
-        t->rectPhaseDev = rpd / bins;
-        t->prevCD = t->rawCD;
-        t->rawCD = cd;
-        t->halfCD = hcd;
-        t->rawCDFlux = cnl(t);
-        t->halfCDFlux = eeg(t->rawCDFlux);
     }
     internal static unsafe double coi(ComplexDomain* t) {
         return (*(ComplexDomain.Impl**)t)->phaseDev;

@@ -132,14 +132,6 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        public dynamic Value2
-        {
-            get { return Value; }
-            set { Value = value; }
-        }
-
-        public object get_Value(object RangeValueDataType = null) => Value;
-
         public void set_Value(object RangeValueDataType, object value)
         {
             Value = value;

@@ -14,11 +14,6 @@ namespace SoundDevice
         /// <summary>Frames consumed per block, about 10 ms at 44.1 kHz.</summary>
         public const int BlockFrames = 441;
 
-        public bool IsPlaying
-        {
-            get { return m_thread != null && m_thread.IsAlive; }
-        }
-
         /// <summary>
         /// Starts consuming frames frames at sampleRate. position is called after each block with
         /// the frames consumed so far; finished is called once at the end, unless Stop was called.

@@ -178,14 +178,6 @@ namespace Alto
         }
 
         /// <summary>
-        /// The engine instance the window edits.
-        /// </summary>
-        internal VelteNex.VelteNex VelteNexInstance
-        {
-            get { return m_velteNex; }
-        }
-
-        /// <summary>
         /// Gives the drop-down lists the VelteNex colours.
         /// </summary>
         public static void SetVelteNexColorsToComboBox(AltoComboBox2 comboBox)
