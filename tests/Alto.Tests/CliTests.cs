@@ -111,7 +111,7 @@ namespace Alto.Tests
         }
 
         [Fact]
-        public void EveryCommandStopsAtTheLicenceCheck()
+        public void ACommandStopsAtTheLicenceCheck()
         {
             string output = Capture(() => Call("Main", new object[] { new[] { "-voices" } }));
             Assert.Contains("Checking Alto Studio license", output);

@@ -11,9 +11,9 @@ using Xunit;
 namespace Alto.Tests
 {
     /// <summary>
-    /// Issue 13: the interactive dialogue tester plays a line's steps one after the other, in
+    /// Checks that the interactive dialogue tester plays a line's steps one after the other, in
     /// order or taking a random take per step, through the player and its stand-in output device,
-    /// and the line is saved with the project.
+    /// and that the line is saved with the project.
     /// </summary>
     [Collection("Windows")]
     public class DialogueTesterTests

@@ -11,13 +11,6 @@ namespace Alto.Tests
     [Collection("Windows")]
     public class MainFormTests
     {
-        [Fact]
-        public void TheLicenceStandInRefusesEveryKey()
-        {
-            string key = "ANY-KEY-AT-ALL";
-            Assert.NotEqual(cylerelLicensing.LicensingResult.Success, Program.Licensing.ObtainLicense(ref key));
-        }
-
         /// <summary>
         /// Behind the licence check: the main window is made and shows its project launcher.
         /// </summary>

@@ -12,8 +12,8 @@ using Excel = Microsoft.Office.Interop.Excel;
 namespace Alto.Tests
 {
     /// <summary>
-    /// Issue 12: the batch renamer's rules (adding, removing, replacing, conditions, a mapping
-    /// sheet) preview and rename a project's WAV files, and its presets are saved and reloaded.
+    /// Checks that the batch renamer's rules (adding, removing, replacing, conditions, a mapping
+    /// sheet) preview and rename a project's WAV files, and that its presets are saved and reloaded.
     /// </summary>
     [Collection("Windows")]
     public class RenamerTests

@@ -13,7 +13,7 @@ using Excel = Microsoft.Office.Interop.Excel;
 namespace Alto.Tests
 {
     /// <summary>
-    /// Issue 11: the speech synthesizer (espeak-ng behind the Microsoft Speech stand-in) reads the
+    /// Checks that the speech synthesizer (espeak-ng behind the Microsoft Speech stand-in) reads the
     /// dialogue lines of a sheet and writes one WAV per line, each character in its own voice.
     /// </summary>
     [Collection("Windows")]
