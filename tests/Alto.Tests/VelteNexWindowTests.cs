@@ -35,6 +35,41 @@ namespace Alto.Tests
             return Math.Sqrt(data.Sum(x => (double)x * x) / data.Length);
         }
 
+        /// <summary>A second of a 100 Hz and a 4 kHz tone together.</summary>
+        private string Tones(string name, uint sampleRate)
+        {
+            AudioFile file = TestFiles.Sine(sampleRate, 1, BitDepthType.Signed16, 0.1f, 100, 1);
+            file.Data = file.Data.Zip(TestFiles.Sine(sampleRate, 1, BitDepthType.Signed16, 0.1f, 4000, 1).Data, (a, b) => a + b).ToArray();
+            bool cancelled;
+            Type error;
+            string path = Path.Combine(m_folder, name);
+            AudioUtils.PutAudioData(path, file, null, out cancelled, out error);
+            return path;
+        }
+
+        private static AudioFile Read(string path)
+        {
+            bool changed;
+            return AudioUtils.GetAudioData(path, null, out changed);
+        }
+
+        /// <summary>Level in dB of one frequency over the second half of the file.</summary>
+        private static double Level(AudioFile file, double frequency)
+        {
+            double sin = 0, cos = 0;
+            for (int i = file.Data.Length / 2; i < file.Data.Length; i++)
+            {
+                sin += file.Data[i] * Math.Sin(2 * Math.PI * frequency * i / file.SampleRate);
+                cos += file.Data[i] * Math.Cos(2 * Math.PI * frequency * i / file.SampleRate);
+            }
+            return 10 * Math.Log10(sin * sin + cos * cos);
+        }
+
+        private static global::VelteNex.DSP.EQ5Bands AddEq(VelteNexToolForm form)
+        {
+            return (global::VelteNex.DSP.EQ5Bands)form.AddEffect("EQ (5 bands)").RackInstance.Rack.Parameters["EQ Control"].Value;
+        }
+
         [Fact]
         public void TheToolsMenuOpensTheVelteNexWindow()
         {
@@ -83,6 +118,54 @@ namespace Alto.Tests
                 Assert.Equal(new[] { wav }, form.Files);
                 Assert.Equal(Rms(dry), Rms(unity), 3);
                 Assert.Equal(Math.Pow(10, -12 / 20.0), Rms(quiet) / Rms(unity), 2);
+            }
+        }
+
+        /// <summary>
+        /// "Process Files..." writes each checked file beside it through the rack: a -6 dB gain
+        /// and a +12 dB EQ band at 4 kHz lower the 100 Hz tone by 6 dB and raise the 4 kHz tone
+        /// by 6 dB, in files at two sample rates.
+        /// </summary>
+        [Fact]
+        public void ProcessFilesWritesEachCheckedFileThroughTheRack()
+        {
+            string[] wavs = { Tones("line1.wav", 44100), Tones("line2.wav", 22050) };
+            using (VelteNexToolForm form = new VelteNexToolForm())
+            {
+                form.Show();
+                form.AddFiles(wavs);
+                Find<AltoVelteNexSliderPanel>(form.AddEffect("Gain")).SetRealValue(-6f);
+                AddEq(form).UpdateFilter(3, 12f, 4000f);
+                Find<ToolStrip>(form).Items.Cast<ToolStripItem>().First(i => i.Text == "Process Files...").PerformClick();
+            }
+            foreach (string wav in wavs)
+            {
+                string processed = Path.Combine(m_folder, Path.GetFileNameWithoutExtension(wav) + "_processed.wav");
+                Assert.True(File.Exists(processed));
+                AudioFile dry = Read(wav), wet = Read(processed);
+                Assert.Equal(dry.SampleRate, wet.SampleRate);
+                Assert.Equal(-6, Level(wet, 100) - Level(dry, 100), 0);
+                Assert.Equal(6, Level(wet, 4000) - Level(dry, 4000), 0);
+            }
+        }
+
+        /// <summary>
+        /// An EQ band set while a 44.1 kHz file is previewed still boosts its own frequency when a
+        /// 22.05 kHz file is previewed next.
+        /// </summary>
+        [Fact]
+        public void AnEqPreviewBoostsTheSetFrequencyAfterAFileAtAnotherRate()
+        {
+            string fast = Tones("fast.wav", 44100), slow = Tones("slow.wav", 22050);
+            using (VelteNexToolForm form = new VelteNexToolForm())
+            {
+                form.Show();
+                form.AddFiles(new[] { fast, slow });
+                global::VelteNex.DSP.EQ5Bands eq = AddEq(form);
+                form.ProcessPreview(fast);
+                eq.UpdateFilter(3, 12f, 4000f);
+                form.ProcessPreview(slow);
+                Assert.Equal(12, Level(global::VelteNex.AudioManager.LastPreviewOutput, 4000) - Level(Read(slow), 4000), 0);
             }
         }
     }

@@ -333,6 +333,7 @@ namespace Alto
             List<string> nonProcessedFiles = new List<string>();
             using (ProgressForm progressForm = new ProgressForm())
             {
+                progressForm.Reports.Add("File");
                 progressForm.WorkerObject = new VelteNexWorker(m_velteNex, filePaths, outputParameters, nonProcessedFiles);
                 progressForm.ShowDialog(this);
             }

@@ -86,7 +86,7 @@ namespace VelteNex.Data
             if (m_eq == null)
                 m_eq = new DSP.EQ5Bands();
 
-            m_eq.Reset();
+            m_eq.Filters.ForEach(o => o.ChangeType());
             // The band snapshot used for comparison is taken on the first call, so the first
             // preview run always counts as modified.
             m_isModified = CheckEQ(m_eq);
