@@ -121,6 +121,46 @@ namespace Alto.Tests
             Assert.Equal(4, project.GetAllFiles().Count);
         }
 
+        /// <summary>
+        /// An FMOD Designer project (.fdp, version 4) in English, French and German with a
+        /// dialogue bank holding the waveforms and a music bank.
+        /// </summary>
+        private string FmodDesignerProject(params string[] waveforms)
+        {
+            var lines = new List<string> { "<project>", "<name>Game</name>", "<guid>{" + Guid.NewGuid() + "}</guid>", "<version>4</version>",
+                "<primarylanguage>English</primarylanguage>", "<language>English</language>", "<language>French</language>", "<language>German</language>",
+                "<eventcategory>", "<name>voices</name>", "</eventcategory>",
+                "<soundbank>", "<name>Dialogue</name>", "<lang_x_French_filename_prefix>fr_</lang_x_French_filename_prefix>", "<lang_x_German_filename_prefix>de_</lang_x_German_filename_prefix>" };
+            foreach (string waveform in waveforms)
+            {
+                lines.AddRange(new[] { "<waveform>", "<filename>" + Path.Combine("VO", waveform) + "</filename>", "</waveform>" });
+            }
+            lines.AddRange(new[] { "</soundbank>", "<soundbank>", "<name>Music</name>", "<waveform>", "<filename>theme.wav</filename>", "</waveform>", "</soundbank>", "</project>" });
+            string path = Path.Combine(m_root, "Fmod", "Game.fdp");
+            File.WriteAllLines(path, lines);
+            return path;
+        }
+
+        [Fact]
+        public void FmodDesignerProjectReopensAndSynchronizesAWaveformAddedToItsDialogueBank()
+        {
+            string[] hello = { Wav("Fmod", "VO", "hello.wav"), Wav("Fmod", "VO", "fr_hello.wav"), Wav("Fmod", "VO", "de_hello.wav") };
+            var fmod = new FMODProject(FmodDesignerProject("hello.wav"));
+            Assert.Equal(new[] { "English", "French", "German" }, fmod.AvailableLanguages);
+            Assert.Equal(new[] { "Dialogue", "Music" }, fmod.AllBanks);
+            fmod.Languages = fmod.AvailableLanguages;
+            fmod.ReferenceLanguage = "English";
+            fmod.DialogueBanks = new List<string> { "Dialogue" };
+            AltoProject project = SaveAndReopen(fmod);
+
+            string[] bye = { Wav("Fmod", "VO", "bye.wav"), Wav("Fmod", "VO", "fr_bye.wav"), Wav("Fmod", "VO", "de_bye.wav") };
+            FmodDesignerProject("hello.wav", "bye.wav");
+            project.ReferencePaths = project.SourceProject.GetReferencePaths();
+            project.InteractiveDialogue.Synchronize(project.ReferencePaths);
+            Assert.Equal(new[] { hello[0], bye[0] }, project.ReferencePaths);
+            Assert.Equal(new[] { hello[0], bye[0], hello[1], bye[1], hello[2], bye[2] }, project.GetAllFiles());
+        }
+
         private string WwiseProject(string folder)
         {
             return Xml(Path.Combine(folder, folder + ".wproj"),

@@ -110,6 +110,7 @@ namespace Alto.Data
             // Scans the project file again instead of using data kept by the constructor, because
             // m_dialogueBanks is only known after the user or saved settings set it.
             List<string> references = new List<string>();
+            m_bankWaveformsDic.Clear();
             
             string referenceFilePath;
             // read the project
