@@ -147,6 +147,67 @@ namespace Alto.Tests
             Assert.Equal(3u, report.Statistics.Loudness.Count);
         }
 
+        /// <summary>
+        /// Calls a main-window menu handler as a click would; the first window of type T that
+        /// opens gets OK pressed, or is closed when its OK is disabled.
+        /// </summary>
+        private static void FromMenu<T>(string handler) where T : Form
+        {
+            Globals.FromCommandLine = false;
+            Globals.Settings = new ProgramSettings();
+            Globals.PlugInManager = new PlugInManager();
+            using (MainForm main = new MainForm())
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                Globals.MainForm = main;
+                // The command panel the main window builds as it loads, before its licence check.
+                Method(main, "controlPanel1_Load");
+                timer.Tick += (s, e) =>
+                {
+                    T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+                    if (dialog == null)
+                        return;
+                    timer.Stop();
+                    Button ok = (Button)Field(dialog, "m_btnOk");
+                    if (ok.Enabled)
+                        ok.PerformClick();
+                    else
+                        dialog.Close();
+                };
+                timer.Start();
+                Method(main, handler);
+            }
+        }
+
+        private static void Method(MainForm main, string name)
+        {
+            try { typeof(MainForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty }); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        [Fact]
+        public void MultiLanguageAnalysisFromTheMenuFlagsTheQuietAndTheClippingFile()
+        {
+            DialogueProject.Open(m_root);
+            FromMenu<AnalysisSettingsForm>("multiLanguageAnalysisToolStripMenuItem_Click");
+
+            Assert.True(DialogueProject.French(m_root, "line02.wav").BadLevelAverage);
+            Assert.True(DialogueProject.French(m_root, "line03.wav").BadLevelPeak);
+            Assert.False(DialogueProject.French(m_root, "line01.wav").BadLevelAverage);
+        }
+
+        [Fact]
+        public void SingleLanguageAnalysisFromTheMenuListsItsLanguagesAndRuns()
+        {
+            DialogueProject.Open(m_root);
+            Globals.Project.SingleLanguageAnalysisSettings.Level.CheckLKFS = true;
+            FromMenu<LanguageAnalysisSettingsForm>("singleLanguageAnalysisToolStripMenuItem_Click");
+
+            SingleLanguageAnalysisReport report = Globals.Project.SingleLanguageAnalysisReport;
+            Assert.Equal(3, report.FileReports.Count);
+            Assert.InRange(report.FileReports.Values.First().LevelAverage, -23.6f, -22.4f);
+        }
+
         [Fact]
         public void ReportViewerListsTheClippingFileUnderLevel()
         {
