@@ -189,6 +189,30 @@ namespace Alto.Tests
             Assert.True(Read(french).Data.Max() > 2 * before, output);
         }
 
+        /// <summary>
+        /// The analysis checks bit depth and channels but their corrections are off: the quiet
+        /// 24-bit stereo French file of the reopened project is made louder and keeps its format.
+        /// </summary>
+        [Fact]
+        public void CorrectLeavesTheFormatWhoseCorrectionIsOff()
+        {
+            string project = MakeProject();
+            string french = Path.Combine(m_folder, "project", "fr", "hello.wav");
+            bool cancelled; Type error;
+            AudioUtils.PutAudioData(french, TestFiles.Sine(44100, 2, BitDepthType.Signed24, 0.05f, 440, 1), null, out cancelled, out error);
+            AltoProject saved = new AltoProject();
+            Assert.True(saved.Read(project));
+            saved.ComparativeAnalysisSettings.Format.CheckBitDepth = saved.ComparativeAnalysisSettings.Format.CheckChannels = true;
+            Assert.True(saved.Write(project));
+
+            string output = Command("Correct", "-project=" + project);
+
+            AudioFile corrected = Read(french);
+            Assert.True(corrected.Data.Max() > 0.1f, output);
+            Assert.Equal(BitDepthType.Signed24, corrected.BitDepth);
+            Assert.Equal(2u, corrected.Channels);
+        }
+
         [Fact]
         public void InfoListsTheLanguagesOfAProject()
         {

@@ -106,13 +106,10 @@ namespace Alto.Data
                 return;
             }
             
-            // These queries start with "//", so they search the whole document from the root, not
-            // only inside CorrectionSettings; a same-named element elsewhere earlier in the file
-            // would be read instead.
-            this.m_correctionMode = (CorrectionMode)Enum.Parse(typeof(CorrectionMode), correctNode.SelectSingleNode("//CorrectionMode").Attributes["value"].Value);
-            this.m_newFileCreation = (NewFileCreation)Enum.Parse(typeof(NewFileCreation), correctNode.SelectSingleNode("//NewFileCreation").Attributes["value"].Value);
-            this.m_newRootPath = correctNode.SelectSingleNode("//NewRootPath").Attributes["value"].Value;
-            this.m_newFileSuffix = correctNode.SelectSingleNode("//NewFileSuffix").Attributes["value"].Value;
+            this.m_correctionMode = (CorrectionMode)Enum.Parse(typeof(CorrectionMode), correctNode.SelectSingleNode(".//CorrectionMode").Attributes["value"].Value);
+            this.m_newFileCreation = (NewFileCreation)Enum.Parse(typeof(NewFileCreation), correctNode.SelectSingleNode(".//NewFileCreation").Attributes["value"].Value);
+            this.m_newRootPath = correctNode.SelectSingleNode(".//NewRootPath").Attributes["value"].Value;
+            this.m_newFileSuffix = correctNode.SelectSingleNode(".//NewFileSuffix").Attributes["value"].Value;
 
             // Appends to the existing lists without clearing them, so reading twice into one
             // instance duplicates entries.
@@ -127,18 +124,18 @@ namespace Alto.Data
             // Every flag and target element must exist; one missing node throws
             // NullReferenceException and stops the load partway, leaving earlier fields already
             // set.
-            this.CorrectMissingFile = Convert.ToBoolean(correctNode.SelectSingleNode("//MissingFile").Attributes["value"].Value);
-            this.CorrectSampleRate = Convert.ToBoolean(correctNode.SelectSingleNode("//SampleRate").Attributes["value"].Value);
-            this.CorrectBitDepth = Convert.ToBoolean(correctNode.SelectSingleNode("//BitDepth").Attributes["value"].Value);
-            this.CorrectChannels = Convert.ToBoolean(correctNode.SelectSingleNode("//Channels").Attributes["value"].Value);
-            this.CorrectPaddingIn = Convert.ToBoolean(correctNode.SelectSingleNode("//PaddingIn").Attributes["value"].Value);
-            this.CorrectPaddingOut = Convert.ToBoolean(correctNode.SelectSingleNode("//PaddingOut").Attributes["value"].Value);
-            this.CorrectLoudness = Convert.ToBoolean(correctNode.SelectSingleNode("//Loudness").Attributes["value"].Value);
-            this.MissingFileMode = (CorrectMissingFileMode)Enum.Parse(typeof(CorrectMissingFileMode), correctNode.SelectSingleNode("//MissingFileMode").Attributes["value"].Value);
+            this.CorrectMissingFile = Convert.ToBoolean(correctNode.SelectSingleNode(".//MissingFile").Attributes["value"].Value);
+            this.CorrectSampleRate = Convert.ToBoolean(correctNode.SelectSingleNode(".//SampleRate").Attributes["value"].Value);
+            this.CorrectBitDepth = Convert.ToBoolean(correctNode.SelectSingleNode(".//BitDepth").Attributes["value"].Value);
+            this.CorrectChannels = Convert.ToBoolean(correctNode.SelectSingleNode(".//Channels").Attributes["value"].Value);
+            this.CorrectPaddingIn = Convert.ToBoolean(correctNode.SelectSingleNode(".//PaddingIn").Attributes["value"].Value);
+            this.CorrectPaddingOut = Convert.ToBoolean(correctNode.SelectSingleNode(".//PaddingOut").Attributes["value"].Value);
+            this.CorrectLoudness = Convert.ToBoolean(correctNode.SelectSingleNode(".//Loudness").Attributes["value"].Value);
+            this.MissingFileMode = (CorrectMissingFileMode)Enum.Parse(typeof(CorrectMissingFileMode), correctNode.SelectSingleNode(".//MissingFileMode").Attributes["value"].Value);
 
-            this.PaddingInTarget = (CorrectionTarget)Enum.Parse(typeof(CorrectionTarget), correctNode.SelectSingleNode("//PaddingInTarget").Attributes["value"].Value);
-            this.PaddingOutTarget = (CorrectionTarget)Enum.Parse(typeof(CorrectionTarget), correctNode.SelectSingleNode("//PaddingOutTarget").Attributes["value"].Value);
-            this.LoudnessTarget = (CorrectionTarget)Enum.Parse(typeof(CorrectionTarget), correctNode.SelectSingleNode("//LoudnessTarget").Attributes["value"].Value);
+            this.PaddingInTarget = (CorrectionTarget)Enum.Parse(typeof(CorrectionTarget), correctNode.SelectSingleNode(".//PaddingInTarget").Attributes["value"].Value);
+            this.PaddingOutTarget = (CorrectionTarget)Enum.Parse(typeof(CorrectionTarget), correctNode.SelectSingleNode(".//PaddingOutTarget").Attributes["value"].Value);
+            this.LoudnessTarget = (CorrectionTarget)Enum.Parse(typeof(CorrectionTarget), correctNode.SelectSingleNode(".//LoudnessTarget").Attributes["value"].Value);
         }
 
         /// <summary>
