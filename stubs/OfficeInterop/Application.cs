@@ -54,9 +54,13 @@ namespace Microsoft.Office.Interop.Excel
             object Origin = null, object Delimiter = null, object Editable = null, object Notify = null,
             object Converter = null, object AddToMru = null, object Local = null, object CorruptLoad = null)
         {
+            // ClosedXML reads the stream it was loaded from again when it saves, so it keeps a
+            // copy in memory rather than the file's stream, which closes here.
             using (var stream = new FileStream(Filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
-                return Track(new Workbook(this, new XLWorkbook(stream)));
+                var copy = new MemoryStream();
+                stream.CopyTo(copy);
+                return Track(new Workbook(this, new XLWorkbook(copy)));
             }
         }
 

@@ -160,6 +160,27 @@ namespace Alto.Tests
             }
         }
 
+        [Fact]
+        public void ASecondCheckRewritesTheSameReport()
+        {
+            TestFiles.WriteSine(Path.Combine(m_folder, "first", "a.wav"), 0.5f);
+            TestFiles.WriteSine(Path.Combine(m_folder, "second", "b.wav"), 0.5f);
+            QuickCheckSettings settings = new QuickCheckSettings { CheckSampleRate = true };
+            QuickCheckFileInfo reference = new QuickCheckFileInfo { FileType = "WAVE", SampleRate = 44100 };
+            string settingsPath = Path.Combine(m_folder, "check.qcs"), report = Path.Combine(m_folder, "check.xlsx"), error;
+            Assert.True(settings.Write(settingsPath, ref reference, out error), error);
+
+            Command("Check", "-folder=" + Path.Combine(m_folder, "first"), "-settings=" + settingsPath, "-report=" + report);
+            Command("Check", "-folder=" + Path.Combine(m_folder, "second"), "-settings=" + settingsPath, "-report=" + report);
+
+            using (var book = new ClosedXML.Excel.XLWorkbook(report))
+            {
+                string cells = string.Join("|", book.Worksheet("QuickCheck Results").CellsUsed().Select(c => c.GetString()));
+                Assert.Contains("b.wav", cells);
+                Assert.DoesNotContain("a.wav", cells);
+            }
+        }
+
         [Theory]
         [InlineData(".xml")]
         [InlineData(".html")]
