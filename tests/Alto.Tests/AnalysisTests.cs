@@ -149,10 +149,11 @@ namespace Alto.Tests
 
         /// <summary>
         /// Calls a main-window menu handler as a click would; the first window of type T that
-        /// opens gets OK pressed, or is closed when its OK is disabled.
+        /// opens gets the answer, by default OK pressed, or closed when its OK is disabled.
         /// </summary>
-        private static void FromMenu<T>(string handler) where T : Form
+        private static void FromMenu<T>(string handler, Action<T> answer = null) where T : Form
         {
+            bool fromCommandLine = Globals.FromCommandLine;
             Globals.FromCommandLine = false;
             Globals.Settings = new ProgramSettings();
             Globals.PlugInManager = new PlugInManager();
@@ -168,15 +169,22 @@ namespace Alto.Tests
                     if (dialog == null)
                         return;
                     timer.Stop();
-                    Button ok = (Button)Field(dialog, "m_btnOk");
-                    if (ok.Enabled)
-                        ok.PerformClick();
+                    if (answer != null)
+                        answer(dialog);
+                    else if (((Button)Field(dialog, "m_btnOk")).Enabled)
+                        Press(dialog, "m_btnOk");
                     else
                         dialog.Close();
                 };
                 timer.Start();
                 Method(main, handler);
             }
+            Globals.FromCommandLine = fromCommandLine;
+        }
+
+        private static void Press(Form form, string button)
+        {
+            ((Button)Field(form, button)).PerformClick();
         }
 
         private static void Method(MainForm main, string name)
@@ -310,6 +318,51 @@ namespace Alto.Tests
                 Assert.Equal(XLColor.Red, quiet.Cell(6).Style.Fill.BackgroundColor);
                 Assert.NotEqual(XLColor.Red, normal.Cell(6).Style.Fill.BackgroundColor);
                 Assert.Equal(XLColor.Red, clipping.Cell(8).Style.Fill.BackgroundColor);
+            }
+        }
+
+        /// <summary>
+        /// Settings set in the Quick check window are saved to a .qcs file; the window loads it
+        /// again and checks with it, and AltoCLI -check gives the same verdicts with it.
+        /// </summary>
+        [Fact]
+        public void QuickCheckWindowSavesSettingsThatItAndTheCommandLineCheckWith()
+        {
+            string folder = Path.Combine(m_root, "check"), settings = Path.Combine(m_root, "check.qcs");
+            TestFiles.WriteSine(Path.Combine(folder, "a.wav"), DialogueProject.Normal, 1000);
+            TestFiles.WriteSine(Path.Combine(folder, "b.wav"), DialogueProject.Quiet, 1000, sampleRate: 22050);
+            FromMenu<QuickCheckForm>("quickCheckStripMenuItem_Click", form =>
+            {
+                ((TextBox)Field(form, "m_txtSettings")).Text = settings;
+                ((CheckBox)Field(form, "m_chkSampleRate")).Checked = ((CheckBox)Field(form, "m_chkAverageLevel")).Checked = true;
+                ((AltoNumericUpDown)Field(form, "m_numSampleRate")).Value = 44100;
+                ((AltoNumericUpDown)Field(form, "m_numLevelAverage")).Value = -23;
+                ((AltoNumericUpDown)Field(form, "m_numLevelAverageVariation")).Value = 2;
+                Press(form, "m_btnSave");
+                form.Close();
+            });
+            FromMenu<QuickCheckForm>("quickCheckStripMenuItem_Click", form =>
+            {
+                ((TextBox)Field(form, "m_txtFolder")).Text = folder;
+                ((TextBox)Field(form, "m_txtSettings")).Text = settings;
+                ((TextBox)Field(form, "m_txtReport")).Text = Path.Combine(m_root, "window.xlsx");
+                Press(form, "m_btnLoad");
+                Press(form, "m_btnCheck");
+            });
+            Globals.FromCommandLine = true;
+            CliTests.Command("Check", "-folder=" + folder, "-settings=" + settings, "-report=" + Path.Combine(m_root, "cli.xlsx"));
+
+            foreach (string report in new[] { "window.xlsx", "cli.xlsx" })
+            {
+                using (XLWorkbook book = new XLWorkbook(Path.Combine(m_root, report)))
+                {
+                    var rows = book.Worksheet("QuickCheck Results").RowsUsed();
+                    IXLRow normal = rows.Single(r => r.Cell(1).FormulaA1.Contains("a.wav")), wrong = rows.Single(r => r.Cell(1).FormulaA1.Contains("b.wav"));
+                    Assert.Equal(XLColor.Red, wrong.Cell(3).Style.Fill.BackgroundColor);
+                    Assert.Equal(XLColor.Red, wrong.Cell(6).Style.Fill.BackgroundColor);
+                    Assert.NotEqual(XLColor.Red, normal.Cell(3).Style.Fill.BackgroundColor);
+                    Assert.NotEqual(XLColor.Red, normal.Cell(6).Style.Fill.BackgroundColor);
+                }
             }
         }
 

@@ -55,7 +55,7 @@ namespace Alto.Tests
         }
 
         /// <summary>What Main does behind the licence check: the parameters, then the command.</summary>
-        private static string Command(string command, params string[] args)
+        internal static string Command(string command, params string[] args)
         {
             return Capture(() =>
             {
