@@ -157,9 +157,18 @@ namespace Alto.Tests
             Globals.FromCommandLine = false;
             Globals.Settings = new ProgramSettings();
             Globals.PlugInManager = new PlugInManager();
+            // Mono posts each background worker's end, which closes its progress window, through
+            // one control made on the first thread that ran a window loop. The tests run on
+            // several threads, so for this call that control is one made on this thread.
+            FieldInfo marshal = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
+            new WindowsFormsSynchronizationContext().Dispose();
+            object firstThreads = marshal.GetValue(null);
+            using (Control thisThreads = new Control())
             using (MainForm main = new MainForm())
             using (Timer timer = new Timer { Interval = 200 })
             {
+                thisThreads.CreateControl();
+                marshal.SetValue(null, thisThreads);
                 Globals.MainForm = main;
                 // The command panel the main window builds as it loads, before its licence check.
                 Method(main, "controlPanel1_Load");
@@ -177,7 +186,8 @@ namespace Alto.Tests
                         dialog.Close();
                 };
                 timer.Start();
-                Method(main, handler);
+                try { Method(main, handler); }
+                finally { marshal.SetValue(null, firstThreads); }
             }
             Globals.FromCommandLine = fromCommandLine;
         }
