@@ -147,6 +147,85 @@ namespace Alto.Tests
             Assert.Equal(3u, report.Statistics.Loudness.Count);
         }
 
+        /// <summary>
+        /// Calls a main-window menu handler as a click would; the first window of type T that
+        /// opens gets the answer, by default OK pressed, or closed when its OK is disabled.
+        /// </summary>
+        private static void FromMenu<T>(string handler, Action<T> answer = null) where T : Form
+        {
+            bool fromCommandLine = Globals.FromCommandLine;
+            Globals.FromCommandLine = false;
+            Globals.Settings = new ProgramSettings();
+            Globals.PlugInManager = new PlugInManager();
+            // Mono posts each background worker's end, which closes its progress window, through
+            // one control made on the first thread that ran a window loop. The tests run on
+            // several threads, so for this call that control is one made on this thread.
+            FieldInfo marshal = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
+            new WindowsFormsSynchronizationContext().Dispose();
+            object firstThreads = marshal.GetValue(null);
+            using (Control thisThreads = new Control())
+            using (MainForm main = new MainForm())
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                thisThreads.CreateControl();
+                marshal.SetValue(null, thisThreads);
+                Globals.MainForm = main;
+                // The command panel the main window builds as it loads, before its licence check.
+                Method(main, "controlPanel1_Load");
+                timer.Tick += (s, e) =>
+                {
+                    T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+                    if (dialog == null)
+                        return;
+                    timer.Stop();
+                    if (answer != null)
+                        answer(dialog);
+                    else if (((Button)Field(dialog, "m_btnOk")).Enabled)
+                        Press(dialog, "m_btnOk");
+                    else
+                        dialog.Close();
+                };
+                timer.Start();
+                try { Method(main, handler); }
+                finally { marshal.SetValue(null, firstThreads); }
+            }
+            Globals.FromCommandLine = fromCommandLine;
+        }
+
+        private static void Press(Form form, string button)
+        {
+            ((Button)Field(form, button)).PerformClick();
+        }
+
+        private static void Method(MainForm main, string name)
+        {
+            try { typeof(MainForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty }); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        [Fact]
+        public void MultiLanguageAnalysisFromTheMenuFlagsTheQuietAndTheClippingFile()
+        {
+            DialogueProject.Open(m_root);
+            FromMenu<AnalysisSettingsForm>("multiLanguageAnalysisToolStripMenuItem_Click");
+
+            Assert.True(DialogueProject.French(m_root, "line02.wav").BadLevelAverage);
+            Assert.True(DialogueProject.French(m_root, "line03.wav").BadLevelPeak);
+            Assert.False(DialogueProject.French(m_root, "line01.wav").BadLevelAverage);
+        }
+
+        [Fact]
+        public void SingleLanguageAnalysisFromTheMenuListsItsLanguagesAndRuns()
+        {
+            DialogueProject.Open(m_root);
+            Globals.Project.SingleLanguageAnalysisSettings.Level.CheckLKFS = true;
+            FromMenu<LanguageAnalysisSettingsForm>("singleLanguageAnalysisToolStripMenuItem_Click");
+
+            SingleLanguageAnalysisReport report = Globals.Project.SingleLanguageAnalysisReport;
+            Assert.Equal(3, report.FileReports.Count);
+            Assert.InRange(report.FileReports.Values.First().LevelAverage, -23.6f, -22.4f);
+        }
+
         [Fact]
         public void ReportViewerListsTheClippingFileUnderLevel()
         {
@@ -249,6 +328,51 @@ namespace Alto.Tests
                 Assert.Equal(XLColor.Red, quiet.Cell(6).Style.Fill.BackgroundColor);
                 Assert.NotEqual(XLColor.Red, normal.Cell(6).Style.Fill.BackgroundColor);
                 Assert.Equal(XLColor.Red, clipping.Cell(8).Style.Fill.BackgroundColor);
+            }
+        }
+
+        /// <summary>
+        /// Settings set in the Quick check window are saved to a .qcs file; the window loads it
+        /// again and checks with it, and AltoCLI -check gives the same verdicts with it.
+        /// </summary>
+        [Fact]
+        public void QuickCheckWindowSavesSettingsThatItAndTheCommandLineCheckWith()
+        {
+            string folder = Path.Combine(m_root, "check"), settings = Path.Combine(m_root, "check.qcs");
+            TestFiles.WriteSine(Path.Combine(folder, "a.wav"), DialogueProject.Normal, 1000);
+            TestFiles.WriteSine(Path.Combine(folder, "b.wav"), DialogueProject.Quiet, 1000, sampleRate: 22050);
+            FromMenu<QuickCheckForm>("quickCheckStripMenuItem_Click", form =>
+            {
+                ((TextBox)Field(form, "m_txtSettings")).Text = settings;
+                ((CheckBox)Field(form, "m_chkSampleRate")).Checked = ((CheckBox)Field(form, "m_chkAverageLevel")).Checked = true;
+                ((AltoNumericUpDown)Field(form, "m_numSampleRate")).Value = 44100;
+                ((AltoNumericUpDown)Field(form, "m_numLevelAverage")).Value = -23;
+                ((AltoNumericUpDown)Field(form, "m_numLevelAverageVariation")).Value = 2;
+                Press(form, "m_btnSave");
+                form.Close();
+            });
+            FromMenu<QuickCheckForm>("quickCheckStripMenuItem_Click", form =>
+            {
+                ((TextBox)Field(form, "m_txtFolder")).Text = folder;
+                ((TextBox)Field(form, "m_txtSettings")).Text = settings;
+                ((TextBox)Field(form, "m_txtReport")).Text = Path.Combine(m_root, "window.xlsx");
+                Press(form, "m_btnLoad");
+                Press(form, "m_btnCheck");
+            });
+            Globals.FromCommandLine = true;
+            CliTests.Command("Check", "-folder=" + folder, "-settings=" + settings, "-report=" + Path.Combine(m_root, "cli.xlsx"));
+
+            foreach (string report in new[] { "window.xlsx", "cli.xlsx" })
+            {
+                using (XLWorkbook book = new XLWorkbook(Path.Combine(m_root, report)))
+                {
+                    var rows = book.Worksheet("QuickCheck Results").RowsUsed();
+                    IXLRow normal = rows.Single(r => r.Cell(1).FormulaA1.Contains("a.wav")), wrong = rows.Single(r => r.Cell(1).FormulaA1.Contains("b.wav"));
+                    Assert.Equal(XLColor.Red, wrong.Cell(3).Style.Fill.BackgroundColor);
+                    Assert.Equal(XLColor.Red, wrong.Cell(6).Style.Fill.BackgroundColor);
+                    Assert.NotEqual(XLColor.Red, normal.Cell(3).Style.Fill.BackgroundColor);
+                    Assert.NotEqual(XLColor.Red, normal.Cell(6).Style.Fill.BackgroundColor);
+                }
             }
         }
 

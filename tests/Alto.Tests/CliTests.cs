@@ -55,7 +55,7 @@ namespace Alto.Tests
         }
 
         /// <summary>What Main does behind the licence check: the parameters, then the command.</summary>
-        private static string Command(string command, params string[] args)
+        internal static string Command(string command, params string[] args)
         {
             return Capture(() =>
             {
@@ -160,6 +160,27 @@ namespace Alto.Tests
             }
         }
 
+        [Fact]
+        public void ASecondCheckRewritesTheSameReport()
+        {
+            TestFiles.WriteSine(Path.Combine(m_folder, "first", "a.wav"), 0.5f);
+            TestFiles.WriteSine(Path.Combine(m_folder, "second", "b.wav"), 0.5f);
+            QuickCheckSettings settings = new QuickCheckSettings { CheckSampleRate = true };
+            QuickCheckFileInfo reference = new QuickCheckFileInfo { FileType = "WAVE", SampleRate = 44100 };
+            string settingsPath = Path.Combine(m_folder, "check.qcs"), report = Path.Combine(m_folder, "check.xlsx"), error;
+            Assert.True(settings.Write(settingsPath, ref reference, out error), error);
+
+            Command("Check", "-folder=" + Path.Combine(m_folder, "first"), "-settings=" + settingsPath, "-report=" + report);
+            Command("Check", "-folder=" + Path.Combine(m_folder, "second"), "-settings=" + settingsPath, "-report=" + report);
+
+            using (var book = new ClosedXML.Excel.XLWorkbook(report))
+            {
+                string cells = string.Join("|", book.Worksheet("QuickCheck Results").CellsUsed().Select(c => c.GetString()));
+                Assert.Contains("b.wav", cells);
+                Assert.DoesNotContain("a.wav", cells);
+            }
+        }
+
         [Theory]
         [InlineData(".xml")]
         [InlineData(".html")]
@@ -187,6 +208,30 @@ namespace Alto.Tests
 
             Assert.True(File.Exists(report), output);
             Assert.True(Read(french).Data.Max() > 2 * before, output);
+        }
+
+        /// <summary>
+        /// The analysis checks bit depth and channels but their corrections are off: the quiet
+        /// 24-bit stereo French file of the reopened project is made louder and keeps its format.
+        /// </summary>
+        [Fact]
+        public void CorrectLeavesTheFormatWhoseCorrectionIsOff()
+        {
+            string project = MakeProject();
+            string french = Path.Combine(m_folder, "project", "fr", "hello.wav");
+            bool cancelled; Type error;
+            AudioUtils.PutAudioData(french, TestFiles.Sine(44100, 2, BitDepthType.Signed24, 0.05f, 440, 1), null, out cancelled, out error);
+            AltoProject saved = new AltoProject();
+            Assert.True(saved.Read(project));
+            saved.ComparativeAnalysisSettings.Format.CheckBitDepth = saved.ComparativeAnalysisSettings.Format.CheckChannels = true;
+            Assert.True(saved.Write(project));
+
+            string output = Command("Correct", "-project=" + project);
+
+            AudioFile corrected = Read(french);
+            Assert.True(corrected.Data.Max() > 0.1f, output);
+            Assert.Equal(BitDepthType.Signed24, corrected.BitDepth);
+            Assert.Equal(2u, corrected.Channels);
         }
 
         [Fact]
