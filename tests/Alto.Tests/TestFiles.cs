@@ -2,6 +2,10 @@ using System;
 using System.IO;
 using Alto;
 
+// Windows Forms under Mono is not safe for windows made on two threads at once, and several
+// collections make main windows: the collections run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Alto.Tests
 {
     /// <summary>

@@ -12,8 +12,7 @@ namespace Alto
     /// <summary>
     /// Quick check of a folder: every audio file under it is compared with the reference values of
     /// a quick-check settings file, and the verdicts are written to an Excel report. The settings
-    /// are set here and kept in the file named (.qcs): Load reads it, Save writes it, and Check
-    /// writes the settings shown into it before checking with it.
+    /// are set here and kept in the file named (.qcs): Load reads it and Save writes it.
     /// </summary>
     public class QuickCheckForm : AltoFormBase
     {
@@ -208,17 +207,13 @@ namespace Alto
             };
         }
 
-        /// <summary>Writes the settings shown into the settings file; false after telling why not.</summary>
-        private bool SaveSettings()
+        /// <summary>Writes the settings shown into the settings file.</summary>
+        private void SaveSettings()
         {
             QuickCheckFileInfo reference = new QuickCheckFileInfo();
             string error;
             if (!GetSettings(reference).Write(m_txtSettings.Text, ref reference, out error))
-            {
                 AltoMessageBox.Show(error, AltoMessageBox.AltoMessageBoxButtons.OK, AltoMessageBox.AltoMessageBoxIcon.Cross);
-                return false;
-            }
-            return true;
         }
 
         private void m_btnLoad_Click(object sender, EventArgs e)
@@ -254,13 +249,9 @@ namespace Alto
 
         private void m_btnCheck_Click(object sender, EventArgs e)
         {
-            if (!Directory.Exists(m_txtFolder.Text) || m_txtSettings.Text == string.Empty || m_txtReport.Text == string.Empty)
+            if (!Directory.Exists(m_txtFolder.Text) || !File.Exists(m_txtSettings.Text) || m_txtReport.Text == string.Empty)
             {
                 AltoMessageBox.Show("Please choose an existing folder, a settings file and a report file.", AltoMessageBox.AltoMessageBoxButtons.OK, AltoMessageBox.AltoMessageBoxIcon.Message);
-                return;
-            }
-            if (!SaveSettings())
-            {
                 return;
             }
 
