@@ -103,6 +103,23 @@ namespace Alto.Tests
             return rules;
         }
 
+        /// <summary>Renames the files with the window's rules, as its Rename button does.</summary>
+        private static BatchRenameParameter Rename(RenamingRulesPanel rules, List<string> files)
+        {
+            var parameter = new BatchRenameParameter
+            {
+                RenameTargets = files.ToArray(),
+                RenameFunctionTreeRoot = rules.GetRenamingFunctionTree(),
+                RenamedFileDictionary = files.ToDictionary(f => f, f => string.Empty)
+            };
+            Globals.FromCommandLine = true;
+            using (var progress = new ProgressForm())
+            {
+                new BatchRenameWorker(parameter).Process(progress);
+            }
+            return parameter;
+        }
+
         [Fact]
         public void RulesRenameTheProjectFilesAsThePreviewShows()
         {
@@ -129,17 +146,7 @@ namespace Alto.Tests
                     Assert.Equal("hat_mapped.wav", preview[hat]);        // replaced, then mapped by the sheet
 
                     // The project's reference files, keyed as the window keys them.
-                    var parameter = new BatchRenameParameter
-                    {
-                        RenameTargets = files.ToArray(),
-                        RenameFunctionTreeRoot = rules.GetRenamingFunctionTree(),
-                        RenamedFileDictionary = files.ToDictionary(f => f, f => string.Empty)
-                    };
-                    Globals.FromCommandLine = true;
-                    using (var progress = new ProgressForm())
-                    {
-                        new BatchRenameWorker(parameter).Process(progress);
-                    }
+                    BatchRenameParameter parameter = Rename(rules, files);
 
                     foreach (string file in files)
                     {
@@ -181,17 +188,7 @@ namespace Alto.Tests
                     var rules = ShowRules(form, null);
                     rules.AddRule(RenamingRule.Adding);
                     Application.DoEvents();
-                    var parameter = new BatchRenameParameter
-                    {
-                        RenameTargets = files.ToArray(),
-                        RenameFunctionTreeRoot = rules.GetRenamingFunctionTree(),
-                        RenamedFileDictionary = files.ToDictionary(f => f, f => string.Empty)
-                    };
-                    Globals.FromCommandLine = true;
-                    using (var progress = new ProgressForm())
-                    {
-                        new BatchRenameWorker(parameter).Process(progress);
-                    }
+                    BatchRenameParameter parameter = Rename(rules, files);
 
                     Assert.Equal(new[] { "kick000.wav", "snare001.wav" }, files.Select(f => Path.GetFileName(parameter.RenamedFileDictionary[f])));
                     Assert.True(File.Exists(Path.Combine(folder, "en", "snare001.wav")));

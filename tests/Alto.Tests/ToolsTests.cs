@@ -145,14 +145,29 @@ namespace Alto.Tests
             Assert.Contains("public const uint hello = 0x01000000;", french);
         }
 
-        [Fact]
-        public void LipSyncRunsFaceFXOnEveryFile()
+        /// <summary>Runs a lip-sync job with the registry pointing the program at the FaceFX stand-in.</summary>
+        private static void WithFaceFX(Action run)
         {
             const string key = @"SOFTWARE\WOW6432Node\OC3 Entertainment\FaceFX\FaceFX Studio";
             RegistryKey faceFX = Registry.LocalMachine.CreateSubKey(key);
             object before = faceFX.GetValue("LastInstallPath");
             faceFX.SetValue("LastInstallPath", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/FaceFX/bin/Debug")));
             try
+            {
+                run();
+            }
+            finally
+            {
+                if (before == null) faceFX.DeleteValue("LastInstallPath");
+                else faceFX.SetValue("LastInstallPath", before);
+                faceFX.Close();
+            }
+        }
+
+        [Fact]
+        public void LipSyncRunsFaceFXOnEveryFile()
+        {
+            WithFaceFX(() =>
             {
                 string actor = Path.Combine(m_folder, "actor.facefx");
                 File.WriteAllText(actor, "new actor");
@@ -174,23 +189,13 @@ namespace Alto.Tests
                 var animations = XElement.Load(actor).Elements("Animation").ToList();
                 Assert.Equal(files, animations.Select(a => (string)a.Attribute("Audio")));
                 Assert.Equal(new[] { "line0", "line1", "line2" }, animations.Select(a => (string)a.Attribute("Name")));
-            }
-            finally
-            {
-                if (before == null) faceFX.DeleteValue("LastInstallPath");
-                else faceFX.SetValue("LastInstallPath", before);
-                faceFX.Close();
-            }
+            });
         }
 
         [Fact]
         public void LipSyncIntoANewActorKeepsAnAnimationForEveryFile()
         {
-            const string key = @"SOFTWARE\WOW6432Node\OC3 Entertainment\FaceFX\FaceFX Studio";
-            RegistryKey faceFX = Registry.LocalMachine.CreateSubKey(key);
-            object before = faceFX.GetValue("LastInstallPath");
-            faceFX.SetValue("LastInstallPath", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/FaceFX/bin/Debug")));
-            try
+            WithFaceFX(() =>
             {
                 string source = Path.Combine(m_folder, "source.facefx"), destination = Path.Combine(m_folder, "new.facefx");
                 File.WriteAllText(source, "source actor");
@@ -204,13 +209,7 @@ namespace Alto.Tests
 
                 Assert.Equal(files, XElement.Load(destination).Elements("Animation").Select(a => (string)a.Attribute("Audio")));
                 Assert.Equal("source actor", File.ReadAllText(source));
-            }
-            finally
-            {
-                if (before == null) faceFX.DeleteValue("LastInstallPath");
-                else faceFX.SetValue("LastInstallPath", before);
-                faceFX.Close();
-            }
+            });
         }
 
         [Fact]
