@@ -136,9 +136,9 @@ namespace Alto
             // The first row starts 4 pixels below the header band, at y = 163.
             int itemTop = m_rectList.Top + LIST_HEADER_HEIGHT + 4;
 
-            // Reads entries FirstVisible through FirstVisible + VisibleRange - 1, so the list must
-            // hold at least that many references.
-            for(int i = 0; i < (int)m_vsScroller.VisibleRange; i++)
+            // Reads entries FirstVisible through FirstVisible + VisibleRange - 1, stopping early at
+            // the end of the list.
+            for(int i = 0; i < (int)m_vsScroller.VisibleRange && (int)m_vsScroller.FirstVisible + i < references.Count; i++)
             {
                 Reference reference = references[(int)m_vsScroller.FirstVisible + i];
                 Color color = COLOR_LIST_TEXT;
@@ -318,10 +318,11 @@ namespace Alto
             else
             {
                 toScroll = (long)m_vsScroller.FirstVisible + m_vsScroller.SmallIncrement;
-                // Keeps the last page full. FirstVisible never goes past FullRange - VisibleRange.
-                if (toScroll > (long)(m_vsScroller.FullRange - m_vsScroller.VisibleRange))
+                // Keeps the last page full. FirstVisible never goes past FullRange - VisibleRange,
+                // or past 0 when the list is shorter than the visible rows.
+                if (toScroll > Math.Max(0L, (long)m_vsScroller.FullRange - (long)m_vsScroller.VisibleRange))
                 {
-                    toScroll = (long)(m_vsScroller.FullRange - m_vsScroller.VisibleRange);
+                    toScroll = Math.Max(0L, (long)m_vsScroller.FullRange - (long)m_vsScroller.VisibleRange);
                 }
             }
             m_vsScroller.FirstVisible = (ulong)toScroll;
