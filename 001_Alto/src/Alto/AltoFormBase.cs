@@ -277,13 +277,13 @@ namespace Alto
                     if (pb.Image == null)
                         continue;
 
-                    // AutoScaleMode.Font matches no case, so with Font scaling picture boxes are
-                    // not drawn at all.
+                    // Every auto scale mode draws the picture box image at its bounds.
                     switch (this.AutoScaleMode)
                     {
                         case AutoScaleMode.None:
-                            e.Graphics.DrawImage(pb.Image, pb.Bounds, pb.ClientRectangle, GraphicsUnit.Point);
+                            e.Graphics.DrawImage(pb.Image, pb.Bounds, pb.ClientRectangle, GraphicsUnit.Pixel);
                             break;
+                        case AutoScaleMode.Font:
                         case AutoScaleMode.Dpi:
                         case AutoScaleMode.Inherit:
                             e.Graphics.DrawImage(pb.Image, pb.Bounds, pb.ClientRectangle, GraphicsUnit.Pixel);
@@ -465,10 +465,10 @@ namespace Alto
                     // Scans pixel row 1 from the left and stops at the first pixel whose ARGB
                     // equals Color.Empty's (0, fully transparent). The width ends one past that
                     // pixel because of the post-increment, so the transparent pixel itself is
-                    // inside the clickable area. If row 1 has no such pixel, GetPixel runs past
-                    // the right edge and throws; an image less than two pixels high throws at
+                    // inside the clickable area. If row 1 has no such pixel, the width is the
+                    // whole image width; an image less than two pixels high throws at
                     // once.
-                    while (bmp.GetPixel(width++, 1).ToArgb() != Color.Empty.ToArgb())
+                    while (width < bmp.Width && bmp.GetPixel(width++, 1).ToArgb() != Color.Empty.ToArgb())
                         ;
                 }
 
