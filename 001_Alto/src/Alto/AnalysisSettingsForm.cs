@@ -842,10 +842,11 @@ namespace Alto
                 {
                     if( frmExcludedFiles.ShowDialog( this ) == DialogResult.OK )
                     {
+                        List<string> listKeptFiles = m_listExcludedFiles.Where( ( file ) => listRemovingFiles.Contains( file ) ).ToList();
                         m_listExcludedFiles = frmExcludedFiles.GetCheckFileNameList();
                         // They are appended back after OK so the working list still holds them.
                         // Cancel leaves the list unchanged.
-                        m_listExcludedFiles.AddRange( listRemovingFiles );
+                        m_listExcludedFiles.AddRange( listKeptFiles );
                     }
                 }
             }
