@@ -14,6 +14,7 @@ namespace Alto
     {
         private static int UpdateInterval = 100;
         private BackgroundWorker m_worker = new BackgroundWorker();
+        private ManualResetEvent m_stopped = new ManualResetEvent(true);
 
         public event EventHandler AudioDeviceChanged;
 
@@ -21,17 +22,19 @@ namespace Alto
         {
             lock (this)
             {
-                // CancelAsync does not wait, so RunWorkerAsync throws if the previous run is still
-                // busy.
+                // CancelAsync does not wait, so the previous run is awaited and a fresh worker is
+                // used, since IsBusy clears only after the completion callback.
                 if (m_worker.IsBusy)
                 {
                     m_worker.CancelAsync();
+                    m_stopped.WaitOne();
+                    m_worker = new BackgroundWorker();
                 }
 
-                // The handler is added on every Start. It is removed only by Stop, so calling
-                // Start twice without Stop runs the loop handler twice.
+                // The handler is added on every Start. It is removed only by Stop.
                 m_worker.DoWork += new DoWorkEventHandler(Worker);
                 m_worker.WorkerSupportsCancellation = true;
+                m_stopped.Reset();
                 m_worker.RunWorkerAsync(this);
             }
         }
@@ -41,9 +44,9 @@ namespace Alto
             lock (this)
             {
                 m_worker.CancelAsync();
-                // Busy-waits on the calling thread until the loop sees the cancellation, which
+                // Waits on the calling thread until the loop sees the cancellation, which
                 // takes up to one poll interval.
-                do { } while (m_worker.IsBusy);
+                m_stopped.WaitOne();
                 m_worker.DoWork -= new DoWorkEventHandler(Worker);
             }
         }
@@ -52,7 +55,19 @@ namespace Alto
         {
             BackgroundWorker worker = sender as BackgroundWorker;
             AudioDeviceWatcherWorker thisWorker = e.Argument as AudioDeviceWatcherWorker;
-            MMDeviceEnumerator deviceEnum = new MMDeviceEnumerator();
+            MMDeviceEnumerator deviceEnum;
+            try
+            {
+                deviceEnum = new MMDeviceEnumerator();
+            }
+            catch
+            {
+                if (thisWorker != null)
+                {
+                    thisWorker.m_stopped.Set();
+                }
+                throw;
+            }
             string previousDevice = "";
             string currentDevice = "";
 
@@ -81,6 +96,10 @@ namespace Alto
                 }
                 Thread.Sleep(UpdateInterval);
             } while (!worker.CancellationPending);
+            if (thisWorker != null)
+            {
+                thisWorker.m_stopped.Set();
+            }
         }
 
         private void OnAudioDeviceChanged(EventArgs e)
