@@ -1427,8 +1427,8 @@ namespace Alto
         /// <summary>
         /// Solves for a curve y = (base^x - 1) * scale + lowerBound that passes through lowerBound
         /// at x = 0, upperBound at x = 1 and midPoint at x = 0.5. With r = (midPoint - lowerBound)
-        /// / (upperBound - lowerBound), base = 1 / r^2 and scale = range / (base - 1). Example:
-        /// 20..20000 with midPoint 1000 gives r = 980 / 19980 ≈ 0.049, base ≈ 415.7, scale ≈ 48.2.
+        /// / (upperBound - lowerBound), base = (1 / r - 1)^2 and scale = range / (base - 1). Example:
+        /// 20..20000 with midPoint 1000 gives r = 980 / 19980 ≈ 0.049, base ≈ 375.9, scale ≈ 53.3.
         /// The midPoint must lie strictly between the bounds, or an ArgumentException is thrown.
         /// </summary>
         private static void GetExpBase(double lowerBound, double upperBound, out double baseValue, out double scaleFactor, double midPoint = 1000)
@@ -1449,12 +1449,12 @@ namespace Alto
             double auxNom = midPoint - lowerBound;
             double auxDenom = upperBound - lowerBound;
             double midPointRatio = auxNom / auxDenom;
-            // Taking the square of 1 / r makes base^0.5 equal to 1 / r, so the curve crosses
-            // midPoint at index 0.5.
-            double aux = 1.0 / midPointRatio / midPointRatio;
+            // Taking the square of 1 / r - 1 makes base^0.5 equal to 1 / r - 1, so the curve
+            // crosses midPoint at index 0.5.
+            double aux = (1.0 / midPointRatio - 1) * (1.0 / midPointRatio - 1);
             baseValue = aux;
-            // A midPoint exactly halfway gives r = 0.5 and base = 4, so base - 1 never reaches
-            // zero while midPoint stays strictly inside the bounds.
+            // A midPoint exactly halfway gives r = 0.5 and base = 1, so base - 1 is zero there and
+            // the callers use a straight line instead.
             scaleFactor = auxDenom / (aux - 1);
         }
 
@@ -1479,7 +1479,7 @@ namespace Alto
             float auxNom = midPoint - lowerBound;
             float auxDenom = upperBound - lowerBound;
             float midPointRatio = auxNom / auxDenom;
-            float aux = 1.0f / midPointRatio / midPointRatio;
+            float aux = (1.0f / midPointRatio - 1) * (1.0f / midPointRatio - 1);
             baseValue = aux;
             scaleFactor = auxDenom / (aux - 1);
         }
@@ -1502,8 +1502,10 @@ namespace Alto
 
             double aux1, aux2;
             GetExpBase(lowerBound, upperBound, out aux1, out aux2, midPoint);
+            if (aux1 == 1)
+                return linearIndex * (upperBound - lowerBound) + lowerBound;
 
-            // Example with the defaults: index 0.5 gives (415.7^0.5 - 1) * 48.2 + 20 ≈ 1000.
+            // Example with the defaults: index 0.5 gives (375.9^0.5 - 1) * 53.3 + 20 ≈ 1000.
             return (Math.Pow(aux1, linearIndex) - 1) * aux2 + lowerBound;
         }
 
@@ -1520,6 +1522,8 @@ namespace Alto
 
             float aux1, aux2;
             GetExpBase(lowerBound, upperBound, out aux1, out aux2, midPoint);
+            if (aux1 == 1)
+                return linearIndex * (upperBound - lowerBound) + lowerBound;
 
             return (float)(Math.Pow(aux1, linearIndex) - 1) * aux2 + lowerBound;
         }
@@ -1543,6 +1547,9 @@ namespace Alto
             double scaleFactor;
             GetExpBase(lowerBound, upperBound, out baseValue, out scaleFactor, midPoint);
 
+            if (baseValue == 1)
+                return (expValue - lowerBound) / (upperBound - lowerBound);
+
             return Math.Log((expValue - lowerBound) / scaleFactor + 1) / Math.Log(baseValue);
         }
 
@@ -1564,6 +1571,9 @@ namespace Alto
             double baseValue;
             double scaleFactor;
             GetExpBase(lowerBound, upperBound, out baseValue, out scaleFactor, midPoint);
+
+            if (baseValue == 1)
+                return (expValue - lowerBound) / (upperBound - lowerBound);
 
             return (float)(Math.Log((expValue - lowerBound) / scaleFactor + 1) / Math.Log(baseValue));
         }
