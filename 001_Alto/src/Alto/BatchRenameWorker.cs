@@ -1009,11 +1009,12 @@ namespace Alto
                                 fileInfo = new FileInfo(previousNewName.Key);
                                 fileInfo.MoveTo(previousNewName.Value);
 
-                                // This test uses the path of the file current at abort time, not
-                                // of each file being restored.
-                                if (!m_parameter.CopyToNewFolder && m_parameter.RenamedFileDictionary.ContainsKey(filePath))
+                                // The entry whose value is the restored file's new name gets its
+                                // old path back.
+                                string restoredKey = m_parameter.RenamedFileDictionary.FirstOrDefault(pair => pair.Value == previousNewName.Key).Key;
+                                if (!m_parameter.CopyToNewFolder && restoredKey != null)
                                 {
-                                    m_parameter.RenamedFileDictionary[filePath] = previousNewName.Value;
+                                    m_parameter.RenamedFileDictionary[restoredKey] = previousNewName.Value;
                                 }
 
                                 progressValue = (ushort)((float)renamedFileCount * 100f / (m_parameter.RenameTargets.Length - 1));
