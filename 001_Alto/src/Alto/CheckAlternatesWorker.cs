@@ -31,7 +31,7 @@ namespace Alto
             }
             catch (Exception)
             {
-                return;
+                throw;
             }
         }
 
