@@ -63,7 +63,7 @@ namespace Alto
             }
             catch (Exception)
             {
-                return;
+                throw;
             }
             finally
             {

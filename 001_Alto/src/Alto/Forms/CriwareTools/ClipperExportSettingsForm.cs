@@ -303,6 +303,11 @@ namespace Alto.Forms.CriwareTools
                 // This modal call blocks until the progress dialog closes. The message box and
                 // Close run only after that.
                 progressForm.ShowDialog(this);
+                if (progressForm.Failed)
+                {
+                    AltoMessageBox.Show ("Clipper processing failed", AltoMessageBox.AltoMessageBoxButtons.OK, AltoMessageBox.AltoMessageBoxIcon.Cross);
+                    return;
+                }
             }
 
             AltoMessageBox.Show ("Complete clipper processing", AltoMessageBox.AltoMessageBoxButtons.OK, AltoMessageBox.AltoMessageBoxIcon.Message);
