@@ -232,7 +232,8 @@ namespace Alto.Controls
         {
             base.OnParentChanged(e);
 
-            Refresh();
+            if (Parent != null)
+                Refresh();
         }
         /// <summary>
         /// The mouse handlers only set the state and call no Refresh. They rely on the base Button
