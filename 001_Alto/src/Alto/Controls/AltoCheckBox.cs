@@ -119,14 +119,12 @@ namespace Alto.Controls
                 switch (m_currentDrawingBox)
                 {
                     case DrawingBox.Normal:
-                        e.Graphics.DrawImage(Properties.Resources.CheckBoxNormal, ptSquare.X, ptSquare.Y,
-                                                           Properties.Resources.CheckBoxNormal.Width,
-                                                           Properties.Resources.CheckBoxNormal.Height);
+                        using (Image img = Properties.Resources.CheckBoxNormal)
+                            e.Graphics.DrawImage(img, ptSquare.X, ptSquare.Y, img.Width, img.Height);
                         break;
                     case DrawingBox.Hot:
-                        e.Graphics.DrawImage(Properties.Resources.CheckBoxHover, ptSquare.X, ptSquare.Y,
-                                                           Properties.Resources.CheckBoxHover.Width, 
-                                                           Properties.Resources.CheckBoxHover.Height);
+                        using (Image img = Properties.Resources.CheckBoxHover)
+                            e.Graphics.DrawImage(img, ptSquare.X, ptSquare.Y, img.Width, img.Height);
                         break;
                 }
             }
