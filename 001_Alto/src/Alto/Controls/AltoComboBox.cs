@@ -556,8 +556,12 @@ namespace Alto.Controls
 
             foreach (var sortedItem in sortedItems)
             {
-                // Items are grouped by their upper-cased first character. An empty item makes
-                // First() throw here.
+                // Items are grouped by their upper-cased first character. An empty item has no
+                // first character and is left out.
+                if (string.IsNullOrEmpty(sortedItem))
+                {
+                    continue;
+                }
                 var key = sortedItem.First().ToString().ToUpper();
                 if (!m_jumpItemListDictionary.ContainsKey(key))
                 {
@@ -824,7 +828,7 @@ namespace Alto.Controls
                 // 未選択なら同じ頭文字の先頭のアイテム
                 newIndex = m_items.IndexOf(m_jumpItemListDictionary[key].First());
             }
-            else if (m_items[newIndex].First().ToString().ToUpper() == key)
+            else if (newIndex >= 0 && newIndex < m_items.Count && !string.IsNullOrEmpty(m_items[newIndex]) && m_items[newIndex].First().ToString().ToUpper() == key)
             {
                 // 同じ頭文字のアイテムが選択されていれば、その次のアイテム（末尾なら先頭）
                 int jumpIndex = m_jumpItemListDictionary[key].IndexOf(m_items[newIndex]);

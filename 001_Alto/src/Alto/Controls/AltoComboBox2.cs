@@ -672,8 +672,8 @@ namespace Alto.Controls
             // Sort and Make New String List
             List<string> newList = new List<string>();
             // Items are copied and then sorted, so the index has its own sorted order and the
-            // visible order of Items is unchanged. Every item must be non-empty, because First()
-            // throws on an empty string. Items must not be null.
+            // visible order of Items is unchanged. Empty items have no first character and are
+            // left out. Items must not be null.
             foreach(string str in m_items)
                 newList.Add(str);
             if(newList.Count != 0)
@@ -684,6 +684,8 @@ namespace Alto.Controls
             {
                 // Keys are the upper-cased first character. Only keys of one character can ever
                 // match a key name from OnPreviewKeyDown, which in practice means letters.
+                if(string.IsNullOrEmpty(str))
+                    continue;
                 string key = str.First().ToString().ToUpper();
                 if(!m_jumpItemListDictionary.ContainsKey(key))
                     m_jumpItemListDictionary.Add(key, new List<string>());
@@ -835,7 +837,7 @@ namespace Alto.Controls
                 // never be selected this way.
                 gotoIndex = m_items.IndexOf(m_jumpItemListDictionary[key].First());
             }
-            else if (m_items[gotoIndex].First().ToString().ToUpper() == key)
+            else if (gotoIndex >= 0 && gotoIndex < m_items.Count && !string.IsNullOrEmpty(m_items[gotoIndex]) && m_items[gotoIndex].First().ToString().ToUpper() == key)
             {
                 int index = m_jumpItemListDictionary[key].IndexOf(m_items[gotoIndex]);
                 if (index != m_jumpItemListDictionary[key].Count - 1)

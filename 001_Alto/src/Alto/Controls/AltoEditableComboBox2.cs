@@ -488,9 +488,9 @@ namespace Alto.Controls
         #endregion
 
         /// <summary>
-        /// Rebuilds the first-letter index used by JumpItems. Every item must be non-empty, because
-        /// First throws on an empty string. Items added through the Items getter are not indexed
-        /// until this runs again.
+        /// Rebuilds the first-letter index used by JumpItems. Empty items have no first letter and
+        /// are left out. Items added through the Items getter are not indexed until this runs
+        /// again.
         /// </summary>
         public void SetJumpListDictionary()
         {
@@ -512,6 +512,10 @@ namespace Alto.Controls
             // ソート後登録
             foreach (string sortColumnName in sortItems)
             {
+                if (string.IsNullOrEmpty(sortColumnName))
+                {
+                    continue;
+                }
                 // 最初の文字
                 string firstWord = sortColumnName.First().ToString().ToUpper();
 
