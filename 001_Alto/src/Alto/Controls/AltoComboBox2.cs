@@ -1291,7 +1291,7 @@ namespace Alto.Controls
                 {
                     // This keeps where the press landed on the thumb, so MoveThumb can position
                     // the thumb relative to the cursor while dragging.
-                    m_clickPoint = (e.Location.Y - m_thumbTop);
+                    m_clickPoint = (e.Location.Y - m_thumbTop - 8);
                     m_bThumbDown = true;
                 }
 

@@ -249,7 +249,7 @@ namespace Alto.Controls
                 Rectangle thumbRect = new Rectangle(new Point(0, m_thumbTop + ARROW_HEIGHT), new Size(Width, thumbHeight));
                 if (thumbRect.Contains(e.Location))
                 {
-                    m_clickPoint = e.Location.Y - m_thumbTop;
+                    m_clickPoint = e.Location.Y - m_thumbTop - ARROW_HEIGHT;
                     m_bThumbDown = true;
                 }
 
