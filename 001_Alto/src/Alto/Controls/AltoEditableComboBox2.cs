@@ -82,6 +82,10 @@ namespace Alto.Controls
             set
             {
                 m_items = value;
+                if (m_selectedIndex >= m_items.Count)
+                {
+                    m_selectedIndex = NON_SELECTED_INDEX;
+                }
                 SetJumpListDictionary();
             }
         }
@@ -819,6 +823,10 @@ namespace Alto.Controls
         /// </summary>
         private void m_textBox_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
+            if (m_selectedIndex == NON_SELECTED_INDEX && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down))
+            {
+                SetJumpListDictionary();
+            }
             // 何も選択されてない場合
             if (m_textBox != null && m_selectedIndex == NON_SELECTED_INDEX && m_jumpItemListDictionary.ContainsKey(m_textBox.Text.ToUpper()))
             {
