@@ -200,7 +200,7 @@ namespace Alto.Controls
 
                 if (nRange != 0)
                 {
-                    nThumbPosition = (float)m_value / (float)nRange;
+                    nThumbPosition = (float)(m_value - m_minimum) / (float)nRange;
                 }
 
                 // Example: Width 116 gives a 100 px track and a 10 px thumb, so the moving area is
@@ -301,13 +301,13 @@ namespace Alto.Controls
         /// </summary>
         public void SetMaximumValue()
         {
-            int nTrackHeight = this.Height - ARROW_WIDTH * 2;
+            int nTrackHeight = this.Width - ARROW_WIDTH * 2;
             int nThumbWidth = GetThumbWidth();
 
             int nMovingArea = nTrackHeight - nThumbWidth;
             float nThumbPosition = (float)m_thumbLeft / (float)nMovingArea;
 
-            m_value = (int)(nThumbPosition * (m_maximum - m_largeChange));
+            m_value = m_minimum + (int)(nThumbPosition * (m_maximum - m_minimum - m_largeChange));
 
             if (ValueChanged != null)
             {
@@ -354,7 +354,7 @@ namespace Alto.Controls
             {
                 // MoveThumb subtracts this, together with ARROW_WIDTH, from the cursor X, so the
                 // drag follows the point where the press landed.
-                m_clickPoint = e.Location.X - m_thumbLeft;
+                m_clickPoint = e.Location.X - (m_thumbLeft + ARROW_WIDTH);
 
                 m_bThumbDown = true;
             }
@@ -381,7 +381,7 @@ namespace Alto.Controls
 
                         // Example: thumb at 44 in a 90 px moving area with Maximum 100 and
                         // LargeChange 10 gives 44 / 90 * 90 = 44.
-                        m_value = (int)(nThumbPosition * (m_maximum - m_largeChange));
+                        m_value = m_minimum + (int)(nThumbPosition * (m_maximum - m_minimum - m_largeChange));
 
                         if (ValueChanged != null)
                         {
@@ -412,7 +412,7 @@ namespace Alto.Controls
 
                         float nThumbPosition = (float)m_thumbLeft / (float)nMovingArea;
 
-                        m_value = (int)(nThumbPosition * (m_maximum - m_largeChange));
+                        m_value = m_minimum + (int)(nThumbPosition * (m_maximum - m_minimum - m_largeChange));
 
                         if (ValueChanged != null)
                         {
@@ -727,7 +727,7 @@ namespace Alto.Controls
 
                 float nThumbPosition = (float)m_thumbLeft / (float)nMovingArea;
 
-                m_value = (int)(nThumbPosition * (m_maximum - m_largeChange));
+                m_value = m_minimum + (int)(nThumbPosition * (m_maximum - m_minimum - m_largeChange));
 
                 Refresh();
             }
@@ -798,7 +798,7 @@ namespace Alto.Controls
 
             float nThumbPosition = (float)m_thumbLeft / (float)nMovingArea;
 
-            m_value = (int)(nThumbPosition * (m_maximum - m_largeChange));
+            m_value = m_minimum + (int)(nThumbPosition * (m_maximum - m_minimum - m_largeChange));
 
 
             if (ValueChanged != null)
