@@ -212,6 +212,12 @@ namespace Alto.Controls
 			m_thumbPosition =
 				(int)((float)m_firstVisible / (m_fullRange - m_visibleRange) * (Width - m_thumbWidth - 1));
 		}
+		protected override void OnResize(EventArgs e)
+		{
+			base.OnResize(e);
+			UpdateThumbWidth();
+			UpdateThumbPosition();
+		}
 		#region Mouse event handlers
 		/// <summary>
 		/// The thumb is found by the screen pixel color under the pointer. A drag starts only when
@@ -335,7 +341,7 @@ namespace Alto.Controls
 			Graphics g = e.Graphics;
 			g.SmoothingMode = SmoothingMode.None;
 			g.Clear(BackColor);
-			Rectangle rect = e.ClipRectangle;
+			Rectangle rect = ClientRectangle;
 			DrawTrack(g, rect, m_trackColor);
 			// When the whole range is visible only the track is drawn, so no thumb color can be
 			// hit.

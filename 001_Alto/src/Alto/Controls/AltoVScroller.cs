@@ -222,6 +222,12 @@ namespace Alto.Controls
 			m_thumbPosition =
 				(int)((float)m_firstVisible / (m_fullRange - m_visibleRange) * (Height - m_thumbHeight - 1));
 		}
+		protected override void OnResize(EventArgs e)
+		{
+			base.OnResize(e);
+			UpdateThumbHeight();
+			UpdateThumbPosition();
+		}
 		#region Mouse event handlers
 		/// <summary>
 		/// Hit testing reads the screen pixel under the pointer. A drag starts on the thumb only
