@@ -866,20 +866,14 @@ namespace Alto.Controls
 
         private void GoNextControl(Control ctrl)
         {
-            // Walks up to the ancestor whose parent is a Form, then takes the next control after
-            // that ancestor in the form's tab order. Some ancestor must be a Form.
-            if (ctrl.Parent is Form)
+            // Walks up to the topmost ancestor, then selects the next control after this one in
+            // that ancestor's nested tab order.
+            Control top = ctrl;
+            while (top.Parent != null)
             {
-                Control next = ctrl.Parent.GetNextControl(ctrl, true);
-                if (next != null)
-                {
-                    next.Focus();
-                }
+                top = top.Parent;
             }
-            else
-            {
-                GoNextControl(ctrl.Parent);
-            }
+            top.SelectNextControl(ctrl, true, true, true, true);
         }
 
         private void m_textBox_CheckValue(string valueText)
