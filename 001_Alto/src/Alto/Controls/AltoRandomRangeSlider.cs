@@ -83,10 +83,13 @@ namespace Alto.Controls
             {
                 m_innerValue = value;
                 CheckValueLimit(ref m_innerValue);
-                m_displayValue = AudioUtils.InnerValueToDisplayValue(value, m_displayValueScale, m_displayValueRange.Minimum, m_displayValueRange.Maximum);
+                m_displayValue = AudioUtils.InnerValueToDisplayValue(m_innerValue, m_displayValueScale, m_displayValueRange.Minimum, m_displayValueRange.Maximum);
                 // The display value is set before the event, which reports it.
                 CallValueChanged();
-                this.Refresh();
+                if (!this.Focused)
+                    UpdateSliderCacheImage();
+                else
+                    this.Refresh();
             }
         }
 
@@ -225,7 +228,10 @@ namespace Alto.Controls
                     float displayValue = GetValue();
                     RandomRangeChanged(this, displayValue, currentRandomMin, currentRandomMax);
                 }
-                this.Refresh();
+                if (!this.Focused)
+                    UpdateSliderCacheImage();
+                else
+                    this.Refresh();
             }
         }
 
