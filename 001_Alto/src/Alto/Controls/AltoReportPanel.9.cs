@@ -73,9 +73,9 @@ namespace Alto.Controls
                     m_pieChartList.Add(pieChart);
                 }
 
-                // With three or four charts, the second row has not been counted yet, so the last
-                // chart's height is added for it.
-                if (m_pieChartList.Count >= 3)
+                // With one chart, three or four charts, or two charts ending with the channel chart,
+                // the last row has not been counted yet, so the last chart's height is added for it.
+                if (m_pieChartList.Count >= 3 || m_pieChartList.Count == 1 || (m_pieChartList.Count == 2 && formatSettings.CheckChannels))
                 {
                     m_rect.Height += m_pieChartList.Last().Rect.Height;
                 }
@@ -322,7 +322,7 @@ namespace Alto.Controls
                         double sweepAngle = 360d * startRate;
                         // The colour is picked by how many slices have already been painted,
                         // counted back from the number of pairs.
-                        using (SolidBrush brush = new SolidBrush(colors[m_pieChartSource.Count - index]))
+                        using (SolidBrush brush = new SolidBrush(colors[(m_pieChartSource.Count - index) % colors.Count]))
                         {
                             g.FillPie(brush, rect, 270, (float)sweepAngle);
                         }
@@ -697,7 +697,7 @@ namespace Alto.Controls
                     // Past the last shade, the colours start again from the first.
                     if (index >= colors.Count)
                     {
-                        index -= colors.Count;
+                        index %= colors.Count;
                     }
 
                     RectangleF rect = item.Value;

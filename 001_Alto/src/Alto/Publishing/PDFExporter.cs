@@ -3645,11 +3645,10 @@ namespace Alto.Publishing
             {
                 // 色の数を超えた場合は先頭の色に戻る
                 int colorIndex = barChartBlockRectDic.Keys.ToList().IndexOf(blockRect.Key);
-                // Goes back to the start of the shade list only once. A section index of twice the
-                // list length or more would fall outside it.
+                // Goes back to the start of the shade list each time its length is passed.
                 if (colorIndex >= colors.Count)
                 {
-                    colorIndex -= colors.Count;
+                    colorIndex %= colors.Count;
                 }
 
                 XSolidBrush brush = new XSolidBrush(colors[colorIndex]);
