@@ -562,9 +562,9 @@ namespace Alto.Controls
             string referenceLanguageName = Globals.Project.SourceProject.ReferenceLanguage;
 
             // The reference language tab appears only when the reference language has at least one
-            // missing file. The indexer throws if ReferenceLanguage has no entry in
-            // LanguageReports.
-            var refMissingCount = Globals.Project.AnalysisReport.LanguageReports[referenceLanguageName].FileReports.Count(fr => fr.Value.Missing);
+            // missing file. Folder projects, and a ReferenceLanguage with no entry in
+            // LanguageReports, get no reference language tab.
+            var refMissingCount = (Globals.Project.SourceProject is FolderProject || !Globals.Project.AnalysisReport.LanguageReports.ContainsKey(referenceLanguageName)) ? 0 : Globals.Project.AnalysisReport.LanguageReports[referenceLanguageName].FileReports.Count(fr => fr.Value.Missing);
             if (refMissingCount != 0)
             {
                 // The tab text carries a "(Ref)" suffix. RefreshDetailsForComparative matches it
