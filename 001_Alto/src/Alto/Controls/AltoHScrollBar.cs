@@ -305,7 +305,7 @@ namespace Alto.Controls
             int nThumbWidth = GetThumbWidth();
 
             int nMovingArea = nTrackHeight - nThumbWidth;
-            float nThumbPosition = (float)m_thumbLeft / (float)nMovingArea;
+            float nThumbPosition = nMovingArea != 0 ? (float)m_thumbLeft / (float)nMovingArea : 1f;
 
             m_value = m_minimum + (int)(nThumbPosition * (m_maximum - m_minimum - m_largeChange));
 

@@ -179,7 +179,7 @@ namespace Alto.Controls
                 float fraction = 0;
 
                 if (range != 0)
-                    fraction = (float)m_value / (float)range;
+                    fraction = (float)(m_value - m_minimum) / (float)range;
 
                 m_thumbTop = (int)(fraction * maxTop);
 
@@ -265,7 +265,7 @@ namespace Alto.Controls
             // ValueChanged is raised, not Scroll.
             m_thumbTop = maxTop;
 
-            float fraction = (float)m_thumbTop / (float)maxTop;
+            float fraction = maxTop != 0 ? (float)m_thumbTop / (float)maxTop : 1f;
 
             m_value = (int)(fraction * (m_maximum - m_largeChange));
 
@@ -330,7 +330,7 @@ namespace Alto.Controls
             // The thumb is tested before the arrows, so it takes the click wherever they overlap.
             if (rcThumb.Contains(e.Location))
             {
-                m_clickPoint = e.Location.Y - m_thumbTop;
+                m_clickPoint = e.Location.Y - (m_thumbTop + ARROW_HEIGHT);
                 m_bThumbDown = true;
                 return;
             }
@@ -355,7 +355,7 @@ namespace Alto.Controls
 
                     float fraction = (float)m_thumbTop / (float)maxTop;
 
-                    m_value = (int)(fraction * (m_maximum - m_largeChange));
+                    m_value = m_minimum + (int)(fraction * (m_maximum - m_minimum - m_largeChange));
 
                     // Arrow clicks raise ValueChanged before Scroll, the reverse of the Value
                     // setter.
@@ -389,7 +389,7 @@ namespace Alto.Controls
 
                     float fraction = (float)m_thumbTop / (float)maxTop;
 
-                    m_value = (int)(fraction * (m_maximum - m_largeChange));
+                    m_value = m_minimum + (int)(fraction * (m_maximum - m_minimum - m_largeChange));
 
                     if (ValueChanged != null)
                         ValueChanged(this, EventArgs.Empty);
@@ -711,7 +711,7 @@ namespace Alto.Controls
                     // The value is truncated, so it reaches its upper bound only at the bottom
                     // pixel. With maxTop 180, Maximum 100 and LargeChange 10, a top of 179 gives
                     // 0.994 * 90 = 89, and only 180 gives 90.
-                    m_value = (int)(fraction * (m_maximum - m_largeChange));
+                    m_value = m_minimum + (int)(fraction * (m_maximum - m_minimum - m_largeChange));
 
                     // 長さだけ再度測って再描写
                     Refresh();
@@ -780,7 +780,7 @@ namespace Alto.Controls
 
             float fraction = (float)m_thumbTop / (float)maxTop;
 
-            m_value = (int)(fraction * (m_maximum - m_largeChange));
+            m_value = m_minimum + (int)(fraction * (m_maximum - m_minimum - m_largeChange));
 
             if (ValueChanged != null)
                 ValueChanged(this, EventArgs.Empty);
