@@ -306,7 +306,7 @@ namespace Alto.Controls
 		{
 			// Example: offset 50 over travel 101 gives 0.495; times 50 and floored gives 24.
 			float percent = (float)m_thumbPosition / (Width - m_thumbWidth - 1);
-			m_firstVisible = (ulong)Math.Floor((m_fullRange - m_visibleRange) * percent);
+			m_firstVisible = m_visibleRange >= m_fullRange ? 0 : (ulong)Math.Floor((m_fullRange - m_visibleRange) * percent);
 			if (PositionChanged != null) PositionChanged(this, EventArgs.Empty);
 		}
 

@@ -317,7 +317,7 @@ namespace Alto.Controls
 			// Example: offset 41 over travel 83 gives 0.494; times 50 and floored gives 24, so a
 			// round trip from FirstVisible 25 can come back one lower.
 			float percent = (float)m_thumbPosition / (Height - m_thumbHeight - 1);
-			m_firstVisible = (ulong)Math.Floor((m_fullRange - m_visibleRange) * percent);
+			m_firstVisible = m_visibleRange >= m_fullRange ? 0 : (ulong)Math.Floor((m_fullRange - m_visibleRange) * percent);
 			if (PositionChanged != null)
 				PositionChanged(this, EventArgs.Empty);
 		}
@@ -348,7 +348,7 @@ namespace Alto.Controls
 			g.SmoothingMode = SmoothingMode.None;
 			g.Clear(BackColor);
 
-			Rectangle rect = e.ClipRectangle;
+			Rectangle rect = ClientRectangle;
 
 			DrawTrack(g, rect, m_trackColor);
 			// When the whole range is visible only the track is drawn, so no thumb color can be
