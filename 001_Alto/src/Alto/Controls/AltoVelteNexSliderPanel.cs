@@ -98,15 +98,15 @@ namespace Alto.Controls
 			{
 				m_bIsInterger = value;
 				// Decimal values use "N2" and integers use "0", and the unit follows a space. For
-				// example, 3.456 with "dB" shows "3.46 dB" or "3 dB". The "0" format rounds, so
-				// 2.7 shows as "3" while GetValue returns 2.
+				// example, 3.456 with "dB" shows "3.46 dB" or "3 dB". Integers are truncated as in
+				// GetValue, so 2.7 shows as "2".
 				if (!m_bIsInterger)
 				{
 					m_lblValue.Text = m_slider.GetValue().ToString("N2");
 				}
 				else
 				{
-					m_lblValue.Text = m_slider.GetValue().ToString("0");
+					m_lblValue.Text = ((int)m_slider.GetValue()).ToString("0");
 				}
 				m_lblValue.Text += " " + m_unit;
 			}
@@ -466,7 +466,7 @@ namespace Alto.Controls
             }
             else
             {
-                m_lblValue.Text = !m_bIsInterger ? value.ToString("N2") + " " + m_unit : value.ToString("0") + " " + m_unit;
+                m_lblValue.Text = !m_bIsInterger ? value.ToString("N2") + " " + m_unit : ((int)value).ToString("0") + " " + m_unit;
             }
 
 			ValueChanged?.Invoke(this, value, randomMin, randomMax);
