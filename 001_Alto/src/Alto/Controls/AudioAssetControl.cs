@@ -150,7 +150,7 @@ namespace Alto.Controls
 
                     float minPitch = 80.0f;
                     float maxPitch = 500.0f;
-                    PitchDetector pitchDetector = new PitchDetector(minPitch, maxPitch, -50.0f, 0.02f, 44100);
+                    PitchDetector pitchDetector = new PitchDetector(minPitch, maxPitch, -50.0f, 0.02f, (int)m_audioFile.SampleRate);
                     // Pitch is taken from the first channel only.
                     float[] f0Points = pitchDetector.Extract(m_ctrlWaveform.Signals[0].Data);
 
