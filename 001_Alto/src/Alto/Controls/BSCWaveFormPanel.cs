@@ -6,6 +6,7 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
+using System.Runtime.InteropServices;
 
 using Alto.Properties;
 using Alto.Controls.BlockPlay;
@@ -108,9 +109,10 @@ namespace Alto.Controls
 
             m_bPlayback = false;
 
-            // Throws unless exactly one reference path contains the file name, so a name that is a
-            // substring of two paths fails here.
-            m_referenceFileName = Globals.Project.SourceProject.GetReferencePaths().Single(name => name.Contains(Path.GetFileName(fileName)));
+            // A reference path with the same file name is taken first; otherwise exactly one
+            // reference path must contain the file name.
+            var refPaths = Globals.Project.SourceProject.GetReferencePaths();
+            m_referenceFileName = refPaths.FirstOrDefault(name => Path.GetFileName(name) == Path.GetFileName(fileName)) ?? refPaths.Single(name => name.Contains(Path.GetFileName(fileName)));
             m_language = language;
 
             m_bSelected = false;
@@ -488,9 +490,24 @@ namespace Alto.Controls
             if (e.Data.GetDataPresent(typeof(string)))
             {
                 string tempRefFileName = (string)e.Data.GetData(typeof(string));
-                // The dropped string is mapped back to a reference path by file name. Single
-                // throws when zero or several paths contain it.
-                tempRefFileName = Globals.Project.SourceProject.GetReferencePaths().Single(name => name.Contains(Path.GetFileName(tempRefFileName)));
+                // The dropped string is mapped back to a reference path by file name. A path with
+                // the same file name, else the first path containing it, is taken, and the drop is
+                // ignored when none does.
+                string dropFileName;
+                try
+                {
+                    dropFileName = Path.GetFileName(tempRefFileName);
+                }
+                catch (ArgumentException)
+                {
+                    return;
+                }
+                var refPaths = Globals.Project.SourceProject.GetReferencePaths();
+                tempRefFileName = refPaths.FirstOrDefault(name => Path.GetFileName(name) == dropFileName) ?? refPaths.FirstOrDefault(name => name.Contains(dropFileName));
+                if (tempRefFileName == null)
+                {
+                    return;
+                }
 
                 // Don't call Event when duplicating the same sound
                 if (CheckSoundDuplicate != null)
@@ -770,12 +787,30 @@ namespace Alto.Controls
 
         #region Component Designer generated code
 
+        [DllImport("user32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
+        private static void DestroyIconHandle(ref IntPtr handle)
+        {
+            if (handle != IntPtr.Zero)
+            {
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    DestroyIcon(handle);
+                handle = IntPtr.Zero;
+            }
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
             {
                 components.Dispose();
             }
+            DestroyIconHandle(ref m_cursorAddSound);
+            DestroyIconHandle(ref m_cursorInsert);
+            DestroyIconHandle(ref m_cursorReplaceSound);
+            DestroyIconHandle(ref m_cursorDragDrop);
             base.Dispose(disposing);
         }
 
