@@ -302,10 +302,10 @@ namespace Alto.Controls.BatchRenamer
                             // In relative mode with no root chosen, every row is skipped.
                             if(m_txtRelativePathRoot.Text != string.Empty)
                             {                                
-                                Uri rootUri  = new Uri(m_txtRelativePathRoot.Text);
+                                Uri rootUri  = new Uri(m_txtRelativePathRoot.Text.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar);
                                 // Resolves each cell against the root folder, e.g. root C:\audio\
-                                // and "sfx\a.wav" give C:\audio\sfx\a.wav. Without a trailing
-                                // separator on the root, its last folder is replaced.
+                                // and "sfx\a.wav" give C:\audio\sfx\a.wav. A trailing separator
+                                // is ensured on the root so its last folder is kept.
                                 Uri originalUri = new Uri(rootUri, originalName);
                                 Uri newUri = new Uri(rootUri, newName);
                                 
@@ -478,9 +478,9 @@ namespace Alto.Controls.BatchRenamer
                     arraySheetNames.Add(pair.Key);
                 }
             }
-            // "All sheets" is always added, so the count is never zero and the else branch below
-            // cannot run.
-            arraySheetNames.Add("All sheets");
+            // "All sheets" is added only when at least one sheet qualifies, so the else branch
+            // below runs when none does.
+            if (arraySheetNames.Count != 0) arraySheetNames.Add("All sheets");
 
             m_cmbSheet.SelectedIndex = -1;
             m_cmbSheet.Items.Clear();
