@@ -124,7 +124,13 @@ namespace Alto.Controls.BatchRenamer
                     newFocusedLabel = this.m_presetLabelList[focusedLabelIndex + 1];
                 }
 
-                this.m_presetLabelList.Remove(this.m_focusedPresetLabel);
+                RenamingRulePresetNameLabel removedLabel = this.m_focusedPresetLabel;
+                this.m_presetLabelList.Remove(removedLabel);
+                this.m_pnlOuter.Controls.Remove(removedLabel);
+                removedLabel.SizeChanged -= new EventHandler(this.label_SizeChanged);
+                removedLabel.MouseDown -= new MouseEventHandler(this.label_MouseDown);
+                removedLabel.PresetNameChanged -= new RenamingRulePresetNameLabelPresetNameChangeEventHandler(this.lbl_PresetNameChanged);
+                removedLabel.Dispose();
 
                 // With no open project and only presets that need one left (or none at all), a
                 // fresh preset is created and focused instead.
@@ -133,6 +139,10 @@ namespace Alto.Controls.BatchRenamer
                     if (this.m_presetLabelList.Count(lbl => lbl.HasAddingProjectNameOrLanguageNameMacros()) == this.m_presetLabelList.Count)
                     {
                         newFocusedLabel = null;
+                    }
+                    else if (newFocusedLabel != null && newFocusedLabel.HasAddingProjectNameOrLanguageNameMacros())
+                    {
+                        newFocusedLabel = this.m_presetLabelList.First(lbl => (lbl.HasAddingProjectNameOrLanguageNameMacros() == false));
                     }
                 }
 
@@ -274,7 +284,7 @@ namespace Alto.Controls.BatchRenamer
                 // One small step is a tenth of the viewport; a 133-pixel panel gives 13.
                 this.m_hScrollBar.SmallChange = (int)(this.m_pnlOuter.Width * 0.1f);
 
-                if ((this.m_hScrollBar.Value + this.m_hScrollBar.Maximum) > this.m_hScrollBar.Maximum)
+                if ((this.m_hScrollBar.Value + this.m_pnlOuter.Width) > this.m_hScrollBar.Maximum)
                 {
                     this.m_hScrollBar.Value = this.m_hScrollBar.Maximum - this.m_pnlOuter.Width;
                 }
@@ -301,7 +311,7 @@ namespace Alto.Controls.BatchRenamer
                 this.m_vScrollBar.LargeChange = this.m_pnlOuter.Height;
                 this.m_vScrollBar.SmallChange = (int)(this.m_pnlOuter.Height * 0.1f);
 
-                if ((this.m_vScrollBar.Value + this.m_vScrollBar.Maximum) > this.m_vScrollBar.Maximum)
+                if ((this.m_vScrollBar.Value + this.m_pnlOuter.Height) > this.m_vScrollBar.Maximum)
                 {
                     this.m_vScrollBar.Value = this.m_vScrollBar.Maximum - this.m_pnlOuter.Height;
                 }
