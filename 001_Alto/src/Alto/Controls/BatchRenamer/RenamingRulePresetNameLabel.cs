@@ -37,6 +37,7 @@ namespace Alto.Controls.BatchRenamer
                 // A change of virtual focus discards any edit in progress instead of committing
                 // it.
                 HideTextBox(true);
+                this.Invalidate();
             }
         }
 
