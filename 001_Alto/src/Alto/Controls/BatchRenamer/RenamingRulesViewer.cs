@@ -367,16 +367,23 @@ namespace Alto.Controls.BatchRenamer
                 nextTop = panel.Bottom + BOTTOM_MARGIN;
                 panel.RenamingRuleSettingsNode = sourceNode;
 
-                // The handlers are added again every time a cached panel is rebuilt, and nothing
-                // here removes them. Each rebuild therefore adds one more subscription for the
-                // same panel.
+                // The handlers are added again every time a cached panel is rebuilt, so the
+                // ones from the previous rebuild are removed first. Each panel therefore keeps a
+                // single subscription per event.
+                panel.MouseDown -= pnl_MouseDown;
                 panel.MouseDown += pnl_MouseDown;
+                panel.RemoveButtonMouseDown -= pnl_RemoveButtonMouseDown;
                 panel.RemoveButtonMouseDown += pnl_RemoveButtonMouseDown;
+                panel.RemoveButtonMouseUp -= pnl_RemoveButtonMouseUp;
                 panel.RemoveButtonMouseUp += pnl_RemoveButtonMouseUp;
+                panel.ControlGotFocus -= pnl_ControlGotFocused;
                 panel.ControlGotFocus += pnl_ControlGotFocused;
+                panel.UpdateFileNamePreview -= pnl_UpdateFileNamePreview;
                 panel.UpdateFileNamePreview += pnl_UpdateFileNamePreview;
 
+                panel.MouseMove -= pnl_MouseMove;
                 panel.MouseMove += pnl_MouseMove;
+                panel.MouseUp -= pnl_MouseUp;
                 panel.MouseUp += pnl_MouseUp;
 
                 m_renamingRuleSettingsPanelList.Add(panel);
@@ -905,6 +912,11 @@ namespace Alto.Controls.BatchRenamer
                     // When the condition was at the top level, the chain to extend begins at the
                     // Root's first child, not at the Root itself. Walking from the Root would
                     // follow the Root's Sibling link instead.
+                    if (sourceParent.Rule == RenamingRule.Root && sourceParent.Child == null)
+                    {
+                        sourceParent.Child = source.Sibling;
+                        source.Sibling = null;
+                    }
                     RenamingRuleSettingsNode sourceBeginSource = (sourceParent.Rule == RenamingRule.Root ? sourceParent.Child : sourceParent);
                     RenamingRuleSettingsNode sourceParentYoungestSibling = SerchYoungestSibling(sourceBeginSource);
                     // The condition's old younger siblings are reattached at the end of the lifted
@@ -1709,6 +1721,7 @@ namespace Alto.Controls.BatchRenamer
                     //NOTE:動作ジャマなカーソルを元に戻す
                     this.Cursor = Cursors.Default;
                     m_bDragAndDrop = false;
+                    m_scrollTimer.Stop();
                     this.Refresh();
                     m_dragSource.MouseDown -= m_dragSource_MouseDown;
                 }
