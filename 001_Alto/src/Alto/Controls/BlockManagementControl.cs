@@ -165,6 +165,7 @@ namespace Alto.Controls
             else
             {
                 m_scrollHori.Value = 0;
+                m_flpModels.Left = 0;
                 m_scrollHori.Enabled = false;
             }
             if (m_flpModels.Height >= m_pnlOuter.Height)
@@ -182,6 +183,7 @@ namespace Alto.Controls
             else
             {
                 m_scrollVerti.Value = 0;
+                m_flpModels.Top = 0;
                 m_scrollVerti.Enabled = false;
             }
         }
@@ -662,12 +664,13 @@ namespace Alto.Controls
                 // the bar's SmallChange, which UpdateScrollBar sets to 10.
                 if (Math.Sign(e.Delta) == 1)
                 {
-                    m_scrollVerti.Value -= m_scrollVerti.SmallChange;
+                    m_scrollVerti.Value = Math.Max(m_scrollVerti.Minimum, m_scrollVerti.Value - m_scrollVerti.SmallChange);
                 }
                 else
                 {
-                    m_scrollVerti.Value += m_scrollVerti.SmallChange;
+                    m_scrollVerti.Value = Math.Min(m_scrollVerti.Maximum - m_scrollVerti.LargeChange + 1, m_scrollVerti.Value + m_scrollVerti.SmallChange);
                 }
+                m_flpModels.Top = -m_scrollVerti.Value;
             }
         }
         /// <summary>
