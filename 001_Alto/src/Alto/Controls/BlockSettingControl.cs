@@ -928,7 +928,7 @@ namespace Alto.Controls
                 m_pnlOuter.Cursor = Cursors.PanEast;
                 if (m_scrollHori.Enabled)
                 {
-                    m_scrollHori.Value += MOUSE_MOVE_SCROLL_ADD_VALUE;
+                    m_scrollHori.Value = Math.Min(m_scrollHori.Value + MOUSE_MOVE_SCROLL_ADD_VALUE, m_scrollHori.Maximum - m_scrollHori.LargeChange + 1);
                 }
             }
             else if (degreeAngle >= 10 && degreeAngle <= 80)
@@ -936,11 +936,11 @@ namespace Alto.Controls
                 m_pnlOuter.Cursor = Cursors.PanSE;
                 if (m_scrollHori.Enabled)
                 {
-                    m_scrollHori.Value += MOUSE_MOVE_SCROLL_ADD_VALUE;
+                    m_scrollHori.Value = Math.Min(m_scrollHori.Value + MOUSE_MOVE_SCROLL_ADD_VALUE, m_scrollHori.Maximum - m_scrollHori.LargeChange + 1);
                 }
                 if (m_scrollVert.Enabled)
                 {
-                    m_scrollVert.Value += MOUSE_MOVE_SCROLL_ADD_VALUE;
+                    m_scrollVert.Value = Math.Min(m_scrollVert.Value + MOUSE_MOVE_SCROLL_ADD_VALUE, m_scrollVert.Maximum - m_scrollVert.LargeChange + 1);
                 }
             }
             else if (degreeAngle >= 80 && degreeAngle <= 100)
@@ -948,7 +948,7 @@ namespace Alto.Controls
                 m_pnlOuter.Cursor = Cursors.PanSouth;
                 if (m_scrollVert.Enabled)
                 {
-                    m_scrollVert.Value += MOUSE_MOVE_SCROLL_ADD_VALUE;
+                    m_scrollVert.Value = Math.Min(m_scrollVert.Value + MOUSE_MOVE_SCROLL_ADD_VALUE, m_scrollVert.Maximum - m_scrollVert.LargeChange + 1);
                 }
             }
             else if (degreeAngle >= 100 && degreeAngle <= 170)
@@ -956,11 +956,11 @@ namespace Alto.Controls
                 m_pnlOuter.Cursor = Cursors.PanSW;
                 if (m_scrollHori.Enabled)
                 {
-                    m_scrollHori.Value -= MOUSE_MOVE_SCROLL_ADD_VALUE;
+                    m_scrollHori.Value = Math.Max(m_scrollHori.Value - MOUSE_MOVE_SCROLL_ADD_VALUE, m_scrollHori.Minimum);
                 }
                 if (m_scrollVert.Enabled)
                 {
-                    m_scrollVert.Value += MOUSE_MOVE_SCROLL_ADD_VALUE;
+                    m_scrollVert.Value = Math.Min(m_scrollVert.Value + MOUSE_MOVE_SCROLL_ADD_VALUE, m_scrollVert.Maximum - m_scrollVert.LargeChange + 1);
                 }
             }
             else if (degreeAngle >= 170 && degreeAngle <= 190)
@@ -968,7 +968,7 @@ namespace Alto.Controls
                 m_pnlOuter.Cursor = Cursors.PanWest;
                 if (m_scrollHori.Enabled)
                 {
-                    m_scrollHori.Value -= MOUSE_MOVE_SCROLL_ADD_VALUE;
+                    m_scrollHori.Value = Math.Max(m_scrollHori.Value - MOUSE_MOVE_SCROLL_ADD_VALUE, m_scrollHori.Minimum);
                 }
             }
             else if (degreeAngle >= 190 && degreeAngle <= 260)
@@ -976,11 +976,11 @@ namespace Alto.Controls
                 m_pnlOuter.Cursor = Cursors.PanNW;
                 if (m_scrollHori.Enabled)
                 {
-                    m_scrollHori.Value -= MOUSE_MOVE_SCROLL_ADD_VALUE;
+                    m_scrollHori.Value = Math.Max(m_scrollHori.Value - MOUSE_MOVE_SCROLL_ADD_VALUE, m_scrollHori.Minimum);
                 }
                 if (m_scrollVert.Enabled)
                 {
-                    m_scrollVert.Value -= MOUSE_MOVE_SCROLL_ADD_VALUE;
+                    m_scrollVert.Value = Math.Max(m_scrollVert.Value - MOUSE_MOVE_SCROLL_ADD_VALUE, m_scrollVert.Minimum);
                 }
             }
             else if (degreeAngle >= 260 && degreeAngle <= 280)
@@ -988,7 +988,7 @@ namespace Alto.Controls
                 m_pnlOuter.Cursor = Cursors.PanNorth;
                 if (m_scrollVert.Enabled)
                 {
-                    m_scrollVert.Value -= MOUSE_MOVE_SCROLL_ADD_VALUE;
+                    m_scrollVert.Value = Math.Max(m_scrollVert.Value - MOUSE_MOVE_SCROLL_ADD_VALUE, m_scrollVert.Minimum);
                 }
             }
             else if (degreeAngle >= 280 && degreeAngle <= 350)
@@ -996,13 +996,15 @@ namespace Alto.Controls
                 m_pnlOuter.Cursor = Cursors.PanNE;
                 if (m_scrollHori.Enabled)
                 {
-                    m_scrollHori.Value += MOUSE_MOVE_SCROLL_ADD_VALUE;
+                    m_scrollHori.Value = Math.Min(m_scrollHori.Value + MOUSE_MOVE_SCROLL_ADD_VALUE, m_scrollHori.Maximum - m_scrollHori.LargeChange + 1);
                 }
                 if (m_scrollVert.Enabled)
                 {
-                    m_scrollVert.Value -= MOUSE_MOVE_SCROLL_ADD_VALUE;
+                    m_scrollVert.Value = Math.Max(m_scrollVert.Value - MOUSE_MOVE_SCROLL_ADD_VALUE, m_scrollVert.Minimum);
                 }
             }
+            m_pnlInner.Left = -m_scrollHori.Value;
+            m_pnlInner.Top = -m_scrollVert.Value;
             m_pnlOuter.Refresh();
         }
         /// <summary>
@@ -1347,7 +1349,13 @@ namespace Alto.Controls
             {
                 string refFileName = (string)e.Data.GetData(typeof(string));
                 // ドロップされたファイル名に一致するレファレンスファイルのパスに置き換える
-                refFileName = Globals.Project.SourceProject.GetReferencePaths().Single(name => name.Contains(Path.GetFileName(refFileName)));
+                string droppedFileName = Path.GetFileName(refFileName);
+                List<string> refPaths = Globals.Project.SourceProject.GetReferencePaths().ToList();
+                refFileName = refPaths.FirstOrDefault(name => Path.GetFileName(name) == droppedFileName) ?? refPaths.FirstOrDefault(name => name.Contains(droppedFileName));
+                if (refFileName == null)
+                {
+                    return;
+                }
                 // A line is created on the first drop when none is loaded yet. m_bHasDialogueLine
                 // is set only through EnableControls.
                 if (m_bHasDialogueLine == false)
@@ -1431,6 +1439,7 @@ namespace Alto.Controls
             {
                 // パネルの大きさがかわり、内部のパネルの方が小さくなったら、スクロールをTopの状態まで持っていく
                 m_scrollVert.Value = 0;
+                m_pnlInner.Top = 0;
                 m_scrollVert.Enabled = false;
             }
             // 横スクロールバー
@@ -1447,6 +1456,7 @@ namespace Alto.Controls
             {
                 // パネルの大きさがかわり、内部のパネルの方が小さくなったら、スクロールをLeftの状態まで持っていく
                 m_scrollHori.Value = 0;
+                m_pnlInner.Left = 0;
                 m_scrollHori.Enabled = false;
             }
         }
@@ -1470,6 +1480,7 @@ namespace Alto.Controls
             else
             {
                 m_scrollVert.Value = 0;
+                m_pnlInner.Top = 0;
                 m_scrollVert.Enabled = false;
             }
             // 横スクロールバー
@@ -1485,6 +1496,7 @@ namespace Alto.Controls
             else
             {
                 m_scrollHori.Value = 0;
+                m_pnlInner.Left = 0;
                 m_scrollHori.Enabled = false;
             }
         }
@@ -1512,13 +1524,14 @@ namespace Alto.Controls
                 if (Math.Sign(e.Delta) == 1)
                 {
                     // マウスホイールを上に行った時、前のスクロールに戻る。
-                    m_scrollVert.Value -= m_scrollVert.SmallChange;
+                    m_scrollVert.Value = Math.Max(m_scrollVert.Value - m_scrollVert.SmallChange, m_scrollVert.Minimum);
                 }
                 else
                 {
                     // マウスホイールを下に行った時、次のスクロールに進む。
-                    m_scrollVert.Value += m_scrollVert.SmallChange;
+                    m_scrollVert.Value = Math.Min(m_scrollVert.Value + m_scrollVert.SmallChange, m_scrollVert.Maximum - m_scrollVert.LargeChange + 1);
                 }
+                m_pnlInner.Top = -m_scrollVert.Value;
             }
         }
         /// <summary>
