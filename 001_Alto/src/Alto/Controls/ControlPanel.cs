@@ -236,6 +236,11 @@ namespace Alto.Controls
 			}
 		}
 
+		private bool IsGroupShown ( CommandGroup group )
+		{
+			return this.Width >= 1400 || group.GroupAlignment != CommandGroup.Alignment.Right;
+		}
+
 		private void ControlPanel_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			if ( this.DesignMode )
@@ -262,7 +267,7 @@ namespace Alto.Controls
 			{
 				foreach ( CommandSubGroup subGroup in group.SubGroups )
 				{
-					if ( subGroup.Active )
+					if ( subGroup.Active && IsGroupShown ( group ) )
 					{
 						foreach ( CommandButton button in subGroup.Buttons )
 						{
@@ -296,7 +301,7 @@ namespace Alto.Controls
 			{
 				foreach ( CommandSubGroup subGroup in group.SubGroups )
 				{
-					if ( subGroup.Active )
+					if ( subGroup.Active && IsGroupShown ( group ) )
 					{
 						foreach ( CommandButton button in subGroup.Buttons )
 						{
