@@ -109,9 +109,8 @@ namespace Alto.Controls.CustomGridViewCellAndColumns
 					// 1.先繪製圖示(idea for CheckBox)
 					Image image = (bool)value ? Resources.CheckBoxSelected : Resources.CheckBoxNormal;
 					Rectangle rect = new Rectangle(cellBounds.Location, image.Size);
-					// X is an absolute 3 pixels rather than relative to cellBounds, which relies
-					// on the graphics origin at the cell's column.
-					rect.X = 3;
+					// X is 3 pixels in from the cell's left edge.
+					rect.X = cellBounds.X + 3;
 					rect.Y = cellBounds.Location.Y + (cellBounds.Height / 2) - (image.Height / 2);
 					graphics.DrawImage(image, rect);
 
@@ -272,7 +271,7 @@ namespace Alto.Controls.CustomGridViewCellAndColumns
 				// 1.先繪製圖示(idea for CheckBox)
 				Image image = (bool)value ? Properties.Resources.CheckBoxSelected : Properties.Resources.CheckBoxNormal;
 				Rectangle rect = new Rectangle(cellBounds.Location, image.Size);
-				rect.X = 3;
+				rect.X = cellBounds.X + 3;
 				rect.Y = cellBounds.Location.Y + (cellBounds.Height / 2) - (image.Height / 2);
 				graphics.DrawImage(image, rect);
 
@@ -283,7 +282,8 @@ namespace Alto.Controls.CustomGridViewCellAndColumns
 				rect.Height = cellBounds.Height;
 
 				// 3.製作image, 才可畫出透明字, 最後直接畫字即可
-				graphics.DrawImage(GetTextImage(rect, cellStyle.Font, foreColor, backColor), rect);
+				if (rect.Width > 0)
+					graphics.DrawImage(GetTextImage(rect, cellStyle.Font, foreColor, backColor), rect);
 
 				// 劃矩形範例用程式
 				DrawSelectedRectangle(graphics, cellBounds, cellStyle.Font);
@@ -320,12 +320,19 @@ namespace Alto.Controls.CustomGridViewCellAndColumns
 		private System.Collections.Generic.Dictionary<Color, Image> m_dicTextImageCaches;
 		private Image GetTextImage(Rectangle rectangle, Font font, Color foreColor, Color backColor)
 		{
-			// The cache is keyed only by background colour; the bitmap keeps the size, font, fore
-			// colour and text from its first creation, so later changes to any of them are not
-			// shown until the cache is released.
+			// The cache is keyed by background colour; each bitmap records the size, font, fore
+			// colour and text it was drawn with and is redrawn when any of them changes.
+			Tuple<string, Font, Color> textKey = Tuple.Create(m_text, font, foreColor);
+			Image cached;
+			if (m_dicTextImageCaches.TryGetValue(backColor, out cached) &&
+				(cached.Size != rectangle.Size || !textKey.Equals(cached.Tag)))
+			{
+				cached.Dispose();
+				m_dicTextImageCaches.Remove(backColor);
+			}
 			if (!m_dicTextImageCaches.ContainsKey(backColor))
 			{
-				m_dicTextImageCaches.Add(backColor, new Bitmap(rectangle.Width, rectangle.Height));
+				m_dicTextImageCaches.Add(backColor, new Bitmap(rectangle.Width, rectangle.Height) { Tag = textKey });
 
 				using (Graphics textGraphic = Graphics.FromImage(m_dicTextImageCaches[backColor]))
 				{
@@ -429,12 +436,11 @@ namespace Alto.Controls.CustomGridViewCellAndColumns
 			}
 			else if (rectangle.Contains(DataGridView.PointToClient(Cursor.Position)))
 			{
-				// Hover brightens the grid background by a quarter; components above 204 exceed
-				// 255 and make Color.FromArgb throw.
+				// Hover brightens the grid background by a quarter; components are capped at 255.
 				const float Rate = 5.0f / 4.0f;
-				int R = (int)(DataGridView.BackgroundColor.R * Rate);
-				int G = (int)(DataGridView.BackgroundColor.G * Rate);
-				int B = (int)(DataGridView.BackgroundColor.B * Rate);
+				int R = Math.Min(255, (int)(DataGridView.BackgroundColor.R * Rate));
+				int G = Math.Min(255, (int)(DataGridView.BackgroundColor.G * Rate));
+				int B = Math.Min(255, (int)(DataGridView.BackgroundColor.B * Rate));
 				using (SolidBrush brush = new SolidBrush(Color.FromArgb(R, G, B)))
 					graphics.FillRectangle(brush, rectangle);
 			}
@@ -508,9 +514,8 @@ namespace Alto.Controls.CustomGridViewCellAndColumns
 		{
 			Rectangle textRect = bounds;
 			textRect.X        += TEXT_X_POSITION;
-			// Subtracts the absolute X, not the offset alone, so the text width also shrinks by
-			// the cell's X position.
-			textRect.Width    -= textRect.X;
+			// The width shrinks by the same offset so the text stays inside the bounds.
+			textRect.Width    -= TEXT_X_POSITION;
 
 			TextRenderer.DrawText(
 				g,
