@@ -71,9 +71,15 @@ namespace Alto.Controls
             if (e.Data.GetDataPresent(typeof(string)))
             {
                 string strFileName = (string)e.Data.GetData(typeof(string));
-                // Single throws if no reference path, or more than one, contains the dropped file
-                // name. A name that is a substring of another reference can therefore fail.
-                strFileName = Globals.Project.SourceProject.GetReferencePaths().Single(name => name.Contains(System.IO.Path.GetFileName(strFileName)));
+                // A reference path with the dropped file name, else one containing it, is taken.
+                // The drop is ignored if no reference path contains the dropped file name.
+                var refPaths = Globals.Project.SourceProject.GetReferencePaths();
+                string droppedFileName = System.IO.Path.GetFileName(strFileName);
+                strFileName = refPaths.FirstOrDefault(name => System.IO.Path.GetFileName(name) == droppedFileName) ?? refPaths.FirstOrDefault(name => name.Contains(droppedFileName));
+                if (strFileName == null)
+                {
+                    return;
+                }
                 if (InsertNewStep != null)
                 {
                     InsertNewStep(this, strFileName);
