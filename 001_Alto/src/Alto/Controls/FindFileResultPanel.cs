@@ -390,6 +390,11 @@ namespace Alto.Controls
             }
             else
             {
+                foreach (Row row in m_languageDataDic[m_currentLanguage].RowList)
+                {
+                    row.Y = row.Y + m_languageDataDic[m_currentLanguage].ScrollBarValue;
+                }
+                m_languageDataDic[m_currentLanguage].ScrollBarValue = 0;
                 m_vScrollBar.SmallChange = 0;
                 m_vScrollBar.LargeChange = 0;
                 m_vScrollBar.Value = 0;
@@ -476,6 +481,11 @@ namespace Alto.Controls
         private void m_pnlListView_MouseClick(object sender, MouseEventArgs e)
         {
             this.m_vScrollBar.Focus();
+            m_selectedRow = null;
+            if (m_currentLanguage == null || !m_languageDataDic.ContainsKey(m_currentLanguage))
+            {
+                return;
+            }
             // they might be duplicated as a row has been selected already
             foreach (Row row in m_languageDataDic[m_currentLanguage].RowList)
             {
