@@ -262,7 +262,7 @@ namespace Alto.Controls
             m_scrollCurrentIndex++;
             if (m_scrollCurrentIndex >= m_scrollDataList.Count)
             {
-                m_scrollCurrentIndex = m_scrollDataList.Count - 1;
+                m_scrollCurrentIndex = Math.Max(0, m_scrollDataList.Count - 1);
             }
             AddTabs();
         }
