@@ -844,9 +844,13 @@ namespace Alto.Controls
         /// <returns>Returns the scale factor used to normalize the RMS level</returns>
         public float NormalizeRMS(float targetRMSLevel)
         {
-            // For an empty or silent signal this is 0 or NaN, so the scale factor becomes infinity
-            // or NaN and every sample is spoiled.
+            // For an empty or silent signal this is 0 or NaN, so the signal is left alone and a
+            // scale factor of 1 is returned.
             float curRMS = CalculateRMSLevel();
+            if (curRMS == 0.0f || float.IsNaN(curRMS))
+            {
+                return 1.0f;
+            }
 
             // For example, a target of 0.5 with a current RMS of 0.25 gives a factor of 2.
             float scaleFactor = targetRMSLevel / curRMS;
