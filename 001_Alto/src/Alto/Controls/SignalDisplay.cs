@@ -27,7 +27,7 @@ namespace Alto.Controls
 				m_params.Signals = value;
 				// The bitmap is also cleared so the next paint renders the new signals.
 				m_params.Peaks = null;	// invalidate current data
-				m_bitmap = null;
+				ClearBitmap();
 			}
 		}
 
@@ -169,7 +169,7 @@ namespace Alto.Controls
 			get { return m_params.Regions; }
 			set 
 			{ m_params.Regions = value;
-				m_bitmap = null;
+				ClearBitmap();
 			}
 		}
 
@@ -195,7 +195,7 @@ namespace Alto.Controls
 			get { return m_params.Markers; }
 			set 
 			{ m_params.Markers = value;
-				m_bitmap = null;
+				ClearBitmap();
 			}
 		}
 
@@ -261,7 +261,7 @@ namespace Alto.Controls
 			base.OnResize(e);
 			// The cached bitmap has the old size, so it must be rebuilt at the new Width and
 			// Height.
-			m_bitmap = null;
+			ClearBitmap();
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Always)]
@@ -291,12 +291,19 @@ namespace Alto.Controls
 
 		private Bitmap m_bitmap = null;
 
+		private void ClearBitmap()
+		{
+			if (m_bitmap != null)
+				m_bitmap.Dispose();
+			m_bitmap = null;
+		}
+
 		/// <summary>
 		/// Force a redraw.
 		/// </summary>
 		public void ForceRedraw()
 		{
-			m_bitmap=null;
+			ClearBitmap();
 			// Refresh repaints at once, so the new bitmap is rendered before this call returns.
 			Refresh();
 		}
@@ -376,6 +383,7 @@ namespace Alto.Controls
 			{
 			   components.Dispose();
 			}
+			ClearBitmap();
 		 }
 		 base.Dispose( disposing );
 	  }
