@@ -299,9 +299,9 @@ namespace Alto.Controls
 
             if (parameters.Regions != null)
             {
-              // Dividing by pixels instead of the peak count maps peak x to a sample well before
-              // its real position, so region hits here do not line up with the stretched points.
-              uint iMs = (uint)(x * (long)(end - start) / (long)(pixels) + start);
+              // Peak x is mapped to its sample across the peak count, so region hits line up with
+              // the stretched points.
+              uint iMs = (uint)(x * (long)(end - start) / (long)Math.Max(1, lineMin.Length - 1) + start);
 
               foreach (Segment<object> region in parameters.Regions)
               {
@@ -315,7 +315,7 @@ namespace Alto.Controls
 
             if (parameters.Selections != null)
             {
-              uint iMs = (uint)(x * (long)(end - start) / (long)(pixels) + start);
+              uint iMs = (uint)(x * (long)(end - start) / (long)Math.Max(1, lineMin.Length - 1) + start);
 
               foreach (Segment<object> selection in parameters.Selections)
               {
@@ -392,9 +392,8 @@ namespace Alto.Controls
                     v = parameters.FeatureData[0].Y;
                   else
                   {
-                    // fX still divides by the pixel width while x counts peaks, so here fX only
-                    // covers a small part of [0, 1].
-                    fX = (float)x / (float)(pixels - 1);
+                    // x counts peaks here, so fX divides by the peak count to cover [0, 1].
+                    fX = (float)x / (float)Math.Max(1, lineMin.Length - 1);
 
                     int iNext = 0;
                     while (iNext < parameters.FeatureData.Count - 1 && parameters.FeatureData[iNext].X <= fX)
@@ -559,6 +558,7 @@ namespace Alto.Controls
           // The three points are the target's top-left, top-right and bottom-left corners, so the
           // cropped band is scaled to the full size.
           bmpGraphics.DrawImage(cloneBitmap, new Point[] { new Point(0, 0), new Point(bmp.Width, 0), new Point(0, bmp.Height) });
+          cloneBitmap.Dispose();
         }
         #endregion
       }
