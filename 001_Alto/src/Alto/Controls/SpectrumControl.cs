@@ -70,6 +70,8 @@ namespace Alto.Controls
 			set
 			{
 				this.m_heightList = value;
+				this.ResetRectangles();
+				this.Invalidate();
 			}
 			// Returns a new copy clamped to [0, 1], or an empty list when nothing is set, so
 			// callers cannot change the bars through it.
