@@ -97,18 +97,17 @@ namespace Alto.Controls.VelteNexControls.Modulators
         protected override void OnMouseMove(MouseEventArgs e)
         {
             // A drag carrying m_modulation starts only while the left button is held and
-            // e.Location falls outside Bounds.
-            if ((e.Button == MouseButtons.Left) && !this.Bounds.Contains(e.Location))
+            // e.Location falls outside ClientRectangle.
+            if ((e.Button == MouseButtons.Left) && !this.ClientRectangle.Contains(e.Location))
                 this.DoDragDrop(m_modulation, DragDropEffects.Move);
             base.OnMouseMove(e);
         }
 
         protected override void OnMouseClick(MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left)
+            if ((e.Button == MouseButtons.Left) && (m_form != null))
             {
-                // m_form exists only after SetLFOData, so that must run before the first left
-                // click.
+                // m_form exists only after SetLFOData; before that a left click does nothing.
                 if (!m_form.Visible)
                 {
                     m_form.Show(this);
