@@ -373,7 +373,11 @@ namespace Alto.Controls.VelteNexControls
                 {
                     if (m_numberOfBands != (int)value)
                     {
-                        m_numberOfBands = (int)parameter.Value;
+                        m_numberOfBands = parameter.GetInt();
+                        if (m_idxActiveBand >= m_numberOfBands)
+                        {
+                            m_idxActiveBand = -1;
+                        }
 
                         m_bandLevels.Refresh();
                         m_bandDelays.Refresh();
