@@ -485,8 +485,8 @@ namespace Alto.Controls.VelteNexControls
 				{
 					m_idxActiveBand += positive ? 1 : -1;
 					// Moving past either end wraps around to the other end.
-					if (m_idxActiveBand == -1) m_idxActiveBand = info.Length - 1;
-					else if (m_idxActiveBand == info.Length) m_idxActiveBand = 0;
+					if (m_idxActiveBand < 0) m_idxActiveBand = info.Length - 1;
+					else if (m_idxActiveBand >= info.Length) m_idxActiveBand = 0;
 				}
 			}
 			m_pnlBands.Refresh();
@@ -526,7 +526,7 @@ namespace Alto.Controls.VelteNexControls
 					// to match once the slider has committed the change.
 					if (m_numberOfBands != (int)value) // 이전 값과 다른 값이 들어오는 경우 다시 그리기.
 					{
-						m_numberOfBands = (int)param.Value;
+						m_numberOfBands = param.GetInt();
 						m_pnlBands.Refresh();
 					}
 				}
