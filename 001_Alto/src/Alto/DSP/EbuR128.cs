@@ -93,6 +93,10 @@ namespace Alto.DSP
         /// <returns>The integrated loudness (LUFS)</returns>
         public float CalculateLufs(float[] input, float[] work, uint offsetInFrames, uint lengthInFrames, out float[] momentaryLoudness)
         {
+            // Blocks are 400 ms with a quarter-length step, whatever an earlier CalculateLRA set.
+            m_gateLengthInFrames = (int)((float)m_fs * GateDurationInSeconds);
+            m_gateStepInFrames = m_gateLengthInFrames / 4;
+
             // If the file isn't atleast as long as the window that we need, always return very low LUFS.
             if (lengthInFrames < m_gateLengthInFrames)
             {
@@ -101,6 +105,10 @@ namespace Alto.DSP
                 momentaryLoudness = null;
                 return float.MaxValue;
             }
+
+            // Filtering runs in place, so a work buffer shared with input gets its own block buffer.
+            if (ReferenceEquals(work, input))
+                work = new float[m_gateLengthInFrames * m_numChannels];
 
             /// 4. Loudness Measurement
             ///    https://tech.ebu.ch/docs/tech/tech3341.pdf?vers=2.0
@@ -262,8 +270,7 @@ namespace Alto.DSP
 
         /// <summary>
         /// Overwrites the instance gate fields with 3 s blocks and a 1 s step (at 48000 Hz, 144000
-        /// and 48000 frames). These values persist, so a later CalculateLufs on the same instance
-        /// also uses 3 s blocks.
+        /// and 48000 frames). These values persist until CalculateLufs restores its 400 ms blocks.
         /// </summary>
         public float CalculateLRA(float[] input, float[] work, uint offsetInFrames, uint lengthInFrames, out float[] shortTermLoudness)
         {
@@ -455,7 +462,7 @@ namespace Alto.DSP
 
                     for (int c = 0; c < TRUE_PEAK_FIR_ORDER; ++c)
                     {
-                        x = input[(n + c) * m_numChannels + ch];
+                        x = input[(n + (int)offsetInFrames + c) * m_numChannels + ch];
                         for (int i = 0; i < TRUE_PEAK_NUM_PHASES; ++i)
                             mem[i] += x * TruePeakCoefficients[i, c];
                     }
