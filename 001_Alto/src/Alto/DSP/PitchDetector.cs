@@ -171,6 +171,7 @@ namespace Alto.DSP
             for (int i = 0; i < 2 * length; i++)
             {
                 tempData[i].Re = (revData[i].Re * revData[i].Re) + (revData[i].Im * revData[i].Im);
+                tempData[i].Im = 0.0f;
             }
 
             /* compute the inverse FFT of the power spectrum */
