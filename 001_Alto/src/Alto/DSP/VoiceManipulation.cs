@@ -417,6 +417,7 @@ namespace Alto.DSP
                 tempSize = i;
                 int size = 0;
                 float peakvalue = 0;
+                k = 1;
                 while (tempSize > 0)
                 {
                     if (acf[tempSize] > acf[tempSize - 1] && acf[tempSize] > acf[tempSize + 1])
@@ -424,7 +425,7 @@ namespace Alto.DSP
                         size++;
                         peakvalue = acf[tempSize];
                     }
-                    // k is not reset per lag, so the divisor keeps growing across the whole scan.
+                    // k restarts for each lag, so the divisor grows only within this lag's scan.
                     k++;
                     tempSize /= k;
                 }
@@ -574,7 +575,7 @@ namespace Alto.DSP
 
                 m_segments[j].End = k;
 
-                float next = m_sound[m_segments[j].End];
+                float next = m_sound[Math.Min(m_segments[j].End, frames - 1)];
                 float pre = m_sound[m_segments[j].Begin];
 
                 // Chunk count uses the same rounding rule with m_chunkLength, with a minimum of 1.
@@ -743,11 +744,11 @@ namespace Alto.DSP
         /// <returns></returns>
         private int MovePADIndex(int index, List<PointF> curve)
         {
-            for (int i = index; i + 1 < curve.Count; i++)
+            for (int i = index; i + 2 < curve.Count; i++)
             {
                 // Envelope X is normalized to 0..1 and scaled by the input length here. The index
                 // moves by at most one point per call.
-                if (curve[i + 1].X * m_sample.Length > m_position)
+                if (curve[i + 1].X * m_sample.Length <= m_position)
                 {
                     index++;
                     return index;
@@ -850,6 +851,7 @@ namespace Alto.DSP
 
             m_sentenceA[0] = (float)Math.Pow(2, 0.5f - arousal);
             m_sentenceA[2] = (float)Math.Pow(2, arousal - 0.5f);
+            m_sentenceA[1] = (m_sentenceA[0] + m_sentenceA[2]) * 0.5f;
 
             if (dominance > 0.5f)
                 m_sentenceA[1] = Linear(m_sentenceA[1], 1, (dominance - 0.5f) * 2);
@@ -875,6 +877,7 @@ namespace Alto.DSP
 
                 m_chunkA[0] = (float)Math.Pow(2, (0.5 - arousal) * 2);
                 m_chunkA[2] = (float)Math.Pow(2, (arousal - 0.5) * 2);
+                m_chunkA[1] = (m_chunkA[0] + m_chunkA[2]) * 0.5f;
 
                 if (dominance > 0.5f)
                     m_chunkA[1] = Linear(m_chunkA[1], 1, (dominance - 0.5f) * 2);
@@ -890,6 +893,11 @@ namespace Alto.DSP
                     {
                         k++;
                     }
+                    int s = 1;
+                    while (s < 3 && j >= m_sentenceX[s])
+                    {
+                        s++;
+                    }
 
                     float cinterpolate = (float)(j - m_chunkX[k - 1]) / (float)(m_chunkX[k] - m_chunkX[k - 1]);
 
@@ -898,14 +906,14 @@ namespace Alto.DSP
                     float coffset = pleasure > 0.5f ? m_pitchUpper * (pleasure - 0.5f) : m_pitchLower * (pleasure - 0.5f);
                     coffset *= 2;
 
-                    float sinterpolate = (float)(j - m_sentenceX[k - 1]) / (float)(m_sentenceX[k] - m_sentenceX[k - 1]);
+                    float sinterpolate = (float)(j - m_sentenceX[s - 1]) / (float)(m_sentenceX[s] - m_sentenceX[s - 1]);
 
 
                     // The shift is stored as a ratio to the detected pitch. For example, pitch 110
                     // with a contour sum of 2 and an offset of 6.6 gives (13.2 + 110) / 110, about
                     // 1.12. Unvoiced frames keep their previous ratio.
                     if (m_pitch[j] >= m_minPitch)
-                        m_pitchshift[j] = ((Linear(m_chunkY[k - 1], m_chunkY[k], cinterpolate) + Linear(m_sentenceY[k - 1], m_sentenceY[k], sinterpolate)) * coffset + m_pitch[j]) / m_pitch[j];
+                        m_pitchshift[j] = ((Linear(m_chunkY[k - 1], m_chunkY[k], cinterpolate) + Linear(m_sentenceY[s - 1], m_sentenceY[s], sinterpolate)) * coffset + m_pitch[j]) / m_pitch[j];
 
                     m_pitchshift[j] = Clamp(m_pitchshift[j], 0.5185185f, 2.173913f);
                     // end pitchshift
@@ -913,7 +921,7 @@ namespace Alto.DSP
                     var aoffset = (arousal > 0.5f ? m_amplifyUpper * (arousal - 0.5f) * 2 : 0);
                     if (m_amplitude[j] > 0.01)
                     {
-                        m_amplification[j] = ((Linear(m_chunkA[k - 1], m_chunkA[k], cinterpolate) + Linear(m_sentenceA[k - 1], m_sentenceA[k], sinterpolate)) * aoffset + m_amplitude[j]) / m_amplitude[j];
+                        m_amplification[j] = ((Linear(m_chunkA[k - 1], m_chunkA[k], cinterpolate) + Linear(m_sentenceA[s - 1], m_sentenceA[s], sinterpolate)) * aoffset + m_amplitude[j]) / m_amplitude[j];
                         m_amplification[j] = Clamp(m_amplification[j], 0.5f, 2);
 
                         // Caps the gain so the amplified frame peak does not exceed 1.
