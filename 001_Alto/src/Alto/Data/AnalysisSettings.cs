@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 namespace Alto.Data
@@ -338,6 +339,15 @@ namespace Alto.Data
 			Spectral.CentroidVariation = 300F; // Hz
 		}
 
+		private static float ParseSingle(string value)
+		{
+			float result;
+			if (float.TryParse(value.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out result))
+				return result;
+			// Projects saved by earlier builds hold values in the culture they were saved under.
+			return Convert.ToSingle(value);
+		}
+
 		/// <summary>
 		/// Every element listed below must exist and carry a "value" attribute, apart from the 2.1
 		/// Level pair. A missing node makes SelectSingleNode return null, and Read then throws
@@ -383,20 +393,20 @@ namespace Alto.Data
 			// Enum.Parse accepts the member names that ToString writes, such as "Absolute" or
 			// "Relative". Renaming a VariationMode member makes saved projects fail to parse here.
 			Timing.DurationMode = (VariationMode)Enum.Parse(typeof(VariationMode), timingSettingsNode.SelectSingleNode("//DurationMode").Attributes["value"].Value);
-			Timing.DurationVariationAbsolute = Convert.ToSingle(timingSettingsNode.SelectSingleNode("//DurationAbsoluteVariation").Attributes["value"].Value);
-			Timing.DurationVariationRelative = Convert.ToSingle(timingSettingsNode.SelectSingleNode("//DurationRelativeVariation").Attributes["value"].Value);
+			Timing.DurationVariationAbsolute = ParseSingle(timingSettingsNode.SelectSingleNode("//DurationAbsoluteVariation").Attributes["value"].Value);
+			Timing.DurationVariationRelative = ParseSingle(timingSettingsNode.SelectSingleNode("//DurationRelativeVariation").Attributes["value"].Value);
 
 			Timing.CheckPaddingIn = Convert.ToBoolean(timingSettingsNode.SelectSingleNode("//PaddingIn").Attributes["value"].Value);
 			Timing.PaddingInMode = (VariationMode)Enum.Parse(typeof(VariationMode), timingSettingsNode.SelectSingleNode("//PaddingInMode").Attributes["value"].Value);
-			Timing.PaddingInVariationAbsolute = Convert.ToSingle(timingSettingsNode.SelectSingleNode("//PaddingInAbsoluteVariation").Attributes["value"].Value);
-			Timing.PaddingInVariationRelative = Convert.ToSingle(timingSettingsNode.SelectSingleNode("//PaddingInRelativeVariation").Attributes["value"].Value);
+			Timing.PaddingInVariationAbsolute = ParseSingle(timingSettingsNode.SelectSingleNode("//PaddingInAbsoluteVariation").Attributes["value"].Value);
+			Timing.PaddingInVariationRelative = ParseSingle(timingSettingsNode.SelectSingleNode("//PaddingInRelativeVariation").Attributes["value"].Value);
 
 			Timing.CheckPaddingOut = Convert.ToBoolean(timingSettingsNode.SelectSingleNode("//PaddingOut").Attributes["value"].Value);
 			Timing.PaddingOutMode = (VariationMode)Enum.Parse(typeof(VariationMode), timingSettingsNode.SelectSingleNode("//PaddingOutMode").Attributes["value"].Value);
-			Timing.PaddingOutVariationAbsolute = Convert.ToSingle(timingSettingsNode.SelectSingleNode("//PaddingOutAbsoluteVariation").Attributes["value"].Value);
-			Timing.PaddingOutVariationRelative = Convert.ToSingle(timingSettingsNode.SelectSingleNode("//PaddingOutRelativeVariation").Attributes["value"].Value);
+			Timing.PaddingOutVariationAbsolute = ParseSingle(timingSettingsNode.SelectSingleNode("//PaddingOutAbsoluteVariation").Attributes["value"].Value);
+			Timing.PaddingOutVariationRelative = ParseSingle(timingSettingsNode.SelectSingleNode("//PaddingOutRelativeVariation").Attributes["value"].Value);
 			
-			Timing.PaddingThreshold = Convert.ToSingle(timingSettingsNode.SelectSingleNode("//PaddingThreshold").Attributes["value"].Value);
+			Timing.PaddingThreshold = ParseSingle(timingSettingsNode.SelectSingleNode("//PaddingThreshold").Attributes["value"].Value);
 
 			// Restore Level settings
 			XmlNode levelSettingsNode = analysisSettingsNode.SelectSingleNode(".//Level");
@@ -405,9 +415,9 @@ namespace Alto.Data
 			// Write uses the same names, so renaming one side alone breaks loading projects saved
 			// by the other.
 			Level.CheckLKFS = Convert.ToBoolean(levelSettingsNode.SelectSingleNode("//RMS").Attributes["value"].Value);
-			Level.LKFSVariation = Convert.ToSingle(levelSettingsNode.SelectSingleNode("//RMSVariation").Attributes["value"].Value);
+			Level.LKFSVariation = ParseSingle(levelSettingsNode.SelectSingleNode("//RMSVariation").Attributes["value"].Value);
 			Level.CheckPeak = Convert.ToBoolean(levelSettingsNode.SelectSingleNode("//Peak").Attributes["value"].Value);
-			Level.PeakVariation = Convert.ToSingle(levelSettingsNode.SelectSingleNode("//PeakVariation").Attributes["value"].Value);
+			Level.PeakVariation = ParseSingle(levelSettingsNode.SelectSingleNode("//PeakVariation").Attributes["value"].Value);
 
 			// 2.1 NEW params
 			if (new System.Version(xmlDoc.SelectSingleNode("//AltoProject").Attributes["version"].Value) >= new System.Version(2, 1))
@@ -418,7 +428,7 @@ namespace Alto.Data
 				// The version string must parse as System.Version, or the constructor throws
 				// before this check.
 				Level.CheckLRA = Convert.ToBoolean(levelSettingsNode.SelectSingleNode("//LRA").Attributes["value"].Value);
-				Level.LRAVariation = Convert.ToSingle(levelSettingsNode.SelectSingleNode("//LRAVariation").Attributes["value"].Value);
+				Level.LRAVariation = ParseSingle(levelSettingsNode.SelectSingleNode("//LRAVariation").Attributes["value"].Value);
 			}
 
 
@@ -426,7 +436,7 @@ namespace Alto.Data
 			XmlNode spectralSettingsNode = analysisSettingsNode.SelectSingleNode(".//Spectral");
 			
 			Spectral.CheckCentroid = Convert.ToBoolean(spectralSettingsNode.SelectSingleNode("//Centroid").Attributes["value"].Value);
-			Spectral.CentroidVariation = Convert.ToSingle(spectralSettingsNode.SelectSingleNode("//CentroidVariation").Attributes["value"].Value);
+			Spectral.CentroidVariation = ParseSingle(spectralSettingsNode.SelectSingleNode("//CentroidVariation").Attributes["value"].Value);
 		}
 
 		/// <summary>
@@ -471,38 +481,38 @@ namespace Alto.Data
 			writer.WriteStartElement("Timing");
 			XmlUtils.WriteElement("Duration", Timing.CheckDuration.ToString());
 			XmlUtils.WriteElement("DurationMode", Timing.DurationMode.ToString());
-			XmlUtils.WriteElement("DurationAbsoluteVariation", Timing.DurationVariationAbsolute.ToString());
-			XmlUtils.WriteElement("DurationRelativeVariation", Timing.DurationVariationRelative.ToString());
+			XmlUtils.WriteElement("DurationAbsoluteVariation", Timing.DurationVariationAbsolute.ToString(CultureInfo.InvariantCulture));
+			XmlUtils.WriteElement("DurationRelativeVariation", Timing.DurationVariationRelative.ToString(CultureInfo.InvariantCulture));
 			
 			XmlUtils.WriteElement("PaddingIn", Timing.CheckPaddingIn.ToString());
 			XmlUtils.WriteElement("PaddingInMode", Timing.PaddingInMode.ToString());
-			XmlUtils.WriteElement("PaddingInAbsoluteVariation", Timing.PaddingInVariationAbsolute.ToString());
-			XmlUtils.WriteElement("PaddingInRelativeVariation", Timing.PaddingInVariationRelative.ToString());
+			XmlUtils.WriteElement("PaddingInAbsoluteVariation", Timing.PaddingInVariationAbsolute.ToString(CultureInfo.InvariantCulture));
+			XmlUtils.WriteElement("PaddingInRelativeVariation", Timing.PaddingInVariationRelative.ToString(CultureInfo.InvariantCulture));
 			
 			XmlUtils.WriteElement("PaddingOut", Timing.CheckPaddingOut.ToString());
 			XmlUtils.WriteElement("PaddingOutMode", Timing.PaddingOutMode.ToString());
-			XmlUtils.WriteElement("PaddingOutAbsoluteVariation", Timing.PaddingOutVariationAbsolute.ToString());
-			XmlUtils.WriteElement("PaddingOutRelativeVariation", Timing.PaddingOutVariationRelative.ToString());
+			XmlUtils.WriteElement("PaddingOutAbsoluteVariation", Timing.PaddingOutVariationAbsolute.ToString(CultureInfo.InvariantCulture));
+			XmlUtils.WriteElement("PaddingOutRelativeVariation", Timing.PaddingOutVariationRelative.ToString(CultureInfo.InvariantCulture));
 
-			XmlUtils.WriteElement("PaddingThreshold", Timing.PaddingThreshold.ToString());
+			XmlUtils.WriteElement("PaddingThreshold", Timing.PaddingThreshold.ToString(CultureInfo.InvariantCulture));
 			writer.WriteEndElement();
 
 			writer.WriteStartElement("Level");
 			XmlUtils.WriteElement("RMS", Level.CheckLKFS.ToString());
-			XmlUtils.WriteElement("RMSVariation", Level.LKFSVariation.ToString());
+			XmlUtils.WriteElement("RMSVariation", Level.LKFSVariation.ToString(CultureInfo.InvariantCulture));
 			XmlUtils.WriteElement("Peak", Level.CheckPeak.ToString());
-			XmlUtils.WriteElement("PeakVariation", Level.PeakVariation.ToString());
+			XmlUtils.WriteElement("PeakVariation", Level.PeakVariation.ToString(CultureInfo.InvariantCulture));
 
 			// 2.1 NEW params
 			XmlUtils.WriteElement("LRA", Level.CheckLRA.ToString());
 			// LRA is always written, whatever version the file is later stamped with. Read only
 			// loads it when the project version is 2.1 or later.
-			XmlUtils.WriteElement("LRAVariation", Level.LRAVariation.ToString());
+			XmlUtils.WriteElement("LRAVariation", Level.LRAVariation.ToString(CultureInfo.InvariantCulture));
 			writer.WriteEndElement();
 
 			writer.WriteStartElement("Spectral");
 			XmlUtils.WriteElement("Centroid", Spectral.CheckCentroid.ToString());
-			XmlUtils.WriteElement("CentroidVariation", Spectral.CentroidVariation.ToString());
+			XmlUtils.WriteElement("CentroidVariation", Spectral.CentroidVariation.ToString(CultureInfo.InvariantCulture));
 			writer.WriteEndElement();
 
 			writer.WriteEndElement();
