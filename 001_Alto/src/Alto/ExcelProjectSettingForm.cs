@@ -340,7 +340,7 @@ namespace Alto
             {
                 if (workbook != null)
                 {
-                    workbook.Close();
+                    workbook.Close(false);
                     Marshal.ReleaseComObject(workbook);
                 }
 

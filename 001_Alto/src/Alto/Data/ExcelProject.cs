@@ -146,7 +146,7 @@ namespace Alto.Data
                 // Quit cannot block on a prompt in the hidden instance.
                 if(excelWorkbook != null)
                 {
-                    excelWorkbook.Close();
+                    excelWorkbook.Close(false);
                     Marshal.ReleaseComObject(excelWorkbook);
                 }
 
@@ -243,7 +243,7 @@ namespace Alto.Data
 
                 if(excelWorkbook != null)
                 {
-                    excelWorkbook.Close();
+                    excelWorkbook.Close(false);
                     Marshal.ReleaseComObject(excelWorkbook);
                 }
 
@@ -318,7 +318,7 @@ namespace Alto.Data
             {
                 if (excelWorkbook != null)
                 {
-                    excelWorkbook.Close();
+                    excelWorkbook.Close(false);
                     Marshal.ReleaseComObject(excelWorkbook);
                 }
 
@@ -384,7 +384,7 @@ namespace Alto.Data
 
                 if (excelWorkbook != null)
                 {
-                    excelWorkbook.Close();
+                    excelWorkbook.Close(false);
                     Marshal.ReleaseComObject(excelWorkbook);
                 }
 
@@ -734,9 +734,8 @@ namespace Alto.Data
             }
 
             AddingDummyFileNameForEachLanguage(m_referenceLanguage);
-            // In per-column mode m_dicFileExtraData is only non-null if a per-sheet read happened
-            // earlier on this instance. Otherwise this indexing throws.
-            if (Globals.Project != null)
+            // Extra data is only gathered in per-sheet mode.
+            if (Globals.Project != null && m_bUsePerSheet)
             {
                 Globals.Project.RefFilesExtraData = m_dicFileExtraData[m_referenceLanguage];
                 Globals.Project.LocFilesExtraData = new Dictionary<string, Dictionary<string, FileExtraData>>(m_dicFileExtraData);

@@ -79,7 +79,7 @@ namespace Alto
             {
                 if (excelWorkbook != null)
                 {
-                    excelWorkbook.Close();
+                    excelWorkbook.Close(false);
                 }
 
                 if (excelApplication != null)
