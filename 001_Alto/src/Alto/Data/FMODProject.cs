@@ -146,7 +146,7 @@ namespace Alto.Data
                                 references.Add(referenceFilePath);
 
                                 // Save the information related to the bank type
-                                m_bankWaveformsDic.Add(referenceFilePath, bank);
+                                m_bankWaveformsDic[referenceFilePath] = bank;
                             }
                         }
                     }
