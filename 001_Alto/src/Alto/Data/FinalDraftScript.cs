@@ -181,7 +181,8 @@ namespace Alto.Data
                             {
                                 int tempNum;
 
-                                if (int.TryParse(node.Attributes["Number"].Value, out tempNum))
+                                if (node.Attributes["Number"] != null &&
+                                    int.TryParse(node.Attributes["Number"].Value, out tempNum))
                                 {
                                     sceneNumber = (uint)tempNum;
                                 }
