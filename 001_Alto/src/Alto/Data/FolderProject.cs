@@ -381,7 +381,7 @@ namespace Alto.Data
                         // removal checks Contains first.
                         filesToRemove.Add(file);
                     }
-                    if (m_languageDetails[language].Suffix != "" && !Path.GetFileName(file).EndsWith(m_languageDetails[language].Suffix))
+                    if (m_languageDetails[language].Suffix != "" && !Path.GetFileNameWithoutExtension(file).EndsWith(m_languageDetails[language].Suffix))
                     {
                         filesToRemove.Add(file);
                     }
