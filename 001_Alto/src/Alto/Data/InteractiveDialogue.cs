@@ -5,6 +5,7 @@ using System.IO;
 using System.Xml;
 using System.Linq;
 
+using System.Globalization;
 using System.Security.Cryptography;
 using System.Xml.Linq;
 
@@ -323,9 +324,9 @@ namespace Alto.Data
                 step.WriteSpecific(ref writer);
             }
 
-            // The float is written with the current culture, and Convert.ToSingle reads it back
-            // with the current culture, so the file loads correctly only under a matching culture.
-            XmlUtils.WriteElement("Interval", m_interval.ToString());
+            // The float is written with the invariant culture, and ReadSpecific also accepts a
+            // comma decimal separator from files saved under other cultures.
+            XmlUtils.WriteElement("Interval", m_interval.ToString(CultureInfo.InvariantCulture));
             XmlUtils.WriteElement("Language", m_language);
 
             writer.WriteEndElement();
@@ -357,7 +358,7 @@ namespace Alto.Data
                 this.m_stepList.Add(step);
             }
 
-            m_interval = Convert.ToSingle(node.SelectSingleNode("Interval").Attributes["value"].Value);
+            m_interval = Convert.ToSingle(node.SelectSingleNode("Interval").Attributes["value"].Value.Replace(',', '.'), CultureInfo.InvariantCulture);
             m_language = node.SelectSingleNode("Language").Attributes["value"].Value;
         }
         private string m_name;
