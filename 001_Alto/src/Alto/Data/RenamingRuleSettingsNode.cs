@@ -170,8 +170,11 @@ namespace Alto.Data
 
             root.Add(ruleElement);
 
-            // Throws for a Root node, whose settings are null.
-            root.Add(m_renamingRuleSettings.GetXmlElement());
+            // A Root node has null settings and writes none.
+            if (m_renamingRuleSettings != null)
+            {
+                root.Add(m_renamingRuleSettings.GetXmlElement());
+            }
 
             if (m_childNode != null)
             {
