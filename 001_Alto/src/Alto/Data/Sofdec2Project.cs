@@ -320,17 +320,18 @@ namespace Alto.Data
                 XDocument sofdecDocument = XDocument.Load(curProjectFileName);
                 SetCurrentDirectoryFromSofdec2ProjectFile(sofdecDocument);
                 List<XElement> fileNode = GetFileNodeList(GetSoundFilesNode(sofdecDocument));
-                // Indexes fileNode up to the validated count. A project whose File list has fewer
-                // entries than that count throws here.
-                for (int i = 0; i < m_numberOfSoundFilesOfLanguage; ++i)
+                // Walks fileNode and assigns slots by counted audio files, up to the validated count.
+                int slot = 0;
+                for (int i = 0; i < fileNode.Count && slot < m_numberOfSoundFilesOfLanguage; ++i)
                 {
                     // get a full path name
                     string localizedSoundFileName = System.IO.Path.GetFullPath(fileNode[i].Value);
                     // if the file is audio file, then  add it to the sound files list.
-                    if (audioFileExts.Contains(Path.GetExtension(localizedSoundFileName)))
+                    if (audioFileExts.Contains(Path.GetExtension(localizedSoundFileName)) && File.Exists(localizedSoundFileName))
                     {
-                        string languageKey = GetLanguageName(i);
+                        string languageKey = GetLanguageName(slot);
                         m_soundFilesDictionary[languageKey].Add(localizedSoundFileName);
+                        ++slot;
                     }
 
                 }
