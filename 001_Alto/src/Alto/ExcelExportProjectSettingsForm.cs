@@ -120,9 +120,14 @@ namespace Alto
             Globals.MainForm.Cursor = Cursors.Default;
 
             dicBaseFilePathList = DetectionAndCorrectionInvalidSheetName(dicBaseFilePathList);
+			if (referenceLanguage != string.Empty)
+			{
+				List<string> listUnusedEmptySheetNames = new List<string>();
+				referenceLanguage = GetCorrectingSheetName(referenceLanguage, ref listUnusedEmptySheetNames);
+			}
 
-			// The corrected map goes to the exporter. referenceLanguage still holds the key as it
-			// was built above.
+			// The corrected map goes to the exporter. referenceLanguage holds the key as it
+			// appears in the corrected map.
 			return new ExcelProjectExporter(m_txtFilePath.Text, dicBaseFilePathList, referenceLanguage, m_chkLanguagePerPage.Checked, m_chkOpenAfterExport.Checked);
 		}
 
