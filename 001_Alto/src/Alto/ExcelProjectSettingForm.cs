@@ -247,6 +247,7 @@ namespace Alto
             m_chkIgnoreFirstRow.ForeColor = Color.Gray;
 
             this.m_chkIgnoreFirstRow.CheckedChanged += new EventHandler(m_chkIgnoreFirstRow_CheckedChanged);
+            this.m_chkOnlyColumnsIncludedInAllSheets.CheckedChanged += new EventHandler(m_chkOnlyColumnsIncludedInAllSheets_CheckedChanged);
         }
 
         private void SetupButtons()
@@ -318,7 +319,14 @@ namespace Alto
                     Excel.Range usedRange = sheet.Cells.SpecialCells(Excel.XlCellType.xlCellTypeLastCell, Type.Missing);
                     Excel.Range values = sheet.get_Range("A1", usedRange);
 
-                    object[,] datas = (object[,])values.Value;
+                    object rawValue = values.Value;
+                    object[,] datas = rawValue as object[,];
+                    if (datas == null && rawValue != null)
+                    {
+                        // A single cell gives a scalar, so it is put into a 1-based 1x1 array.
+                        datas = (object[,])Array.CreateInstance(typeof(object), new int[] { 1, 1 }, new int[] { 1, 1 });
+                        datas[1, 1] = rawValue;
+                    }
                     dicAllDatas.Add(sheet.Name, datas);
 
                     // Each COM object is released per sheet, so no references remain that would
@@ -637,6 +645,14 @@ namespace Alto
                 // from either PerColumnIgnoreFirstRowLanguageList or PerColumnLanguages. In
                 // Per_Sheet mode the checkbox only affects the paths built on OK.
                 m_cmbExcelReadType.SelectedIndex = (int)ExcelReadType.Per_Column;
+            }
+        }
+
+        private void m_chkOnlyColumnsIncludedInAllSheets_CheckedChanged(object sender, EventArgs e)
+        {
+            if (m_dicSheetData != null)
+            {
+                this.UpdateSelectColumnComboBoxes();
             }
         }
 
