@@ -356,6 +356,7 @@ namespace Alto
 
 			m_pnlSelectBanks.RemoveContent( m_pnlBanksCheckBoxList );		// REMOVE when reset the list.
 			m_pnlBanksCheckBoxList.Controls.Clear();
+			m_selectedBankList.Clear();
 			m_pnlBanksCheckBoxList.AutoSize		= true;
 			m_pnlBanksCheckBoxList.AutoSizeMode	= AutoSizeMode.GrowAndShrink;
 
