@@ -129,6 +129,7 @@ namespace Alto
                 m_txtResourcesFolder.Text = string.Empty;
                 m_resourcesFolder = string.Empty;
                 m_sourceProject.UnityResourcesFolder = string.Empty;
+                m_bHasUnityScene = false;
                 m_btnOk.Enabled = false;
                 return false;
             }
