@@ -265,7 +265,22 @@ namespace Alto
 
             // The file list is fixed at confirmation. "*.*" matches every file, and with
             // subfolders every nested file too.
-            m_settings.Files = Directory.GetFiles(m_settings.Folder, "*.*", m_settings.CheckSubfolders ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
+            try
+            {
+                m_settings.Files = Directory.GetFiles(m_settings.Folder, "*.*", m_settings.CheckSubfolders ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
+            }
+            catch (Exception ex)
+            {
+                if (!(ex is UnauthorizedAccessException) && !(ex is IOException))
+                {
+                    throw;
+                }
+
+                AltoMessageBox.Show("The folder to check could not be read.\n" + ex.Message,
+                    AltoMessageBox.AltoMessageBoxButtons.OK, AltoMessageBox.AltoMessageBoxIcon.Cross);
+                m_bHasErrorSettings = true;
+                return;
+            }
 
             // If a project is open, check whether files to be processed belong to it
             m_settings.RequiresResync = false;
