@@ -117,6 +117,7 @@ namespace Alto
             // KeyNotFoundException.
             m_current = m_dictionary[presetName];
             m_bNewPreset = false;
+            m_txtName.Text = m_current.PresetName;
 
             foreach (object cont in m_pnlListInner.Controls)
             {
@@ -194,6 +195,15 @@ namespace Alto
             if (m_bEdited)
             {
                 e.Cancel = m_bCloseCancel;
+            }
+
+            // Closing without OK restores the names of the entries that were passed in.
+            if (!e.Cancel && DialogResult != DialogResult.OK)
+            {
+                foreach (KeyValuePair<string, Preset> item in m_noEditingDictionary)
+                {
+                    item.Value.PresetName = item.Key;
+                }
             }
         }
 
