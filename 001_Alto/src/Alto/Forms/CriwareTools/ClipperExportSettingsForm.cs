@@ -409,6 +409,8 @@ namespace Alto.Forms.CriwareTools
                 m_s_lastDestinationDirectory = System.IO.Path.GetDirectoryName(path);
                 m_txtDestinationFolder.Text = path;
             }
+
+            CheckProcessButtonEnable();
         }
 
         private void m_btnClipperAnalyseDataFile_Click (object sender, EventArgs e)
