@@ -184,6 +184,9 @@ namespace Alto
         private bool KeyProcessing (Keys keyCode)
         {
             if (keyCode == Keys.Up || keyCode == Keys.Down) {
+                if (m_rowList.Count == 0) {
+                    return true;
+                }
                 int index = 0;
 
                 // 前選択されていた行の情報を取得
@@ -221,6 +224,7 @@ namespace Alto
                 m_selectedRow.Selected = true;
 
                 ScrollSelectedRow();
+                m_pnlListView.Invalidate();
 
                 return true;
             }
