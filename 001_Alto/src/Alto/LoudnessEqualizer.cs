@@ -182,7 +182,7 @@ namespace Alto
 			float[] loudness = new float[signal.Length];
 			float[] peakLevels = null;
 
-			EbuR128 ebur128 = new EbuR128(m_parameters.CurrentFile.Channels, m_parameters.CurrentFile.SampleRate, ChannelMapping.ITU);
+			EbuR128 ebur128 = new EbuR128(m_parameters.CurrentFile.Channels, m_parameters.CurrentFile.SampleRate, m_parameters.ChannelMapping);
 			uint numSamples = (uint)signal.Length / m_parameters.CurrentFile.Channels;
 			loudnessLUFS [0] = (float)ebur128.CalculateLufs (signal, loudness, 0, numSamples, out peakLevels);
 			lufs = loudnessLUFS[0];
@@ -248,7 +248,7 @@ namespace Alto
 			}
 			bool bWritten = false;
 			System.Type exceptionType;
-			// Only permission errors are reported back; other write failures still count as
+			// Permission errors are also recorded; any write failure counts as not
 			// processed.
 			if (!AudioUtils.PutAudioData(newpath, m_parameters.CurrentFile, null, out bWritten, out exceptionType))
 			{
@@ -256,6 +256,7 @@ namespace Alto
 				{
 					m_parameters.UnauthorizedAccessFiles.Add(newpath);
 				}
+				return false;
 			}
 			return true;
 		}

@@ -530,9 +530,8 @@ namespace Alto
                 float[] lufsArray = new float[] { 0 };
                 float[] gainArray = new float[newData.Length];
                 float[] peakArray = null;
-                // The reference measurement always uses ITU mapping, whatever mapping is chosen in
-                // the dialog.
-                var ebur128 = new EbuR128(m_s_parameters.CurrentFile.Channels, m_s_parameters.CurrentFile.SampleRate, ChannelMapping.ITU);
+                // The reference measurement uses the mapping chosen in the dialog, as the files do.
+                var ebur128 = new EbuR128(m_s_parameters.CurrentFile.Channels, m_s_parameters.CurrentFile.SampleRate, (ChannelMapping)Enum.Parse(typeof(ChannelMapping), m_cmbChannelMapping.SelectedText));
                 // Data is interleaved, so this is frames per channel. Example: 96000 floats in
                 // stereo give 48000 frames. The cast binds before the division.
                 uint numSamples = (uint)newData.Length / m_s_parameters.CurrentFile.Channels;
