@@ -156,7 +156,7 @@ namespace Alto
             List<string> targetFilePaths = new List<string>();
 
             // Searches all subfolders, not only the top level.
-            string[] allFilePaths = Directory.GetFiles(directoryPath, "*", SearchOption.AllDirectories);
+            string[] allFilePaths = LoudnessEqualizerForm.GetFilesSkippingInaccessible(directoryPath).ToArray();
             foreach (string filePath in allFilePaths)
             {
                 if (AudioUtils.HasAudioExtension(filePath))

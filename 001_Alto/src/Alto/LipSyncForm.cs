@@ -209,7 +209,7 @@ namespace Alto
 
                     List<string> containList = new List<string>();
                     // Searches all subfolders and keeps only paths with an audio extension.
-                    foreach (string path in Directory.GetFiles(folderPath, "*", SearchOption.AllDirectories))
+                    foreach (string path in LoudnessEqualizerForm.GetFilesSkippingInaccessible(folderPath))
                     {
                         if (AudioUtils.HasAudioExtension(path))
                         {

@@ -296,7 +296,7 @@ namespace Alto
                 List<string> fileList = new List<string>();
 
                 // Searches all subfolders; files are kept by audio extension alone.
-                foreach (var filePath in Directory.GetFiles(path, "*", SearchOption.AllDirectories))
+                foreach (var filePath in GetFilesSkippingInaccessible(path))
                 {
                     if (AudioUtils.HasAudioExtension(filePath))
                     {
@@ -312,6 +312,33 @@ namespace Alto
 
                 AddFilePathLabelsToListBox(fileList);
             }
+        }
+
+        /// <summary>
+        /// Lists the files of a folder and all its subfolders, skipping folders that cannot be read.
+        /// </summary>
+        internal static List<string> GetFilesSkippingInaccessible(string root)
+        {
+            List<string> files = new List<string>();
+            Stack<string> pending = new Stack<string>();
+            pending.Push(root);
+            while (pending.Count != 0)
+            {
+                string dir = pending.Pop();
+                try
+                {
+                    files.AddRange(Directory.GetFiles(dir));
+                    string[] subDirs = Directory.GetDirectories(dir);
+                    for (int i = subDirs.Length - 1; i >= 0; i--)
+                    {
+                        pending.Push(subDirs[i]);
+                    }
+                }
+                catch (UnauthorizedAccessException)
+                {
+                }
+            }
+            return files;
         }
 
         private void AddFilesFromLanguages()

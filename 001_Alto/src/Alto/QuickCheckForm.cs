@@ -291,7 +291,7 @@ namespace Alto
                 return null;
             }
 
-            foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
+            foreach (string file in LoudnessEqualizerForm.GetFilesSkippingInaccessible(folder))
             {
                 if (!AudioUtils.HasAudioExtension(file))
                     continue;

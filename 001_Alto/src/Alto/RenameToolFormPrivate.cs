@@ -355,7 +355,7 @@ namespace Alto
 			if (folderPath != null) {
 				Globals.LastAudioFilePath = folderPath;
 				var audioFiles = new List<string>();
-				var files = Directory.GetFiles(folderPath, "*", SearchOption.AllDirectories);
+				var files = LoudnessEqualizerForm.GetFilesSkippingInaccessible(folderPath);
 				foreach (var file in files) {
 					if (AudioUtils.HasAudioExtension(file)) {
 						audioFiles.Add(file);

@@ -175,7 +175,7 @@ namespace Alto.Forms.CriwareTools
         List<string> sheetFilePaths = new List<string>();
 
         // This searches all subdirectories, not just the chosen folder.
-        string[] filePaths = Directory.GetFiles(dirPath, "*", SearchOption.AllDirectories);
+        string[] filePaths = LoudnessEqualizerForm.GetFilesSkippingInaccessible(dirPath).ToArray();
 
         foreach (string path in filePaths)
         {

@@ -177,7 +177,7 @@ namespace Alto.Forms.CriwareTools
                 List<string> filePaths = new List<string>();
 
                 // This searches every subfolder of the chosen folder, not just its top level.
-                string[] fileNames = Directory.GetFiles (path, "*", SearchOption.AllDirectories);
+                string[] fileNames = LoudnessEqualizerForm.GetFilesSkippingInaccessible(path).ToArray();
                 
                 foreach (string fileName in fileNames)
                 {
