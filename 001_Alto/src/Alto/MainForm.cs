@@ -2126,7 +2126,7 @@ namespace Alto
                 }
             }
 
-            folderProjectEditStripMenuItem.Enabled = true;
+            EnableFolderProjectEditStripMenuItem();
         }
 
         /// <summary>
@@ -2147,11 +2147,12 @@ namespace Alto
             string path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)
                 + "\\" + "cylerel" + "\\" + "Alto" + "\\" + "Tutorial" + "\\" + "TutorialProject.alto";
 
-            Globals.Project = new AltoProject();
+            AltoProject project = new AltoProject();
             Globals.IsProjectTutorial = true;
 
-            if (Globals.Project.Read(path))
+            if (project.Read(path))
             {
+                Globals.Project = project;
                 UpdateAfterLoad(path);
                 m_reportsPanel.Enabled = false;
             }
