@@ -17,6 +17,7 @@ namespace Alto
         private bool m_bCanChangePreviousParent;
         private HashSet<int> m_messages;
         private bool m_bIsMouseOverControl;
+        private bool m_bIsFilterAdded;
 
         /// <summary>
         /// One redirector is made per descendant, but not for the target itself. The instances stay
@@ -62,6 +63,8 @@ namespace Alto
             m_messages = new HashSet<int>(new int[] { WM_MOUSEWHEEL });
             m_previousParent = control.Parent;
             m_bCanChangePreviousParent = true;
+            m_bIsFilterAdded = control.Parent != null;
+            m_control.Disposed += new EventHandler(m_control_Disposed);
             m_bIsMouseOverControl = false;
             
             m_control.ParentChanged += new EventHandler(m_control_ParentChanged);
@@ -83,6 +86,8 @@ namespace Alto
             m_messages = new HashSet<int>(new int[] { WM_MOUSEWHEEL });
             m_previousParent = parent;
             m_bCanChangePreviousParent = false;
+            m_bIsFilterAdded = control.Parent != null;
+            m_control.Disposed += new EventHandler(m_control_Disposed);
             m_bIsMouseOverControl = false;
 
             m_control.ParentChanged += new EventHandler(m_control_ParentChanged);
@@ -112,12 +117,21 @@ namespace Alto
 
         private void m_control_ParentChanged(object sender, EventArgs e)
         {
-            // Losing the parent removes the filter. A filter is added again only when no previous
-            // parent was recorded, so adding can't repeat while one is stored.
+            // Losing the parent removes the filter. A filter is added again only when none is
+            // currently added, so adding can't repeat.
             if (m_control.Parent == null)
-                Application.RemoveMessageFilter(this);
-            else if (m_previousParent == null)
+            {
+                if (m_bIsFilterAdded)
+                {
+                    Application.RemoveMessageFilter(this);
+                    m_bIsFilterAdded = false;
+                }
+            }
+            else if (!m_bIsFilterAdded)
+            {
                 Application.AddMessageFilter(this);
+                m_bIsFilterAdded = true;
+            }
 
             if (m_bCanChangePreviousParent)
                 m_previousParent = m_control.Parent;            
@@ -125,6 +139,20 @@ namespace Alto
         private void m_control_MouseEnter(object sender, EventArgs e)
         {
             m_bIsMouseOverControl = true;
+        }
+        private void m_control_Disposed(object sender, EventArgs e)
+        {
+            if (m_bIsFilterAdded)
+            {
+                Application.RemoveMessageFilter(this);
+                m_bIsFilterAdded = false;
+            }
+            m_control.ParentChanged -= new EventHandler(m_control_ParentChanged);
+            m_control.MouseEnter -= new EventHandler(m_control_MouseEnter);
+            m_control.Enter -= new EventHandler(m_control_Enter);
+            m_control.MouseLeave -= new EventHandler(m_control_MouseLeave);
+            m_control.Leave -= new EventHandler(m_control_Leave);
+            m_control.Disposed -= new EventHandler(m_control_Disposed);
         }
         /// <summary>
         /// Gaining focus counts as pointer-over as well, and losing focus clears it, as with
