@@ -317,6 +317,9 @@ namespace Alto
 
         private void m_backgroundWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+                m_bFailed = true;
+
             // Both timers stop before Close so no tick runs against a closing form.
             m_visibleTimer.Stop();
             m_timer.Stop();
