@@ -110,9 +110,9 @@ namespace Alto.ProjectExport
             finally
             {
                 // Runs even after an exception, so a started Excel process is always quit.
-                if (book != null)
+                try
                 {
-                    if (success)
+                    if (book != null && success)
                     {
                         book.SaveAs(m_path,
                         Type.Missing,
@@ -127,7 +127,11 @@ namespace Alto.ProjectExport
                         Type.Missing,
                         Type.Missing);
                     }
-
+                }
+                finally
+                {
+                if (book != null)
+                {
                     book.Close(Type.Missing, Type.Missing, Type.Missing);
                     Marshal.ReleaseComObject(book);
                     book = null;
@@ -138,6 +142,7 @@ namespace Alto.ProjectExport
                     excel.Quit();
                     Marshal.ReleaseComObject(excel);
                     excel = null;
+                }
                 }
             }
 
@@ -187,13 +192,13 @@ namespace Alto.ProjectExport
                     }
                 }
 
-                // An empty list builds the address "A1:A0", which Excel still accepts as A1:A1.
-                Excel.Range cell = currentSheet.Range["A1:A" + keyValuePair.Value.Count];
+                // An empty list still writes to A1:A1, leaving that cell empty.
+                Excel.Range cell = currentSheet.Range["A1:A" + Math.Max(1, keyValuePair.Value.Count)];
                 cell.HorizontalAlignment = Excel.XlHAlign.xlHAlignLeft;
                 cell.Font.Name = "Arial";
                 cell.RowHeight = 20;
 
-                object[,] dataArray = new object[keyValuePair.Value.Count, 1];
+                object[,] dataArray = new object[Math.Max(1, keyValuePair.Value.Count), 1];
                 for (int i = 0; i < keyValuePair.Value.Count; i++)
                 {
                     dataArray[i, 0] = keyValuePair.Value[i];
