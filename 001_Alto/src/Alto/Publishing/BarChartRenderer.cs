@@ -50,10 +50,10 @@ namespace Alto.Publishing
 			foreach (KeyValuePair<string, RectangleF> pair in m_barChartBlockRectDictionary)
 			{
 				// A block's shade is its position in the dictionary's enumeration order, so
-				// reordering the keys recolours the bars. Positions past the palette wrap back by
-				// one palette length.
+				// reordering the keys recolours the bars. Positions past the palette wrap around
+				// it as many times as needed.
 				int colorIndex = m_barChartBlockRectDictionary.Keys.ToList().IndexOf(pair.Key);
-				if (colorIndex >= blockColor.Count)
+				while (colorIndex >= blockColor.Count)
 				{
 					colorIndex -= blockColor.Count;
 				}
