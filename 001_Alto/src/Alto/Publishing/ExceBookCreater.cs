@@ -943,7 +943,7 @@ namespace Alto.Publishing
 
         /// <summary>
         /// Adds two rows for the blank row and the header, plus one row for each file shown as
-        /// extra or missing, but counts every file as a table item even when it takes no row.
+        /// extra or missing, and counts a table item only for each file that takes a row.
         /// </summary>
         private int CountFilesTableRows(
             int numberOfRows,
@@ -966,14 +966,15 @@ namespace Alto.Publishing
                 if (dffd.IsExtra && filesSettings.CheckExtraFiles)
                 {
                     numberOfRows++;
+                    tablesData.FilesTable.NumberOfItems++;
                 }
                 else if (dffd.IsMissing && filesSettings.CheckMissingFiles)
                 {
                     numberOfRows++;
+                    tablesData.FilesTable.NumberOfItems++;
                 }
 
                 m_tableRowData.FilesTableItem.NumberOfRows++;
-                tablesData.FilesTable.NumberOfItems++;
             }
 
             return numberOfRows;

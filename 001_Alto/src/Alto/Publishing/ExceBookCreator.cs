@@ -638,20 +638,20 @@ namespace Alto.Publishing
             FilesSettings settings = Globals.Project.ComparativeAnalysisSettings.Files;
             foreach (DetailFilesData filesData in listFilesData)
             {
-                // A sheet row is counted only when a flag matches an enabled check. The item
-                // counters still grow for every entry, so they can be larger than the rows counted
-                // here.
+                // A sheet row and a table item are counted only when a flag matches an enabled
+                // check. The row item counter still grows for every entry.
                 if (filesData.IsExtra && settings.CheckExtraFiles)
                 {
                     numberOfRows++;
+                    tablesData.FilesTable.NumberOfItems++;
                 }
                 else if (filesData.IsMissing && settings.CheckMissingFiles)
                 {
                     numberOfRows++;
+                    tablesData.FilesTable.NumberOfItems++;
                 }
                 
                 m_tableRowData.FilesTableItem.NumberOfRows++;
-                tablesData.FilesTable.NumberOfItems++;
             }
             return numberOfRows;
         }
