@@ -98,6 +98,9 @@ namespace Alto.Publishing {
             }
             // Move past the last row of charts so later content does not overlap it.
             rowIndex+=rowPlusGap;
+            // A row of charts left unfinished still has its two text rows and its chart area below rowIndex.
+            if(colIndex!=0)
+                rowIndex+=3;
         }
 
         private Bitmap GetSmallPieChart(int width,int height,TotalStatsData.SmallerPieChartData data) {
