@@ -142,6 +142,7 @@ namespace Alto.Publishing
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
