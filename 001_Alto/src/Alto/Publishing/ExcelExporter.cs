@@ -118,7 +118,15 @@ namespace Alto.Publishing
                         // Saving happens inside finally, before ReleaseExcel, because the workbook
                         // has to be saved before it is closed. If Create throws, bSave stays false
                         // and nothing is written.
-                        m_wb.SaveAs(path, AccessMode: XlSaveAsAccessMode.xlNoChange);
+                        try
+                        {
+                            m_wb.SaveAs(path, AccessMode: XlSaveAsAccessMode.xlNoChange);
+                        }
+                        catch
+                        {
+                            ReleaseExcel();
+                            throw;
+                        }
                     }
                 }
 
@@ -179,7 +187,15 @@ namespace Alto.Publishing
                 {
                     if (bSave)
                     {
-                        m_wb.SaveAs(path, AccessMode: XlSaveAsAccessMode.xlNoChange);
+                        try
+                        {
+                            m_wb.SaveAs(path, AccessMode: XlSaveAsAccessMode.xlNoChange);
+                        }
+                        catch
+                        {
+                            ReleaseExcel();
+                            throw;
+                        }
                     }
                 }
 
