@@ -1308,9 +1308,8 @@ namespace Alto.Publishing
                         rowTop = GetDetailTableRowTop();
                         extraRowHeight = 0;
                         DrawDetailTableTopBorderLineAfterPageBreaking();
-                        // The file name was already drawn before the break, so the rest of this
-                        // file is skipped. Its later failing checks are not listed.
-                        continue;
+                        // The file name was already drawn before the break. The remaining checks
+                        // of this file go on to the new page.
                     }
                 }
                 #endregion
@@ -1337,7 +1336,6 @@ namespace Alto.Publishing
                         rowTop = GetDetailTableRowTop();
                         extraRowHeight = 0;
                         DrawDetailTableTopBorderLineAfterPageBreaking();
-                        continue;
                     }
                 }
                 #endregion
@@ -1363,7 +1361,6 @@ namespace Alto.Publishing
                         rowTop = GetDetailTableRowTop();
                         extraRowHeight = 0;
                         DrawDetailTableTopBorderLineAfterPageBreaking();
-                        continue;
                     }
                 }
                 #endregion
@@ -1398,7 +1395,7 @@ namespace Alto.Publishing
                 }
                 #endregion
 
-                if (!isNeedPageBreakForNoErrors)
+                if (!isNeedPageBreakForNoErrors && extraRowHeight != 0)
                 {
                     // ファイル名と左・下の枠線を出力
                     DrawDetailRowFileNameAndLeftBottomBorderLine(detailFormatData.FileName, rowTop, extraRowHeight, font);
@@ -1498,7 +1495,6 @@ namespace Alto.Publishing
                         rowTop = GetDetailTableRowTop();
                         extraRowHeight = 0;
                         DrawDetailTableTopBorderLineAfterPageBreaking();
-                        continue;
                     }
                 }
                 #endregion
@@ -1526,7 +1522,6 @@ namespace Alto.Publishing
                         rowTop = GetDetailTableRowTop();
                         extraRowHeight = 0;
                         DrawDetailTableTopBorderLineAfterPageBreaking();
-                        continue;
                     }
                 }
                 #endregion
@@ -1563,7 +1558,7 @@ namespace Alto.Publishing
                 }
                 #endregion
 
-                if (!isNeedPageBreakForNoErrors)
+                if (!isNeedPageBreakForNoErrors && extraRowHeight != 0)
                 {
                     // ファイル名と左・下の枠線を出力
                     DrawDetailRowFileNameAndLeftBottomBorderLine(detailLevelData.FileName, rowTop, extraRowHeight, font);
@@ -1662,7 +1657,6 @@ namespace Alto.Publishing
                         rowTop = GetDetailTableRowTop();
                         extraRowHeight = 0;
                         DrawDetailTableTopBorderLineAfterPageBreaking();
-                        continue;
                     }
                 }
                 #endregion
@@ -1690,7 +1684,6 @@ namespace Alto.Publishing
                         rowTop = GetDetailTableRowTop();
                         extraRowHeight = 0;
                         DrawDetailTableTopBorderLineAfterPageBreaking();
-                        continue;
                     }
                 }
                 #endregion
@@ -1727,7 +1720,7 @@ namespace Alto.Publishing
                 }
                 #endregion
 
-                if (!isNeedPageBreakForNoErrors)
+                if (!isNeedPageBreakForNoErrors && extraRowHeight != 0)
                 {
                     // ファイル名と左・下の枠線を出力
                     DrawDetailRowFileNameAndLeftBottomBorderLine(detailTimingData.FileName, rowTop, extraRowHeight, font);
