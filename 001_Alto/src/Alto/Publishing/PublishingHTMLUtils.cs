@@ -225,9 +225,8 @@ namespace Alto.Publishing
 
             HTML5Creator.TagElement tag = new HTML5Creator.TagElement(HTML5TagKind.Img);
 
-            // The src is the full filePath, not a path relative to the page; resourceFolderName is
-            // not used.
-            tag.Attributes.Add(new HTML5Creator.TagAttribute(HTML5TagAttributeKind.Src, filePath));
+            // The src is a path relative to the page, built from resourceFolderName.
+            tag.Attributes.Add(new HTML5Creator.TagAttribute(HTML5TagAttributeKind.Src, resourceFolderName + "/ReportHeader.png"));
             tag.Attributes.Add(new HTML5Creator.TagAttribute(HTML5TagAttributeKind.Alt, "Report Header"));
             tag.Attributes.Add(new HTML5Creator.TagAttribute(HTML5TagAttributeKind.Width, "1280"));
             // The fixed 1280 by 500 size fills the 1280px layout width.
