@@ -29,7 +29,9 @@ namespace Alto {
 			} catch (FailedToInitializeExcelApplicationException) {
 				AltoMessageBox.Show(FailedToInitializeExcelApplicationException.MyMessage, m_form,
 					AltoMessageBox.AltoMessageBoxButtons.OK, AltoMessageBox.AltoMessageBoxIcon.Cross);
-			} catch (Exception) { }
+			} catch (Exception ex) {
+				MessageBox.Show(ex.ToString());
+			}
 		}
 
 		/// <summary>
