@@ -647,7 +647,7 @@ namespace Alto
                     if ((Path.GetInvalidFileNameChars().ToList().TrueForAll(
                             delegate(Char c)
                             {
-                                return !path.Contains(c);
+                                return !Path.GetFileName(path).Contains(c);
                             }
                             ) && (File.Exists(result))))
                     {

@@ -550,7 +550,7 @@ namespace Alto.Data
                         string projectPath = System.IO.Path.GetDirectoryName(m_path);
                         string newSoundFilePath = projectPath + @"\" + System.IO.Path.GetFileName(filePath);
 
-                        if(System.IO.Path.GetInvalidFileNameChars().ToList().TrueForAll(c => false == filePath.Contains(c))
+                        if(System.IO.Path.GetInvalidFileNameChars().ToList().TrueForAll(c => false == System.IO.Path.GetFileName(filePath).Contains(c))
                             && System.IO.File.Exists(newSoundFilePath))
                         {
                             if (AudioUtils.HasAudioExtension(newSoundFilePath))
