@@ -34,9 +34,11 @@ namespace Alto
 
                 for (int j = 0; j < m_parameter.FilePathList.Count; j++)
                 {
-                    // Add throws on a duplicate path, which the catch below turns into an early
-                    // return with a partial dictionary.
-                    m_metaInfoDictionary.Add(m_parameter.FilePathList[j], AudioUtils.GetAudioHeader(m_parameter.FilePathList[j]));
+                    // A duplicate path is read once, so the remaining files are still read.
+                    if (!m_metaInfoDictionary.ContainsKey(m_parameter.FilePathList[j]))
+                    {
+                        m_metaInfoDictionary.Add(m_parameter.FilePathList[j], AudioUtils.GetAudioHeader(m_parameter.FilePathList[j]));
+                    }
                    
                     // Progress is j scaled to 0..100 over the last index; with 5 files, j = 2
                     // gives 50. With one file the divisor is zero and the float result is not
