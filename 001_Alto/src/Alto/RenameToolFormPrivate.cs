@@ -263,6 +263,7 @@ namespace Alto
 
 				if (progressForm.Aborted || progressForm.Failed)
 				{
+					m_refreshListBoxTargetFilePath = string.Empty;
 					return;
 				}
 				foreach (var pair in worker.MetaInfoDictionary)
@@ -274,6 +275,7 @@ namespace Alto
 				}
 			}
 			var originalPaths = m_listRenameTarget.BRT_GetAllRenameToolFilePaths();
+			m_refreshListBoxTargetFilePath = filePaths.LastOrDefault(p => !originalPaths.Contains(p)) ?? string.Empty;
 			foreach (var filePath in filePaths)
 			{
 				if(!originalPaths.Contains(filePath))
@@ -560,7 +562,7 @@ namespace Alto
 		}
 		// ボタンSelectAll/DeselectAllモード変更
 		private void m_btnChangeSelectAllDeselectAll_ModeChanged(BatchRenamerAllFileCheckeButton sender, BatchRenamerAllFileCheckeButton.Mode mode) {
-			this.m_refreshListBoxTargetFilePath = this.m_listRenameTarget.BRT_GetAllRenameToolFilePaths().Last();
+			this.m_refreshListBoxTargetFilePath = this.m_listRenameTarget.BRT_GetAllRenameToolFilePaths().LastOrDefault() ?? string.Empty;
 
 			if (mode == BatchRenamerAllFileCheckeButton.Mode.Deselect)
 			{
