@@ -135,7 +135,7 @@ namespace Alto
 
             // Scans the folder with the current tick-box choices; the reference language list is
             // only rebuilt when the result is Valid.
-            Alto.Data.Sofdec2Project.RootFolderState state = Alto.Data.Sofdec2Project.CheckAllSofdecProjectInUnderRootFolderHaveSameNumberOfSoundFiles(rootFolder, true, m_chksfd2ewproj.Checked, m_chksfd2encprojh264.Checked, ref numberOfSoundFilesOfLanguage);
+            Alto.Data.Sofdec2Project.RootFolderState state = Alto.Data.Sofdec2Project.CheckAllSofdecProjectInUnderRootFolderHaveSameNumberOfSoundFiles(rootFolder, m_chkUseSubfolder.Checked, m_chksfd2ewproj.Checked, m_chksfd2encprojh264.Checked, ref numberOfSoundFilesOfLanguage);
 
             switch (state)
             {
