@@ -817,8 +817,10 @@ namespace Alto
 
 			// Readers are found by their GetDialoguesMethod attribute. A new reader must be static
 			// and non-public, take (string fileName, SpeechSynthesizerForm) and return
-			// List<ListBoxItemData>. Any exception during lookup or invocation is swallowed and
-			// the loop moves on. When nothing matches, an empty list is returned rather than null.
+			// List<ListBoxItemData>. A failure to start Excel is passed to the caller; any other
+			// reader failure is reported and the current list is kept; other exceptions during
+			// lookup are swallowed and the loop moves on. When nothing matches, an empty list is
+			// returned rather than null.
 			MethodInfo[] methods = this.GetType().GetMethods(BindingFlags.Static | BindingFlags.NonPublic);
 			foreach (var method in methods)
 			{
@@ -834,6 +836,17 @@ namespace Alto
 							break;
 						}
 					}
+				}
+				catch (TargetInvocationException ex)
+				{
+					if (ex.InnerException is FailedToInitializeExcelApplicationException)
+					{
+						throw ex.InnerException;
+					}
+					AltoMessageBox.Show("Could not read the file. Make sure that it is valid and has not been moved or deleted.",
+						AltoMessageBox.AltoMessageBoxButtons.OK, AltoMessageBox.AltoMessageBoxIcon.Cross);
+					CancelReadDialgoueLines = true;
+					break;
 				}
 				catch{}
 			}
@@ -862,14 +875,6 @@ namespace Alto
 
 				if (DialogResult.OK == ofd.ShowDialog(this))
 				{
-					// The voice is cleared so the branch below picks a default for the new file.
-					m_cmbVoices.SelectedIndex = AltoComboBox.NON_SELECTED_INDEX;
-					m_nudPitch.Value = 0;
-					// Pitch 0 and volume 50 match the designer defaults.
-					m_nudVolume.Value = 50;
-					m_chkUserDifferentVoicePerCharacter.Checked = false;
-					m_chkAddCharacterName.Checked = false;
-
 					try
 					{
 						var dialogues = GetDialogueDatas(GetFileTypeFromOpenFileDialogFilterIndex(ofd.FilterIndex), ofd.FileName);
@@ -887,6 +892,14 @@ namespace Alto
 						AltoMessageBox.Show(FailedToInitializeExcelApplicationException.MyMessage, AltoMessageBox.AltoMessageBoxButtons.OK, AltoMessageBox.AltoMessageBoxIcon.Cross);
 						return;
 					}
+
+					// The voice is cleared so the branch below picks a default for the new file.
+					m_cmbVoices.SelectedIndex = AltoComboBox.NON_SELECTED_INDEX;
+					m_nudPitch.Value = 0;
+					// Pitch 0 and volume 50 match the designer defaults.
+					m_nudVolume.Value = 50;
+					m_chkUserDifferentVoicePerCharacter.Checked = false;
+					m_chkAddCharacterName.Checked = false;
 
 					m_txtDialogueLinesFilePath.Text = ofd.FileName;
 
@@ -1203,7 +1216,7 @@ namespace Alto
 			{
 				// The overlay is rebuilt on every move, so at most one exists. The wheel handler
 				// clears it because scrolled items no longer sit under it.
-				panel.Controls.Clear();
+				ClearOverlays(panel);
 				Point point = e.Location;
 				// Converts the mouse position to list coordinates for the hit test; Top below
 				// converts back.
@@ -1239,7 +1252,17 @@ namespace Alto
 			var panel = sender as ALBListingPanel;
 			if(null != panel)
 			{
-				panel.Controls.Clear();
+				ClearOverlays(panel);
+			}
+		}
+		private void ClearOverlays(Control panel)
+		{
+			var overlays = panel.Controls.OfType<TransparentPanel>().ToList();
+			panel.Controls.Clear();
+			foreach(var overlay in overlays)
+			{
+				m_toolTip.SetToolTip(overlay, null);
+				overlay.Dispose();
 			}
 		}
 		private void m_toolTip_Draw(object sender, DrawToolTipEventArgs e)
