@@ -323,12 +323,31 @@ namespace Alto
                 base.OnDragDrop(e);
                 if (e.Data.GetDataPresent(typeof(string)))
                 {
-                    // Single needs exactly one reference path that contains the dropped file name.
-                    // If there is none, or more than one, it throws InvalidOperationException.
+                    // A reference path with the dropped file name, else one containing it, is taken.
+                    // If there is none, the drop is ignored.
                     string refFileName = (string)e.Data.GetData(typeof(string));
 
+                    string droppedFileName;
+                    try
+                    {
+                        droppedFileName = Path.GetFileName(refFileName);
+                    }
+                    catch (ArgumentException)
+                    {
+                        return;
+                    }
+                    if (droppedFileName == null)
+                    {
+                        return;
+                    }
+
                     // セッションに登録されているファイルかどうか
-                    refFileName = Globals.Project.SourceProject.GetReferencePaths().Single(name => name.Contains(Path.GetFileName(refFileName)));
+                    List<string> refPaths = Globals.Project.SourceProject.GetReferencePaths();
+                    refFileName = refPaths.FirstOrDefault(name => Path.GetFileName(name) == droppedFileName) ?? refPaths.FirstOrDefault(name => name.Contains(droppedFileName));
+                    if (refFileName == null)
+                    {
+                        return;
+                    }
 
 
                     // A drop while one of this step's own panels is being dragged adds nothing
@@ -395,7 +414,8 @@ namespace Alto
             private void AddWaveFormPanel(string refFileName, string language, bool bCallSelectThis)
             {
                 // セッションに登録されているファイルかどうか
-                m_refFileNameList.Add(Globals.Project.SourceProject.GetReferencePaths().Single(name => name.Contains(Path.GetFileName(refFileName))));
+                List<string> refPaths = Globals.Project.SourceProject.GetReferencePaths();
+                m_refFileNameList.Add(refPaths.FirstOrDefault(name => Path.GetFileName(name) == Path.GetFileName(refFileName)) ?? refPaths.Single(name => name.Contains(Path.GetFileName(refFileName))));
 
                 // The counter only grows, so a number is never reused after a panel is removed. It
                 // does not match the panel's position.
