@@ -642,6 +642,7 @@ namespace Alto
             var envelopeData = (List<PointF>)m_envelopeData.Parameters["Envelope"].Value;
             envelopeData.Clear();
             envelopeData.AddRange(data);
+            m_listMoveTargetNodes.Clear();
 
             if (UpdateEnvelope != null)
             {
@@ -766,7 +767,8 @@ namespace Alto
                 }
                 else if (idxList.Count != envelopeData.Count)
                 {
-                    fNewX = Math.Max(envelopeData[index - 1].X, Math.Min(envelopeData[index + 1].X, fNewX));
+                    float rightX = idxList.Contains(index + 1) ? fNewX : envelopeData[index + 1].X;
+                    fNewX = Math.Max(envelopeData[index - 1].X, Math.Min(rightX, fNewX));
                 }
 
                 PointF newPoint = new PointF(fNewX, p.Y);
