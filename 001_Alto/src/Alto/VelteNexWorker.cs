@@ -99,10 +99,28 @@ namespace Alto
 
 					// The backup is taken before processing so the original survives an overwrite;
 					// missing files still get an entry with an empty backup path.
-					StoreOriginalFilesForOverwriting(overwriteTempDirectory, fileName, fileExists, overwriteStoresDictionary);
-					if (fileExists)
+					try
 					{
-						RunProcessing(fileName);
+						StoreOriginalFilesForOverwriting(overwriteTempDirectory, fileName, fileExists, overwriteStoresDictionary);
+						if (fileExists)
+						{
+							int failedCount = m_nonProcessedFiles.Count;
+							RunProcessing(fileName);
+							string backupPath;
+							if ((m_nonProcessedFiles.Count > failedCount) && overwriteStoresDictionary.TryGetValue(fileName, out backupPath) && (backupPath != string.Empty))
+							{
+								File.Copy(backupPath, fileName, true);
+							}
+						}
+					}
+					catch
+					{
+						m_velteNex.TerminateProcessing();
+						if (Directory.Exists(overwriteTempDirectory))
+						{
+							Directory.Delete(overwriteTempDirectory, true);
+						}
+						throw;
 					}
 
 					// count++ passes the value before the increment, so this report matches the
