@@ -140,11 +140,11 @@ namespace Valdezo
                     for (int rowCount = (m_chkSkipFirstLine.Checked) ? 1 : 0; rowCount < pair.Value.GetLength(0); rowCount++)
                     {
                         // An empty dialogue cell still yields a row, with an empty string.
-                        var dialogue = pair.Value[rowCount + 1, dialogueColumnIndex] != null ? pair.Value[rowCount + 1, dialogueColumnIndex].ToString() : string.Empty;
+                        var dialogue = dialogueColumnIndex <= pair.Value.GetLength(1) && pair.Value[rowCount + 1, dialogueColumnIndex] != null ? pair.Value[rowCount + 1, dialogueColumnIndex].ToString() : string.Empty;
                         string characterName = null;
                         if (characterColumnIndex != -1)
                         {
-                            characterName = pair.Value[rowCount + 1, characterColumnIndex] != null ? pair.Value[rowCount + 1, characterColumnIndex].ToString() : null;
+                            characterName = characterColumnIndex <= pair.Value.GetLength(1) && pair.Value[rowCount + 1, characterColumnIndex] != null ? pair.Value[rowCount + 1, characterColumnIndex].ToString() : null;
                             // With a character column chosen, rows whose character cell is empty
                             // are dropped. With "None", every row is kept with a null name.
                             if (characterName == null)
