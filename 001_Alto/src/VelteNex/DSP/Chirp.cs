@@ -64,8 +64,8 @@ namespace VelteNex.DSP
 
                 // Sweep runs from 7020 Hz down towards 20 Hz as the envelope drops to zero.
                 float frequency = 20.0f + 7000.0f * environment;
-                // The phase uses the raw sample index with no division by the sample rate.
-                chirp = environment * (float)Math.Sin(2.0f * Math.PI * frequency * m_index);
+                // The phase uses the sample index divided by the sample rate.
+                chirp = environment * (float)Math.Sin(2.0f * Math.PI * frequency * m_index / VelteNex.SampleRate);
             }
 
             float input = noise + chirp;
