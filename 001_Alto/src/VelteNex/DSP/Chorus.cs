@@ -42,7 +42,14 @@ namespace VelteNex.DSP
         public float LFORate
         {
             get { return m_lfoRate; }
-            set { m_lfoRate = value; }
+            set
+            {
+                m_lfoRate = value;
+                for (int v = 0; v < m_lfo.Length; v++)
+                {
+                    m_lfo[v].Pitch = value;
+                }
+            }
         }
 
         public float LFOAmount
@@ -60,7 +67,25 @@ namespace VelteNex.DSP
         public uint Voices
         {
             get { return m_voices; }
-            set { m_voices = value; }
+            set
+            {
+                if (value > m_lfo.Length)
+                {
+                    uint oldLength = (uint)m_lfo.Length;
+                    Array.Resize(ref m_lfo, (int)value);
+                    for (uint v = oldLength; v < value; v++)
+                    {
+                        m_lfo[v] = new LFO();
+                        m_lfo[v].Amplitude = 1.0f;
+                        m_lfo[v].Pitch = m_lfoRate;
+                        m_lfo[v].Phase = 360.0f / (v + 1);
+                        m_lfo[v].Pol = LFO.Polarity.Both;
+                        m_lfo[v].Waveform = (m_lfoShape == ChorusShape.Sine) ? LFO.Shape.Sine : LFO.Shape.Triangle;
+                        m_lfo[v].Retrigger();
+                    }
+                }
+                m_voices = value;
+            }
         }
 
         private float m_lfoRate = 1.0f;
@@ -97,6 +122,8 @@ namespace VelteNex.DSP
             m_wetDryMix = wetDryMix;
 
             m_lfoAmount = lfoAmount;
+
+            m_lfoRate = lfoRate;
 
             m_lfoShape = lfoShape;
 
