@@ -103,7 +103,7 @@ namespace VelteNex.DSP
         public void ProcessFirstChannel(float[] audioBuffer, int inputLength, int channel, float[] delay, float[] feedback, float[] damping, int a2kRate)
         {
             int bufferCounter = 0;
-            int lastPos = 0, nextPos = 1;
+            int lastPos = 0, nextPos = Math.Min(1, delay.Length - 1);
             if (Filter == FilterType.Feedback)
             {
                 for (int i = 0; i < inputLength; i += channel)

@@ -226,7 +226,7 @@ namespace VelteNex.DSP
             {
                 int frame = 0;
                 int bufferIndex = 0;
-                int nextBufferIndex = 1;
+                int nextBufferIndex = Math.Min(1, basePitch.Length - 1);
                 // inputLength counts interleaved samples, so the loop steps by the channel count.
                 for (int i = 0; i < inputLength; i += channel)
                 {
