@@ -69,6 +69,22 @@ namespace VelteNex.DSP
 		{
 			get{return m_voices;}
 			set{
+				if(value > m_lfo.Length)
+				{
+					LFO[] lfo = new LFO[value];
+					Array.Copy(m_lfo, lfo, m_lfo.Length);
+					for(uint i = (uint)m_lfo.Length; i < value; i++)
+					{
+						lfo[i] = new LFO();
+						lfo[i].Amplitude = 1.0f;
+						lfo[i].Pitch = m_lfoRate * (1 + 0.05f * (float)m_random.NextDouble());
+						lfo[i].Phase = 360.0f/(i+1);
+						lfo[i].Pol = LFO.Polarity.Both;
+						lfo[i].Waveform = (m_lfoShape == FlangerShape.Sine) ? LFO.Shape.Sine : LFO.Shape.Triangle;
+						lfo[i].Retrigger();
+					}
+					m_lfo = lfo;
+				}
 				m_voices = value;
 			}
 		}
