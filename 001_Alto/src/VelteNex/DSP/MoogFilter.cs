@@ -66,7 +66,7 @@ namespace VelteNex.DSP
 
             // The last stage output is fed back, scaled by 4 × resonance, into the first stage's
             // input.
-            double stageInput = ya1 + v* g * Math.Tanh((x - 4 * m_res * yd1) / v - wa1);
+            double stageInput = ya1 + v* g * (Math.Tanh((x - 4 * m_res * yd1) / v) - wa1);
             double yaRes = (float)Math.Tanh(stageInput / v);
             double yb = yb1 + v *  g * (yaRes- wb1);
 
@@ -91,7 +91,7 @@ namespace VelteNex.DSP
             yd1 = yd;
 
             // highpass 6dB
-            float filteredValue = outputValue + lowPassX1 - 0.9995f * lowPassY1;
+            float filteredValue = outputValue - lowPassX1 + 0.9995f * lowPassY1;
             // Leaky DC blocker; a pole at 0.9995 removes the offset the ladder can build up.
             lowPassY1 = filteredValue;
             lowPassX1 = outputValue;
