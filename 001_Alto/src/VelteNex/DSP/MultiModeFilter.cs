@@ -83,7 +83,7 @@ namespace VelteNex.DSP
                 m_moogLadder.Cutoff = (float)m_Fc;
                 m_moogLadder.Resonance = (float)m_Q;
             }
-            else
+            else if (m_type != Type.None)
                 m_biquad.Update((float)m_Fc, (float)m_Q);
         }
 
@@ -100,7 +100,7 @@ namespace VelteNex.DSP
                 m_moogLadder.Cutoff = (float)m_Fc;
                 m_moogLadder.Resonance = (float)m_Q;
             }
-            else
+            else if (m_type != Type.None)
                 m_biquad.Reset((float)m_Fc, (float)m_Q);
         }
 
