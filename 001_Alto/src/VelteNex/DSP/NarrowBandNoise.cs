@@ -49,10 +49,10 @@ namespace VelteNex.DSP
             m_filter.Fc = m_bandwidth / VelteNex.SampleRate;
             m_filter.Q = m_resonance;
             float y = m_filter.Process(m_noise.Tick());
-            // Float sample index; once the count is large, precision loss makes the sine phase
-            // coarse.
-            float outputValue = (float)System.Math.Sin(2 * Math.PI * m_index * m_centerFreq / VelteNex.SampleRate);
-            m_index++;
+            // Sine phase in cycles, kept within [0, 1) so precision stays fine over long runs.
+            float outputValue = (float)System.Math.Sin(2 * Math.PI * m_index);
+            m_index += (float)(m_centerFreq / VelteNex.SampleRate);
+            m_index -= (float)Math.Floor(m_index);
             return outputValue * y;
         }
     }
