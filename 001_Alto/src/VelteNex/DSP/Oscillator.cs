@@ -26,7 +26,7 @@ namespace VelteNex.DSP
         public float Level { get { return m_level; } set { m_level = value; } }
         public bool Done { get { return m_bDone; } set { m_bDone = value; } }
         public bool Looping { get { return m_bLooping; } set { m_bLooping = value; } }
-        public float Frequency { get { return m_frequency; } set { m_frequency = value; m_inc = m_frequency; } }
+        public float Frequency { get { return m_frequency; } set { m_frequency = value; m_inc = m_frequency* m_tableLength/VelteNex.SampleRate; } }
         /// <summary>
         /// Start is a fraction 0..1 of the table, set after Shape, e.g. 0.5 with 1024 entries
         /// starts at 512.
