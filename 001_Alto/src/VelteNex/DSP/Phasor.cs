@@ -45,7 +45,7 @@ namespace VelteNex.DSP
         /// <param name="Hz">周波数</param>
         public Phasor(float Hz)
         {
-            m_Hz = Hz;
+            SetInc(Hz);
             m_kahanSum = new MathUtils.KahanSum();
         }
         /// <summary>
@@ -55,7 +55,7 @@ namespace VelteNex.DSP
         /// <param name="offset">初期値</param>
         public Phasor(float Hz, float offset)
         {
-            m_Hz = Hz;
+            SetInc(Hz);
             m_kahanSum = new MathUtils.KahanSum();
             // Starts the phase at the offset instead of 0.
             m_kahanSum.Set(offset);
