@@ -60,10 +60,10 @@ namespace VelteNex.DSP
                 highIdx += m_delay;
 
                 //中央はFiterを通す
-                while (highIdx < input.Length)
+                while (lowIdx < input.Length)
                 {
                     currentAmp = 1.0f;
-                    for (int i = lowIdx; i < highIdx; ++i)
+                    for (int i = lowIdx; i < highIdx && i < input.Length; ++i)
                     {
                         var temp = Math.Abs(input[i]);
                         if (temp > currentAmp)
