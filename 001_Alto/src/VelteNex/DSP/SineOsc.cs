@@ -61,9 +61,7 @@ namespace VelteNex.DSP
 			{
 				// Phases above 0.5 cycle are wrapped to the negative side: 0.75 becomes -0.25,
 				// keeping the offset within [-0.5, 0.5] cycles before conversion to radians.
-				m_offset.Minus((int)m_offset.Sum);
-				m_offset.Sum = -m_offset.Sum;
-				m_offset.Add(1);
+				m_offset.Minus((int)(m_offset.Sum + 0.5f));
 			}
 			if (m_offset.Sum < -0.5)
 			{
@@ -138,7 +136,6 @@ namespace VelteNex.DSP
 		{
 			this.m_index = 0;
 			m_offset.Reset();
-			this.m_phaseInc = 0f;
 		}
 
 		/// <summary>
