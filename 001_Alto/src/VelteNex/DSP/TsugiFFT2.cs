@@ -355,13 +355,13 @@ namespace VelteNex.DSP
                 {
                     int length = count;
                     --count;
-                    int lv = count;
+                    int lv = 1;
                     for (int i = prevBin + 1; i < b; ++i)
                     {
                         int cur = i * 2;
                         float real = data[cur], img = data[cur + 1];
                         sum.Add((real * real + img * img) * lv / count);
-                        --lv;
+                        ++lv;
                     }
                     sum.Sum /= length;
                 }
@@ -435,9 +435,9 @@ namespace VelteNex.DSP
 
                 float mid = lower / upper;
 
-                // Squaring the reciprocal makes base^0.5 equal upper / lower, so the curve passes
-                // through midPoint at linearIndex 0.5 and reaches upperBound at 1.
-                baseValue = 1.0f / mid / mid;
+                // Squaring the reciprocal minus one makes base^0.5 equal upper / lower - 1, so the
+                // curve passes through midPoint at linearIndex 0.5 and reaches upperBound at 1.
+                baseValue = (1.0f / mid - 1.0f) * (1.0f / mid - 1.0f);
                 scaleFactor = upper / (baseValue - 1.0f);
             }
 
