@@ -98,7 +98,7 @@ namespace VelteNex.DSP
 		{
 			get
 			{
-				return m_resonance;
+				return (m_resonance - 20.0f) / 30.0f;
 			}
 			set
 			{
@@ -224,7 +224,7 @@ namespace VelteNex.DSP
 				Single envelopeSample = m_modFilterPostGain * m_modBandpass2[i].Tick(m_modBandpass1[i].Tick(input));
 				// Each band is multiplied by a sine at its own center frequency, derived from the
 				// sample counter m_index.
-				Single heterodyneSample = SineOsc.FastSin(m_centerFreq[i] * 2.0f * (float)Math.PI * m_index / (float)VelteNex.SampleRate);
+				Single heterodyneSample = SineOsc.FastSin((float)((m_centerFreq[i] * 2.0 * Math.PI * m_index / (double)VelteNex.SampleRate) % (2.0 * Math.PI)));
 				// Rectified so the lowpass that follows yields a positive envelope.
 				Single gainedSample = Math.Abs(m_heterodynePostGain * heterodyneSample * envelopeSample);
 
@@ -242,8 +242,8 @@ namespace VelteNex.DSP
 			// The 8000 Hz highpassed voice is added unprocessed so high consonant sounds stay
 			// audible.
 			output += m_highpassPostGain * m_highpass.Tick(input);
-			// m_index is never reset, not even by Reset, and as a float argument loses precision
-			// as it grows large.
+			// m_index is never reset, not even by Reset; the phase derived from it is computed in
+			// double precision and wrapped to one period.
 			m_index++;
 			return output;
 		}
