@@ -227,7 +227,19 @@ namespace Alto.DSP
       return wn;
     }
     static public float[] Parzen(uint length) {
-      return Triangular(length);
+      float[] wn = new float[length];
+      float half = length / 2.0f;
+      float centre = (length - 1) / 2.0f;
+      for (uint n = 0; n < length; n++) {
+        float k = Math.Abs((float)n - centre);
+        float r = k / half;
+        if (k <= centre / 2.0f) {
+          wn[n] = 1.0f - 6.0f * r * r * (1.0f - r);
+        } else {
+          wn[n] = 2.0f * (float)Math.Pow(1.0f - r, 3);
+        }
+      }
+      return wn;
     }
     static public float[] Rectangular(uint length) {
       float[] wn = new float[length];

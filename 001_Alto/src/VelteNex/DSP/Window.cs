@@ -357,7 +357,25 @@ namespace VelteNex.DSP
         // Also known as the De La Valle Poussin window
         public static float[] Parzen(uint length)
         {
-            return Triangular(length);
+            float[] windowArray = new float[length];
+            float half = length / 2.0f;
+            float centre = (length - 1) / 2.0f;
+
+            for (uint n = 0; n < length; n++)
+            {
+                float k = Math.Abs((float)n - centre);
+                float r = k / half;
+                if (k <= centre / 2.0f)
+                {
+                    windowArray[n] = 1.0f - 6.0f * r * r * (1.0f - r);
+                }
+                else
+                {
+                    windowArray[n] = 2.0f * (float)Math.Pow(1.0f - r, 3);
+                }
+            }
+
+            return windowArray;
         }
 
         public static float[] Rectangular(uint length)
