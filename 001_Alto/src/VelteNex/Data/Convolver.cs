@@ -121,10 +121,13 @@ namespace VelteNex.Data
                         uint newSampleRate = (uint)VelteNex.SampleRate;
                         m_convolution.IRSamplerate = newSampleRate;
                         m_impulseResponses.Add(newSampleRate, resampledIR);
+                        m_convolution.ImpulseResponse = resampledIR;
                     }
-                    // The unresampled data is used even when a resampled copy was made, while the
-                    // response rate is set to the processing rate.
-                    m_convolution.ImpulseResponse = m_audioFile.Data;
+                    // The unresampled data is used only when no resampled copy was made.
+                    else
+                    {
+                        m_convolution.ImpulseResponse = m_audioFile.Data;
+                    }
 
                     m_IsAudioFileModified = false;
                 }
