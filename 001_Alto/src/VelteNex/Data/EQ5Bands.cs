@@ -218,9 +218,9 @@ namespace VelteNex.Data
                     )
                     {
                         check = true;
-                        // The snapshot is built only when it is null, so bands are compared
-                        // against their values from when it was first taken.
-                        break;
+                        // Any change replaces the snapshot with the current band settings.
+                        m_eqBuilders = null;
+                        return CheckEQ(eq);
                     }
                 }
             }
