@@ -147,6 +147,7 @@ namespace VelteNex.Data {
                 // A copy is kept, so later stages that write into the returned array cannot change
                 // the preview cache.
                 m_previousOutput = (float[])output.Clone();
+                m_previousReverse = m_bReverse;
             }
 
             return output;
