@@ -29,7 +29,7 @@ namespace VelteNex.Data {
                                                                 NumberParameter.NumberType.Float, NumberParameter.Scale.Exp1Center, Parameter.NoFlags));
 
             m_signalCache = new Dictionary<uint, float[]>();
-            m_lfo = new DSP.LFO();
+            m_lfo = new DSP.LFO() { Amplitude = 1.0f, Pitch = m_pitch, FadeIn = m_attack, Phase = m_phase, Pol = DSP.LFO.Polarity.Positive, Waveform = m_shape };
         }
 
         public override bool Initialize() {
