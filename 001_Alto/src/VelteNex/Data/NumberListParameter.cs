@@ -51,9 +51,11 @@ namespace VelteNex.Data
                 // Values
                 string strValues = string.Empty;
                 ((List<float>)m_value).ForEach(item => { strValues += item.ToString(CultureInfo.InvariantCulture) + ","; });
-                // This drops the trailing comma. An empty list has no comma, so LastIndexOf
-                // returns -1 and Remove throws.
-                strValues = strValues.Remove(strValues.LastIndexOf(','));
+                // This drops the trailing comma. An empty list has no comma, so nothing is
+                // dropped.
+                int lastComma = strValues.LastIndexOf(',');
+                if (lastComma >= 0)
+                    strValues = strValues.Remove(lastComma);
 
                 XmlUtils.WriteElement("Value", strValues);
             }
@@ -65,9 +67,10 @@ namespace VelteNex.Data
             List<float> listValues = new List<float>();
             string allValues = XmlUtils.GetParameter(node, "Value", "value");
 
-            // The text is split on commas with no trimming, so an empty value or an empty field
-            // throws on parse.
-            allValues.Split(new char[] { ',' }).ToList().ForEach(item => { listValues.Add(float.Parse(item, CultureInfo.InvariantCulture)); });
+            // The text is split on commas with no trimming, so an empty field throws on parse. An
+            // empty value, as written for an empty list, gives an empty list.
+            if (allValues.Length > 0)
+                allValues.Split(new char[] { ',' }).ToList().ForEach(item => { listValues.Add(float.Parse(item, CultureInfo.InvariantCulture)); });
 
             Value = listValues;
         }
