@@ -85,9 +85,9 @@ namespace VelteNex.Data
 
         public override object[] GetConstructorParameterArray()
         {
-            // The scale is always passed as Linear here, not m_scale, so a parameter rebuilt from
-            // these arguments loses its scale.
-            List<object> tempList = new List<object>() { m_name, m_description, m_unit, m_defValue, m_minValue, m_maxValue, m_type, Scale.Linear, m_flags };
+            // The scale is passed as m_scale, so a parameter rebuilt from
+            // these arguments keeps its scale.
+            List<object> tempList = new List<object>() { m_name, m_description, m_unit, m_defValue, m_minValue, m_maxValue, m_type, m_scale, m_flags };
 
             return tempList.ToArray();
         }
