@@ -20,6 +20,7 @@ namespace VelteNex.Data
         ModulationValues m_dryWetMixMod;
 
         NoiseBandsParameter m_noiseBandsParameter;
+        List<double> m_bandSnapshot;
         NumberParameter m_basePitch;
         NumberParameter m_spread;
         NumberParameter m_feedback;
@@ -223,13 +224,13 @@ namespace VelteNex.Data
 
             bool hasChanged = false;
 
-            if ((m_noiseBandsParameter != null) && (m_noiseBandsParameter.Bands.Count == noiseBandsParameter.Bands.Count))
+            if ((m_bandSnapshot != null) && (m_bandSnapshot.Count == noiseBandsParameter.Bands.Count * 3))
             {
                 for (int i = 0; i < noiseBandsParameter.Bands.Count; i++)
                 {
-                    if ((noiseBandsParameter.Bands[i].Amplitude != m_noiseBandsParameter.Bands[i].Amplitude) ||
-                        (noiseBandsParameter.Bands[i].Bandwidth != m_noiseBandsParameter.Bands[i].Bandwidth) ||
-                        (noiseBandsParameter.Bands[i].Frequency != m_noiseBandsParameter.Bands[i].Frequency))
+                    if ((noiseBandsParameter.Bands[i].Amplitude != m_bandSnapshot[i * 3]) ||
+                        (noiseBandsParameter.Bands[i].Bandwidth != m_bandSnapshot[i * 3 + 1]) ||
+                        (noiseBandsParameter.Bands[i].Frequency != m_bandSnapshot[i * 3 + 2]))
                     {
                         hasChanged = true;
                         break;
@@ -239,6 +240,13 @@ namespace VelteNex.Data
             else
             {
                 hasChanged = true;
+            }
+            m_bandSnapshot = new List<double>();
+            foreach (NoiseBand band in noiseBandsParameter.Bands)
+            {
+                m_bandSnapshot.Add(band.Amplitude);
+                m_bandSnapshot.Add(band.Bandwidth);
+                m_bandSnapshot.Add(band.Frequency);
             }
             m_noiseBandsParameter = noiseBandsParameter;
             return hasChanged;
