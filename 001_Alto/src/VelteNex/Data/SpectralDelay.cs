@@ -382,15 +382,21 @@ namespace VelteNex.Data
                 input[i] = sum * m_amplitude;
             }
 
-            // The tail keeps running the same per-band code with silent input until a 10 ms
-            // block's mean square is at or below 1e-8, which is about -80 dB RMS. The
-            // m_tailThreshold value is not used for this.
+            // The tail keeps running the same per-band code with silent input until 10 ms
+            // blocks whose mean square is at or below 1e-8, which is about -80 dB RMS, have
+            // covered more than the longest band delay. The m_tailThreshold value is not used for this.
             float rms = float.MaxValue;
             UInt32 blockSize = (UInt32)(0.01 * VelteNex.SampleRate);
             List<float> tail = new List<float>((int)blockSize);
+            float longestDelay = 0.0f;
+            for (int b = 0; b < m_numberOfBands; b++)
+            {
+                longestDelay = Math.Max(longestDelay, m_bandDelays[b] * m_maxDelayTime / 1000.0f * VelteNex.SampleRate);
+            }
+            float quietSamples = 0.0f;
             // If a block has zero length, the mean square becomes NaN, the comparison fails and
             // the loop stops.
-            while (rms > 0.00000001f)
+            while (rms > 0.00000001f || (quietSamples <= longestDelay && !float.IsNaN(rms)))
             {
                 float sq = 0.0f;
                 for (int i = 0; i < blockSize; i++)
@@ -460,6 +466,14 @@ namespace VelteNex.Data
                     
                 }
                 rms = sq / (float)blockSize;
+                if (rms > 0.00000001f)
+                {
+                    quietSamples = 0.0f;
+                }
+                else
+                {
+                    quietSamples += blockSize;
+                }
             }
 
             // The output grows by the tail length, so callers must not assume the result has the
