@@ -598,7 +598,7 @@ namespace AltoCLI
 
             // Making sure that Alto Studio is not running at the same time as this command line app
             Process[] altoStudio = Process.GetProcessesByName("Alto");
-            if (altoStudio.Length > 1)
+            if (altoStudio.Length > 0)
             {
                 Console.WriteLine("You must close Alto Studio before running the AltoCLI version...");
                 return;
