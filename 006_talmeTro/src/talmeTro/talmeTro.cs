@@ -262,7 +262,13 @@ public class Event : IDisposable
   }
     m_impl = constructed;
   }
-  void Destroy() {
+  unsafe void Destroy() {
+    cylerelFeatureExtraction.Event* saved_impl = m_impl;
+    if (saved_impl!=null)
+  {
+    Module1.delete(saved_impl, 16);
+      m_impl = null;
+  }
   }
   /// <summary>
   /// Time is the first four bytes of the native block, stored as int. The casts keep the bit
@@ -311,7 +317,13 @@ public class Statistic : IDisposable
   }
     m_impl = constructed;
   }
-  void Destroy() {
+  unsafe void Destroy() {
+    cylerelFeatureExtraction.Statistic* saved_impl = m_impl;
+    if (saved_impl!=null)
+  {
+    Module1.delete(saved_impl, 32);
+      m_impl = null;
+  }
   }
   /// <summary>
   /// DurationMean is the first eight bytes of the 32-byte native block, read and written as a
