@@ -113,12 +113,12 @@ namespace quaneBex
 				{
 					return new TimeStretch.Complex(0f, 0f);
 				}
-				return new TimeStretch.Complex((a.real * b.real + a.img * b.img) / num, (a.img * b.real + a.real * b.img) / num);
+				return new TimeStretch.Complex((a.real * b.real + a.img * b.img) / (num * num), (a.img * b.real - a.real * b.img) / (num * num));
 			}
 
 			public static TimeStretch.Complex operator *(TimeStretch.Complex a, TimeStretch.Complex b)
 			{
-				return new TimeStretch.Complex(a.real * b.real + a.img * b.img, a.real * b.img + a.img * b.real);
+				return new TimeStretch.Complex(a.real * b.real - a.img * b.img, a.real * b.img + a.img * b.real);
 			}
 
 			public float real;
@@ -557,7 +557,7 @@ namespace quaneBex
 			// output (4410 samples at 44100 Hz). That block is copied into a new buffer, which
 			// becomes the source for the phase vocoder pass.
 			int num2 = (int)(0.1f * (float)samplerate + 0.5f);
-			TimeStretch.SOLA(source, sourceLength, _target, out target, (uint)num2, samplerate);
+			TimeStretch.SOLA(source, sourceLength, new float[num2], out target, (uint)num2, samplerate);
 			source = new float[num2];
 			TimeStretch.Copy(target, 0, source, out source, num2);
 			TimeStretch.PVocoder(_target, out target, source, sourceLength, targetLength, samplerate);
