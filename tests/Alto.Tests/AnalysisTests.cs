@@ -414,6 +414,27 @@ namespace Alto.Tests
         }
 
         [Fact]
+        public void CheckAlternatesThatCannotReadALanguageFolderEndsAsFailed()
+        {
+            DialogueProject.Open(m_root);
+            Directory.Delete(Path.Combine(m_root, "French"), true);
+            CheckAlternatesParameters p = new CheckAlternatesParameters { SelectedLanguages = new System.Collections.Generic.List<string> { "French" } };
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            using (ProgressForm progress = new ProgressForm())
+            {
+                progress.Reports.Add("File");
+                progress.WorkerObject = new CheckAlternatesWorker(p);
+                progress.Show();
+                for (int i = 0; i < 6000 && progress.Visible; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                Assert.True(progress.Failed);
+            }
+        }
+
+        [Fact]
         public void SpectrogramShowsTheToneAtItsFrequency()
         {
             AudioFile tone = TestFiles.Sine(44100, 1, BitDepthType.Signed16, 0.5f, 1000, 0.5f);
