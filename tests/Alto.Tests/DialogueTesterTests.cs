@@ -116,6 +116,34 @@ namespace Alto.Tests
         }
 
         /// <summary>
+        /// A take whose file name is also part of another reference file's name ("hello.wav" in
+        /// "ohello.wav") still opens in its step and plays as itself.
+        /// </summary>
+        [Fact]
+        public void ATakeWhoseNameIsPartOfAnotherFileStillPlays()
+        {
+            string folder = TestFiles.NewFolder();
+            try
+            {
+                string[][] steps = MakeProject(folder, 1);
+                TestFiles.WriteSine(Path.Combine(folder, "ohello.wav"), 0.5f, 900, 0.2f, 22050);
+                using (var form = new InteractiveDialogueForm())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    var order = new[] { steps[0][0], steps[1][0], steps[2][0] };
+                    Assert.Equal(order, Play(form, c => c.SequencePlayFromKeyboard()));
+                    form.Close();
+                }
+            }
+            finally
+            {
+                Globals.Project = null;
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
         /// Ctrl+Enter takes one take per step at random, without repeating a combination until all
         /// were played: with two takes in the middle step, two plays give both.
         /// </summary>
