@@ -155,5 +155,34 @@ namespace Alto.Tests
             Assert.Equal(-6f, Convert.ToSingle(global::VelteNex.VelteNex.Racks[2].Rack.Parameters["Gain"].Value));
             Directory.Delete(folder, true);
         }
+
+        [Fact]
+        public void ASpectralDelayKeepsTheEchoesAfterASilentEnd()
+        {
+            // 0.1 s of tone, then 0.2 s of silence: the 500 ms echo falls after the input's end
+            float[] input = Tone(150, 0.3f);
+            for (int i = Rate / 10; i < input.Length; i++) input[i] = 0;
+            float[] output = Run(input, With<SpectralDelay>());
+            Assert.True(output.Length > input.Length + Rate / 5);
+            Assert.True(Rms(output.Skip(input.Length).ToArray()) > 0.001);
+        }
+
+        [Fact]
+        public void APresetWithAnEmptyNumberListSavesAndLoadsBack()
+        {
+            string folder = TestFiles.NewFolder();
+            string path = Path.Combine(folder, "preset.xml");
+            global::VelteNex.VelteNex engine = new global::VelteNex.VelteNex();
+            global::VelteNex.VelteNex.Racks.Insert(1, With<SpectralDelay>("Band Levels", new System.Collections.Generic.List<float>()));
+            Assert.True(engine.SavePreset(path, null));
+
+            engine = new global::VelteNex.VelteNex();
+            global::VelteNex.VelteNex.Racks.Clear();
+            Assert.True(engine.LoadPreset(path, null));
+
+            Assert.Empty(((NumberListParameter)global::VelteNex.VelteNex.Racks[1].Rack.Parameters["Band Levels"]).List);
+            Assert.NotEmpty(((NumberListParameter)global::VelteNex.VelteNex.Racks[1].Rack.Parameters["Band Delays"]).List);
+            Directory.Delete(folder, true);
+        }
     }
 }

@@ -168,5 +168,29 @@ namespace Alto.Tests
                 Assert.Equal(12, Level(global::VelteNex.AudioManager.LastPreviewOutput, 4000) - Level(Read(slow), 4000), 0);
             }
         }
+
+        /// <summary>
+        /// An EQ band raised for one preview and set back to its former value is flat again in
+        /// the next preview.
+        /// </summary>
+        [Fact]
+        public void AnEqBandSetBackIsFlatAgainInThePreview()
+        {
+            string wav = Tones("tones.wav", 44100);
+            using (VelteNexToolForm form = new VelteNexToolForm())
+            {
+                form.Show();
+                form.AddFiles(new[] { wav });
+                global::VelteNex.DSP.EQ5Bands eq = AddEq(form);
+                float gain = eq.Filters[3].Gain, frequency = eq.Filters[3].Frequency;
+                form.ProcessPreview(wav);
+                AudioFile before = global::VelteNex.AudioManager.LastPreviewOutput;
+                eq.UpdateFilter(3, 12f, 4000f);
+                form.ProcessPreview(wav);
+                eq.UpdateFilter(3, gain, frequency);
+                form.ProcessPreview(wav);
+                Assert.Equal(0, Level(global::VelteNex.AudioManager.LastPreviewOutput, 4000) - Level(before, 4000), 0);
+            }
+        }
     }
 }
