@@ -192,5 +192,34 @@ namespace Alto.Tests
                 Assert.Equal(0, Level(global::VelteNex.AudioManager.LastPreviewOutput, 4000) - Level(before, 4000), 0);
             }
         }
+
+        /// <summary>
+        /// With the last of 20 vocoder bands selected and the band count lowered to 8, the arrow
+        /// keys wrap the selection within the 8 shown bands and Down lowers one of them.
+        /// </summary>
+        [Fact]
+        public void VocoderArrowKeysStayOnTheShownBandsAfterTheCountIsLowered()
+        {
+            Globals.Settings = new ProgramSettings();
+            using (VelteNexToolForm form = new VelteNexToolForm())
+            {
+                form.Show();
+                VelteNexEffectPanelBase panel = form.AddEffect("Vocoder");
+                Control bands = (Control)panel.GetType().GetField("m_pnlBands", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+                Action<Keys> press = key => typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bands, new object[] { new PreviewKeyDownEventArgs(key) });
+                press(Keys.Left);
+                ((AltoVelteNexSliderPanel)panel.GetType().GetField("m_sliderBandsCount", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel)).SetRealValue(8f);
+                for (int i = 0; i < 13; i++)
+                {
+                    press(Keys.Right);
+                }
+                press(Keys.Down);
+
+                System.Collections.Generic.List<float> levels = ((global::VelteNex.Data.NumberListParameter)panel.RackInstance.Rack.Parameters["Band Levels"]).List;
+                Assert.Equal(8, ((global::VelteNex.Data.NumberParameter)panel.RackInstance.Rack.Parameters["Bands"]).GetInt());
+                Assert.Equal(1, levels.Take(8).Count(l => l < 1f));
+                Assert.All(levels.Skip(8), l => Assert.Equal(1f, l));
+            }
+        }
     }
 }
