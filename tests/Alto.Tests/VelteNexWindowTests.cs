@@ -221,5 +221,24 @@ namespace Alto.Tests
                 Assert.All(levels.Skip(8), l => Assert.Equal(1f, l));
             }
         }
+
+        /// <summary>
+        /// A whole-number slider in the rack shows the value it applies: Flanger feedback set to
+        /// 30.7 applies 30 and shows "30 %".
+        /// </summary>
+        [Fact]
+        public void AnIntegerSliderShowsTheValueItApplies()
+        {
+            using (VelteNexToolForm form = new VelteNexToolForm())
+            {
+                form.Show();
+                VelteNexEffectPanelBase panel = form.AddEffect("Flanger");
+                AltoVelteNexSliderPanel feedback = panel.Controls.OfType<AltoVelteNexSliderPanel>().Concat(panel.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<AltoVelteNexSliderPanel>())).First(p => p.ParameterName == "Feedback");
+                feedback.SetRealValue(30.7f);
+                Label label = (Label)typeof(AltoVelteNexSliderPanel).GetField("m_lblValue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(feedback);
+                Assert.Equal(30f, feedback.GetValue());
+                Assert.Equal("30 %", label.Text);
+            }
+        }
     }
 }
