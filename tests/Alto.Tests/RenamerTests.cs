@@ -250,5 +250,34 @@ namespace Alto.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        /// <summary>
+        /// With more rules than fit, pressing on the scroll bar thumb and moving the mouse without
+        /// any offset leaves the rules where they were.
+        /// </summary>
+        [Fact]
+        public void PressingTheRulesScrollBarThumbDoesNotScroll()
+        {
+            using (var form = new Form { Width = 900, Height = 300 })
+            {
+                var rules = ShowRules(form, null);
+                for (int i = 0; i < 8; i++)
+                    rules.AddRule(RenamingRule.Adding);
+                Application.DoEvents();
+                var bar = (Alto.Controls.AltoVScrollBar)typeof(RenamingRulesPanel).GetField("m_vScrollBar", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(rules);
+                Assert.True(bar.Enabled);
+                bar.Value = (bar.Maximum - bar.LargeChange) / 2;
+                var values = new List<int>();
+                for (int press = 0; press < 2; press++)
+                {
+                    int thumbTop = (int)typeof(Alto.Controls.AltoVScrollBar).GetField("m_thumbTop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(bar);
+                    var at = new MouseEventArgs(MouseButtons.Left, 1, bar.Width / 2, thumbTop + 8 + 2, 0);
+                    foreach (string handler in new[] { "OnMouseDown", "OnMouseMove", "OnMouseUp" })
+                        typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(bar, new object[] { at });
+                    values.Add(bar.Value);
+                }
+                Assert.Equal(values[0], values[1]);
+            }
+        }
     }
 }
