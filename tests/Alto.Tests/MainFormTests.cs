@@ -45,6 +45,49 @@ namespace Alto.Tests
         }
 
         /// <summary>
+        /// Opening the tutorial when it is not installed tells the user so and keeps the project
+        /// that was open.
+        /// </summary>
+        [Fact]
+        public void AMissingTutorialLeavesTheOpenProjectInPlace()
+        {
+            Globals.Settings = new ProgramSettings();
+            Globals.PlugInManager = new PlugInManager();
+            AltoProject open = new AltoProject { Path = Path.Combine(Path.GetTempPath(), "open.alto") };
+            open.Modified = false;
+            Globals.Project = null;
+            bool told = false;
+            try
+            {
+                using (MainForm form = new MainForm())
+                {
+                    Globals.MainForm = form;
+                    Globals.Project = open;
+                    Timer answer = new Timer { Interval = 100 };
+                    answer.Tick += (s, e) =>
+                    {
+                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "AltoMessageBoxForm");
+                        if (box != null)
+                        {
+                            told = true;
+                            box.DialogResult = DialogResult.OK;
+                        }
+                    };
+                    answer.Start();
+                    typeof(MainForm).GetMethod("openTutorialProjectToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(form, new object[] { null, EventArgs.Empty });
+                    answer.Dispose();
+                }
+                Assert.True(told);
+                Assert.Same(open, Globals.Project);
+            }
+            finally
+            {
+                Globals.Project = null;
+            }
+        }
+
+        /// <summary>
         /// The tree worker lists files from two folders under one root: the single-folder chain is
         /// folded into the root, and each file appears once.
         /// </summary>

@@ -158,6 +158,45 @@ namespace Alto.Tests
             }
         }
 
+        /// <summary>Cell values of one sheet as Excel gives them: a 1-based array.</summary>
+        private static object[,] SheetValues(params string[][] rows)
+        {
+            var values = (object[,])Array.CreateInstance(typeof(object), new[] { rows.Length, rows[0].Length }, new[] { 1, 1 });
+            for (int r = 0; r < rows.Length; r++)
+            {
+                for (int c = 0; c < rows[r].Length; c++)
+                {
+                    values[r + 1, c + 1] = rows[r][c];
+                }
+            }
+            return values;
+        }
+
+        /// <summary>
+        /// With columns of every sheet offered, a script column that only the wider sheet has
+        /// gives that sheet's lines, and the narrower sheet's rows come with no text.
+        /// </summary>
+        [Fact]
+        public void AScriptColumnOnlyTheWiderSheetHasStillGivesTheLines()
+        {
+            var sheets = new Dictionary<string, object[,]>
+            {
+                { "Wide", SheetValues(new[] { "Character", "Note", "Line" }, new[] { "Alice", "calm", "Hello there." }) },
+                { "Narrow", SheetValues(new[] { "Character", "Note" }, new[] { "Bob", "loud" }) }
+            };
+            using (var dialog = new SpeechSynthesizerCharacterDialogueExcelSettingsForm(sheets))
+            {
+                dialog.Show();
+                ((AltoCheckBox)dialog.Controls.Find("m_chkOnlyColumnsIncludedInAllSheets", false)[0]).Checked = false;
+                var script = (AltoComboBox2)dialog.Controls.Find("m_cmbDialogueColumn", false)[0];
+                var character = (AltoComboBox2)dialog.Controls.Find("m_cmbCharacterNameColumn", false)[0];
+                script.SelectedIndex = script.Items.IndexOf("C");
+                character.SelectedIndex = character.Items.IndexOf("A");
+
+                Assert.Equal(new[] { Tuple.Create("Hello there.", "Alice"), Tuple.Create("", "Bob") }, dialog.GetDialogueDataList());
+            }
+        }
+
         /// <summary>
         /// A line with no text still gets its file, holding no speech, and the lines after it are
         /// still made.
