@@ -86,6 +86,19 @@ namespace Alto.Tests
             Assert.Contains(stats, r => r[1] == "Loudness" && r[2] == "2");
         }
 
+        /// <summary>The header image is linked relative to the page, so the report still shows it once moved.</summary>
+        [Fact]
+        public void HtmlHeaderImageIsLinkedRelativeToThePage()
+        {
+            DialogueProject.Analyze();
+            string path = Path.Combine(m_root, "Report.html");
+            AltoCLI.Program.PublishReport(path, false);
+
+            string src = Document(path).Descendants("img").Single(i => (string)i.Attribute("alt") == "Report Header").Attribute("src").Value;
+            Assert.False(Path.IsPathRooted(src), src);
+            Assert.True(File.Exists(Path.Combine(m_root, src)), src);
+        }
+
         /// <summary>Everything a reader sees in the report: pages, PDF text or cells (with formulas).</summary>
         private static string ReadBack(string path)
         {

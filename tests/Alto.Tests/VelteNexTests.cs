@@ -98,6 +98,14 @@ namespace Alto.Tests
             Assert.True(Rms(output) < Rms(input) / 2);
         }
 
+        /// <summary>A slider on an exponential scale shows the scale's centre at its middle.</summary>
+        [Fact]
+        public void AnExponentialSliderShowsItsCentreAtTheMiddle()
+        {
+            Assert.InRange(AudioUtils.InnerValueToDisplayValue(0.5f, NumberParameter.Scale.Exp1000Center, 20, 20000), 999f, 1001f);
+            Assert.InRange(AudioUtils.DisplayValueToInnerValue(1000f, NumberParameter.Scale.Exp1000Center, 20, 20000), 0.499f, 0.501f);
+        }
+
         [Fact]
         public void APitchShifterRaisesThePitchByItsCents()
         {
