@@ -123,6 +123,62 @@ namespace Alto.Tests
         }
 
         [Fact]
+        public void FolderProjectTellsLanguagesApartByFileNameSuffix()
+        {
+            string en = Wav("Voices", "hello_en.wav");
+            string fr = Wav("Voices", "hello_fr.wav");
+            var folder = new FolderProject(Path.Combine(m_root, "Voices"))
+            {
+                ReferenceLanguage = "English",
+                Languages = new List<string> { "English", "French" },
+            };
+            folder.LanguageDetails.Add("English", new FolderProject.Language("English", "", "", "_en"));
+            folder.LanguageDetails.Add("French", new FolderProject.Language("French", "", "", "_fr"));
+
+            Assert.Equal(new[] { en }, folder.GetReferencePaths());
+            Assert.Equal(fr, folder.GetLocalizedPath(en, "French"));
+            Assert.Equal(new[] { fr }, folder.GetLocalizedFiles("French"));
+        }
+
+        [Fact]
+        public void ProjectSavedUnderACommaCultureKeepsItsTolerancesAndIntervalsUnderAPointCulture()
+        {
+            Wav("Voices", "English", "hello.wav");
+            var folder = new FolderProject(Path.Combine(m_root, "Voices")) { ReferenceLanguage = "English", Languages = new List<string> { "English" } };
+            folder.LanguageDetails.Add("English", new FolderProject.Language("English", Path.DirectorySeparatorChar + "English", "", ""));
+            var project = new AltoProject { SourceProject = folder, InteractiveDialogue = new InteractiveDialogue() };
+            project.ComparativeAnalysisSettings.Timing.DurationVariationRelative = 12.5f;
+            project.InteractiveDialogue.DialogueLineDictionary.Add("Intro", new InteractiveDialogueLine("Intro") { Interval = 0.5f });
+            Globals.Project = project;
+            string path = Path.Combine(m_root, "game.alto");
+
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                Assert.True(project.Write(path));
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                var reopened = new AltoProject();
+                Globals.Project = reopened;
+                Assert.True(reopened.Read(path));
+                Assert.Equal(12.5f, reopened.ComparativeAnalysisSettings.Timing.DurationVariationRelative);
+                Assert.Equal(0.5f, reopened.InteractiveDialogue.DialogueLineDictionary["Intro"].Interval);
+
+                // A project written by earlier builds under a comma culture still reads back.
+                File.WriteAllText(path, File.ReadAllText(path).Replace("\"12.5\"", "\"12,5\"").Replace("\"0.5\"", "\"0,5\""), System.Text.Encoding.Unicode);
+                reopened = new AltoProject();
+                Globals.Project = reopened;
+                Assert.True(reopened.Read(path));
+                Assert.Equal(12.5f, reopened.ComparativeAnalysisSettings.Timing.DurationVariationRelative);
+                Assert.Equal(0.5f, reopened.InteractiveDialogue.DialogueLineDictionary["Intro"].Interval);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void ProjectInformationShowsTheOpenProjectsOwnValues()
         {
             Wav("Voices", "English", "hello.wav");
@@ -358,6 +414,25 @@ namespace Alto.Tests
             Assert.Equal(Path.Combine(root, "en", "intro.wav"), intro);
             Assert.Equal(Path.Combine(root, "fr", "intro.wav"), sofdec.GetLocalizedPath(intro, "Language 2"));
             SaveAndReopen(sofdec);
+        }
+
+        [Fact]
+        public void Sofdec2ProjectCountsSlotsByItsAudioFilesOnly()
+        {
+            Wav("Sofdec", "en", "intro.wav");
+            Wav("Sofdec", "fr", "intro.wav");
+            string file = Path.Combine(m_root, "Sofdec", "intro.sfd2ewproj");
+            Xml(file, new XElement("Sofdec2EncWiz", new XAttribute("Version", "3.0.0.0"), new XElement("Project", new XAttribute("Name", file),
+                new XElement("SoundFiles", new XElement("File", "intro.avi"), new XElement("File", "en/intro.wav"), new XElement("File", "fr/intro.wav")))));
+            string root = Path.Combine(m_root, "Sofdec");
+            int count = 0;
+            Assert.Equal(Sofdec2Project.RootFolderState.Valid, Sofdec2Project.CheckAllSofdecProjectInUnderRootFolderHaveSameNumberOfSoundFiles(root, true, true, false, ref count));
+            var sofdec = new Sofdec2Project(root) { CheckAllDirectories = true, ProcessSfd2ewproj = true, NumberOfSoundFilesOfLanguage = count };
+            sofdec.ReferenceLanguage = Sofdec2Project.GetLanguageName(0);
+            sofdec.GetAllSoundFiles();
+
+            Assert.Equal(new[] { Path.Combine(root, "en", "intro.wav") }, sofdec.GetReferencePaths());
+            Assert.Equal(Path.Combine(root, "fr", "intro.wav"), sofdec.GetLocalizedPath(Path.Combine(root, "en", "intro.wav"), "Language 2"));
         }
     }
 }

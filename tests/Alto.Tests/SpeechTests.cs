@@ -198,6 +198,39 @@ namespace Alto.Tests
         }
 
         /// <summary>
+        /// An unnumbered Final Draft script, read through the synthesizer window's script reader,
+        /// still gives its dialogue lines.
+        /// </summary>
+        [Fact]
+        public void UnnumberedFinalDraftScriptGivesItsDialogueLines()
+        {
+            string folder = TestFiles.NewFolder();
+            try
+            {
+                string script = Path.Combine(folder, "scene.fdx");
+                File.WriteAllText(script, "<FinalDraft DocumentType=\"Script\"><Content>" +
+                    "<Paragraph Type=\"Scene Heading\"><Text>INT. ROOM - DAY</Text></Paragraph>" +
+                    "<Paragraph Type=\"Character\"><Text>Alice</Text></Paragraph>" +
+                    "<Paragraph Type=\"Dialogue\"><Text>Hello there.</Text></Paragraph></Content></FinalDraft>");
+                const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+                using (var window = new SpeechSynthesizerForm())
+                {
+                    var items = (IEnumerable<object>)typeof(SpeechSynthesizerForm).GetMethod("GetDialogueDataListFromFinalDraftProjectFile", hidden)
+                        .Invoke(null, new object[] { script, window });
+                    MethodInfo name = typeof(SpeechSynthesizerForm).GetMethod("GetOutputData", hidden);
+                    var counts = new Dictionary<string, uint>();
+                    var lines = items.Select(item => (SpeechSynthesizerUtils.OutputData)name.Invoke(window, new object[] { item, counts })).ToList();
+                    Assert.Equal(new[] { "ALICE" }, lines.Select(l => l.CharacterName));
+                    Assert.Equal(new[] { "Hello there." }, lines.Select(l => l.Dialogue));
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
         /// A line with no text still gets its file, holding no speech, and the lines after it are
         /// still made.
         /// </summary>
