@@ -35,5 +35,22 @@ namespace Alto.Tests
             Assert.InRange(Math.Sqrt(energy / 8000), 0.1, 0.6);
             Assert.InRange(crossings / 2.0 / (8000.0 / 16000), 400, 480);
         }
+
+        [Fact]
+        public void ShorteningMuchLeavesNoFirstPassInTheResult()
+        {
+            float[] source = Sine(8000, 440f, 16000);
+            float[] target;
+            TimeStretch.Process(source, TimeStretch.Method.Automatic, out target, (uint)source.Length, 4000, 16000);
+
+            Assert.Equal(4000, target.Length);
+            // the start holds only the vocoder pass, no louder than the 0.5 source
+            float peak = 0;
+            for (int i = 0; i < 800; i++)
+            {
+                peak = Math.Max(peak, Math.Abs(target[i]));
+            }
+            Assert.InRange(peak, 0.1f, 0.6f);
+        }
     }
 }

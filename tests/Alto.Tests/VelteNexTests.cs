@@ -115,6 +115,20 @@ namespace Alto.Tests
         }
 
         [Fact]
+        public void TheOutputLimiterHoldsASwellingVoiceToTheEnd()
+        {
+            // a 1 kHz tone swelling from silence to twice full scale, loudest at its very end
+            float[] input = new float[8800];
+            for (int i = 0; i < input.Length; i++)
+            {
+                input[i] = (float)(2.0 * i / input.Length * Math.Sin(2 * Math.PI * 1000 * i / Rate));
+            }
+            float[] output = Run(input);
+            Assert.Equal(input.Length, output.Length);
+            Assert.InRange(output.Max(x => Math.Abs(x)), 0.9f, 1.001f);
+        }
+
+        [Fact]
         public void AReverbAddsATail()
         {
             float[] input = Tone(150, 0.5f);
