@@ -10,7 +10,7 @@ namespace quaneBex
 		{
 			tmp = new float[(int)n];
 			int i = 0;
-			while ((long)i < (long)((ulong)n))
+			while (i < n)
 			{
 				tmp[i] = 0f;
 				i++;
@@ -60,10 +60,10 @@ namespace quaneBex
 			data = _data;
 			// The shape is taken from the full array length, while only the first winSize entries
 			// are written.
-			float step = 6.2831855f / (float)(data.Length - 1);
+			float step = 6.2831855f / (data.Length - 1);
 			for (int i = 0; i < winSize; i++)
 			{
-				data[i] = 0.5f - 0.5f * (float)Math.Cos((double)((float)i * step));
+				data[i] = 0.5f - 0.5f * (float)Math.Cos(i * step);
 			}
 		}
 
@@ -72,7 +72,7 @@ namespace quaneBex
 			ceil = (int)pos;
 			// Whole values stay as they are; anything else rounds up. Only valid for non-negative
 			// pos, because the cast truncates toward zero.
-			if ((float)ceil != pos)
+			if (ceil != pos)
 			{
 				ceil = ceil + 1;
 			}
@@ -80,7 +80,7 @@ namespace quaneBex
 
 		internal static float Sinc(float rad)
 		{
-			return (float)Math.Sin((double)rad) / rad;
+			return (float)Math.Sin(rad) / rad;
 		}
 
 		internal struct Complex
@@ -98,12 +98,12 @@ namespace quaneBex
 				{
 					return 0f;
 				}
-				return (float)Math.Sqrt((double)squared);
+				return (float)Math.Sqrt(squared);
 			}
 
 			public float Angle()
 			{
-				return (float)Math.Atan2((double)this.img, (double)this.real);
+				return (float)Math.Atan2(this.img, this.real);
 			}
 
 			public static TimeStretch.Complex operator /(TimeStretch.Complex a, TimeStretch.Complex b)
@@ -213,25 +213,25 @@ namespace quaneBex
 			int lowerIndex = (int)pos;
 			// Whole positions inside x return the sample exactly; this also avoids Sinc(0), which
 			// is 0/0.
-			if ((float)lowerIndex == pos && TimeStretch.IsRange(lowerIndex, -1, x.Length))
+			if (lowerIndex == pos && TimeStretch.IsRange(lowerIndex, -1, x.Length))
 			{
 				return x[lowerIndex];
 			}
 			float sum = 0f;
-			for (int i = 0; (long)i < (long)((ulong)size); i++)
+			for (int i = 0; i < size; i++)
 			{
 				// Each pass adds one tap below and one tap above pos. Taps that fall outside x are
 				// dropped rather than zero-padded.
-				lowerIndex = (int)(pos - (float)i);
+				lowerIndex = (int)(pos - i);
 				if (TimeStretch.IsRange(lowerIndex, -1, x.Length))
 				{
-					sum += TimeStretch.Sinc(TimeStretch.AddMul(pos, (float)(-(float)lowerIndex), 3.14159274f)) * x[lowerIndex];
+					sum += TimeStretch.Sinc(TimeStretch.AddMul(pos, -(float)lowerIndex, 3.14159274f)) * x[lowerIndex];
 				}
 				int upperIndex;
-				TimeStretch.Ceil(pos + (float)i, out upperIndex);
+				TimeStretch.Ceil(pos + i, out upperIndex);
 				if (TimeStretch.IsRange(upperIndex, -1, x.Length))
 				{
-					sum += TimeStretch.Sinc(TimeStretch.AddMul(pos, (float)(-(float)upperIndex), 3.14159274f)) * x[upperIndex];
+					sum += TimeStretch.Sinc(TimeStretch.AddMul(pos, -(float)upperIndex, 3.14159274f)) * x[upperIndex];
 				}
 			}
 			return sum;
@@ -240,7 +240,7 @@ namespace quaneBex
 		internal static void Resample(float[] source, int index, float[] _destination, out float[] destination, int length, float scale)
 		{
 			destination = _destination;
-			float position = (float)index;
+			float position = index;
 			int i = 0;
 			while (i < length)
 			{
@@ -256,9 +256,9 @@ namespace quaneBex
 			// Maps the first and last target samples onto the first and last source samples.
 			// Example: source 100 and target 199 give a step of 0.5.
 			float step = 1f / ((float)targetLength - 1f) * ((float)sourceLength - 1f);
-			for (int i = 0; (long)i < (long)((ulong)targetLength); i++)
+			for (int i = 0; i < targetLength; i++)
 			{
-				target[i] = TimeStretch.SincInterp(source, (float)i * step, 128u);
+				target[i] = TimeStretch.SincInterp(source, i * step, 128u);
 			}
 		}
 
@@ -267,11 +267,11 @@ namespace quaneBex
 			target = _target;
 			float ratio = (float)sourceLength / (float)targetLength;
 			// Window of 8.8 ms and hop of 3.2 ms. At 44100 Hz these are 388 and 141 samples.
-			int windowLength = (int)((float)samplerate * 0.0088f + 0.5f);
-			int hop = (int)(0.0032f * (float)samplerate + 0.5f);
+			int windowLength = (int)(samplerate * 0.0088f + 0.5f);
+			int hop = (int)(0.0032f * samplerate + 0.5f);
 			// Analysis hop equals the synthesis hop scaled by sourceLength/targetLength, which is
 			// what changes the duration.
-			float analysisHop = (float)hop * ratio;
+			float analysisHop = hop * ratio;
 			int halfWindow = windowLength / 2;
 			float sourcePos = 0f;
 			float[] frame = new float[windowLength];
@@ -279,11 +279,11 @@ namespace quaneBex
 			float[] window = new float[windowLength];
 			TimeStretch.Hanning(window, out window, windowLength);
 			int targetPos = 0;
-			while ((long)targetPos < (long)((ulong)targetLength))
+			while (targetPos < targetLength)
 			{
 				// Reads a window centred on the source position. Copy zero-fills any part outside
 				// the source.
-				TimeStretch.Copy(source, (int)(sourcePos - (float)halfWindow - 0.5f), frame, out frame, windowLength);
+				TimeStretch.Copy(source, (int)(sourcePos - halfWindow - 0.5f), frame, out frame, windowLength);
 				TimeStretch.Multiply(window, frame, out frame);
 				TimeStretch.Dft(frame, spectrum, out spectrum, windowLength);
 				TimeStretch.Idft(spectrum, frame, out frame, windowLength);
@@ -299,22 +299,22 @@ namespace quaneBex
 		{
 			target = _target;
 			float ratio = (float)sourceLength / (float)targetLength;
-			int windowLength = (int)((float)samplerate * 0.0088f + 0.5f);
+			int windowLength = (int)(samplerate * 0.0088f + 0.5f);
 			float[] frame = new float[windowLength];
 			TimeStretch.Complex[] spectrum = new TimeStretch.Complex[windowLength];
 			// Output frame length is the analysis window scaled by the length ratio. Example: 388
 			// * 0.5 gives 194.
-			float[] outFrame = new float[(int)((float)windowLength * ratio + 0.5f)];
+			float[] outFrame = new float[(int)(windowLength * ratio + 0.5f)];
 			float[] window = new float[outFrame.Length];
 			TimeStretch.Hanning(window, out window, outFrame.Length);
 			// Frames are spaced at 38.5/93 of their length, so neighbouring Hanning windows
 			// overlap.
-			int hop = (int)((float)outFrame.Length * 38.5f / 93f + 0.5f);
+			int hop = (int)(outFrame.Length * 38.5f / 93f + 0.5f);
 			float sourcePos = 0f;
 			int targetPos = 0;
-			while ((long)targetPos < (long)((ulong)targetLength))
+			while (targetPos < targetLength)
 			{
-				sourcePos = (float)targetPos * ratio;
+				sourcePos = targetPos * ratio;
 				// Resamples the analysis window with step 1/ratio, starting at the source position
 				// that maps to this output sample.
 				TimeStretch.Resample(source, (int)(sourcePos - 0.5f), frame, out frame, windowLength, 1f / ratio);
@@ -330,19 +330,19 @@ namespace quaneBex
 		{
 			target = _target;
 			float ratio = (float)sourceLength / (float)targetLength;
-			int windowLength = (int)((float)samplerate * 0.0088f + 0.5f);
+			int windowLength = (int)(samplerate * 0.0088f + 0.5f);
 			float[] frame = new float[windowLength];
 			TimeStretch.Complex[] spectrum = new TimeStretch.Complex[windowLength];
 			// Output frame length is the window divided by the ratio, so the frame grows when
 			// stretching.
-			float[] outFrame = new float[(int)((float)windowLength / ratio + 0.5f)];
+			float[] outFrame = new float[(int)(windowLength / ratio + 0.5f)];
 			float[] window = new float[outFrame.Length];
 			TimeStretch.Hanning(window, out window, outFrame.Length);
 			// Frames are spaced at 29/88 of their length.
-			int hop = (int)((float)outFrame.Length * 29f / 88f + 0.5f);
+			int hop = (int)(outFrame.Length * 29f / 88f + 0.5f);
 			float sourcePos = 0f;
 			int targetPos = 0;
-			while ((long)targetPos < (long)((ulong)targetLength))
+			while (targetPos < targetLength)
 			{
 				// Same mapping as targetPos * ratio, computed from the two lengths.
 				sourcePos = (float)targetPos / (float)targetLength * (float)sourceLength;
@@ -358,12 +358,12 @@ namespace quaneBex
 		internal static void SOLA(float[] source, uint sourceLength, float[] _target, out float[] target, uint targetLength, uint samplerate)
 		{
 			target = _target;
-			int hop = (int)((float)samplerate * 0.006f + 0.5f);
+			int hop = (int)(samplerate * 0.006f + 0.5f);
 			// Rounds the hop so that targetLength splits into a whole number of hops. Example: at
 			// 44100 Hz the hop is 265; for targetLength 1000 that is 1000/3 = 333. targetLength
 			// must be at least the unrounded hop, otherwise the inner integer division is by zero
 			// and throws.
-			hop = (int)((long)((ulong)targetLength) / (long)((ulong)((long)((ulong)targetLength) / (long)hop)));
+			hop = (int)(targetLength / (targetLength / hop));
 			int frameLength = hop * 2;
 			int targetPos = 0;
 			int sourcePos = 0;
@@ -371,7 +371,7 @@ namespace quaneBex
 			TimeStretch.Hanning(window, out window, frameLength);
 			float[] tail = new float[hop];
 			float[] frame = new float[frameLength];
-			while ((long)targetPos < (long)((ulong)targetLength))
+			while (targetPos < targetLength)
 			{
 				if (targetPos == 0)
 				{
@@ -412,18 +412,18 @@ namespace quaneBex
 				data[i].img = 0f;
 				data[i].real = 0f;
 			}
-			float step = 6.2831855f / (float)n;
+			float step = 6.2831855f / n;
 			for (int j = 0; j < n; j++)
 			{
 				data[j].real = 0f;
 				data[j].img = 0f;
-				float binStep = (float)j * step;
+				float binStep = j * step;
 				for (int k = 0; k < n; k++)
 				{
-					data[j].real = data[j].real + x[k] * (float)Math.Cos((double)((float)k * binStep));
+					data[j].real = data[j].real + x[k] * (float)Math.Cos(k * binStep);
 					// Uses +sin for the imaginary part. Idft uses the same sign and divides by n,
 					// so the two functions are inverses of each other.
-					data[j].img = data[j].img + x[k] * (float)Math.Sin((double)((float)k * binStep));
+					data[j].img = data[j].img + x[k] * (float)Math.Sin(k * binStep);
 				}
 			}
 		}
@@ -435,14 +435,14 @@ namespace quaneBex
 			{
 				data[i] = 0f;
 			}
-			float step = 6.2831855f / (float)n;
+			float step = 6.2831855f / n;
 			for (int j = 0; j < n; j++)
 			{
-				float binStep = (float)j * step;
+				float binStep = j * step;
 				for (int k = 0; k < n; k++)
 				{
-					float angle = (float)k * binStep;
-					data[k] = data[k] + (X[j].real * (float)Math.Cos((double)angle) + X[j].img * (float)Math.Sin((double)angle)) / (float)n;
+					float angle = k * binStep;
+					data[k] = data[k] + (X[j].real * (float)Math.Cos(angle) + X[j].img * (float)Math.Sin(angle)) / n;
 				}
 			}
 		}
@@ -480,14 +480,14 @@ namespace quaneBex
 			}
 			// Bin frequencies come from X.Length, while n output samples are generated. Per-sample
 			// frequencies are kept whatever the output length.
-			float step = 6.2831855f / (float)X.Length;
+			float step = 6.2831855f / X.Length;
 			for (int j = 0; j < X.Length; j++)
 			{
-				float binStep = (float)j * step;
+				float binStep = j * step;
 				for (int k = 0; k < n; k++)
 				{
-					float angle = (float)k * binStep;
-					data[k] = data[k] + (X[j].real * (float)Math.Cos((double)angle) + X[j].img * (float)Math.Sin((double)angle)) / (float)n;
+					float angle = k * binStep;
+					data[k] = data[k] + (X[j].real * (float)Math.Cos(angle) + X[j].img * (float)Math.Sin(angle)) / n;
 				}
 			}
 		}
@@ -556,7 +556,7 @@ namespace quaneBex
 			// Otherwise the source is longer by at least 0.105 s. SOLA first writes 0.1 s of
 			// output (4410 samples at 44100 Hz). That block is copied into a new buffer, which
 			// becomes the source for the phase vocoder pass.
-			int firstPassLength = (int)(0.1f * (float)samplerate + 0.5f);
+			int firstPassLength = (int)(0.1f * samplerate + 0.5f);
 			TimeStretch.SOLA(source, sourceLength, new float[firstPassLength], out target, (uint)firstPassLength, samplerate);
 			source = new float[firstPassLength];
 			TimeStretch.Copy(target, 0, source, out source, firstPassLength);
