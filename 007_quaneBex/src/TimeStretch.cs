@@ -60,7 +60,7 @@ namespace quaneBex
 			data = _data;
 			// The shape is taken from the full array length, while only the first winSize entries
 			// are written.
-			float step = 6.2831855f / (data.Length - 1);
+			float step = TimeStretch.TWO_PIf / (data.Length - 1);
 			for (int i = 0; i < winSize; i++)
 			{
 				data[i] = 0.5f - 0.5f * (float)Math.Cos(i * step);
@@ -175,7 +175,7 @@ namespace quaneBex
 			int result = index;
 			// Starts at float.MaxValue so the first candidate always replaces it. With range <= 0,
 			// index is returned unchanged.
-			float bestDistance = 3.40282347E+38f;
+			float bestDistance = float.MaxValue;
 			while (index < end)
 			{
 				float candidate = TimeStretch.distance(source, index, target, length);
@@ -193,7 +193,7 @@ namespace quaneBex
 		{
 			int end = index + range;
 			int result = index;
-			float bestDistance = 3.40282347E+38f;
+			float bestDistance = float.MaxValue;
 			while (index < end)
 			{
 				float candidate = TimeStretch.distance(source, index, target, length);
@@ -412,7 +412,7 @@ namespace quaneBex
 				data[i].img = 0f;
 				data[i].real = 0f;
 			}
-			float step = 6.2831855f / n;
+			float step = TimeStretch.TWO_PIf / n;
 			for (int j = 0; j < n; j++)
 			{
 				data[j].real = 0f;
@@ -435,7 +435,7 @@ namespace quaneBex
 			{
 				data[i] = 0f;
 			}
-			float step = 6.2831855f / n;
+			float step = TimeStretch.TWO_PIf / n;
 			for (int j = 0; j < n; j++)
 			{
 				float binStep = j * step;
@@ -480,7 +480,7 @@ namespace quaneBex
 			}
 			// Bin frequencies come from X.Length, while n output samples are generated. Per-sample
 			// frequencies are kept whatever the output length.
-			float step = 6.2831855f / X.Length;
+			float step = TimeStretch.TWO_PIf / X.Length;
 			for (int j = 0; j < X.Length; j++)
 			{
 				float binStep = j * step;
