@@ -470,7 +470,7 @@ internal static partial class Module1 {
     }
 
     // ---- SpectralFlux ----
-    internal static unsafe SpectralFlux* dko(SpectralFlux* t, uint winSize, uint hopSize) {
+    internal static unsafe SpectralFlux* SpectralFluxConstruct(SpectralFlux* t, uint winSize, uint hopSize) {
         var p = (SpectralFlux.Impl*)@new(192);
         FrameInit(&p->frame, winSize, hopSize, dmf(null, winSize));
         p->prevMag = NewDoubles((p->frame.fftSize / 2) + 1);
@@ -478,7 +478,7 @@ internal static partial class Module1 {
         dlb((std.fj*)t, p);
         return t;
     }
-    internal static unsafe void dkp(SpectralFlux* t) {
+    internal static unsafe void SpectralFluxDestruct(SpectralFlux* t) {
         dld((std.fj*)t);
     }
     internal static unsafe void dke(SpectralFlux.Impl* t) {
@@ -499,10 +499,10 @@ internal static partial class Module1 {
     }
 
     // ---- PitchFollower: normalised square difference function (McLeod) ----
-    internal static unsafe PitchFollower* dgj(PitchFollower* t, uint winSize, uint hopSize) {
-        return dgj(t, winSize, hopSize, 80, 500, 44100, 0.99, 1E-3);
+    internal static unsafe PitchFollower* PitchFollowerConstruct(PitchFollower* t, uint winSize, uint hopSize) {
+        return PitchFollowerConstruct(t, winSize, hopSize, 80, 500, 44100, 0.99, 1E-3);
     }
-    internal static unsafe PitchFollower* dgj(PitchFollower* t, uint winSize, uint hopSize, double minFreq, double maxFreq, uint sampleRate, double sensitivity, double noiseFloor) {
+    internal static unsafe PitchFollower* PitchFollowerConstruct(PitchFollower* t, uint winSize, uint hopSize, double minFreq, double maxFreq, uint sampleRate, double sensitivity, double noiseFloor) {
         var p = (PitchFollower.Impl*)@new(232);
         // The autocorrelation needs twice the window to avoid wrap-around.
         FrameInit(&p->frame, winSize, hopSize, dmf(null, winSize * 2));
@@ -516,7 +516,7 @@ internal static partial class Module1 {
         dhb((std.fb*)t, p);
         return t;
     }
-    internal static unsafe void dgk(PitchFollower* t) {
+    internal static unsafe void PitchFollowerDestruct(PitchFollower* t) {
         dhd((std.fb*)t);
     }
     internal static unsafe void dfu(PitchFollower.Impl* t) {
@@ -612,7 +612,7 @@ internal static partial class Module1 {
     }
 
     // ---- Noisiness: spectral flatness of the power spectrum ----
-    internal static unsafe Noisiness* czw(Noisiness* t, uint winSize, uint hopSize) {
+    internal static unsafe Noisiness* NoisinessConstruct(Noisiness* t, uint winSize, uint hopSize) {
         var p = (Noisiness.Impl*)@new(120);
         FrameInit(&p->frame, winSize, hopSize, dmf(null, winSize));
         p->sensitivity = 1.0;
@@ -621,7 +621,7 @@ internal static partial class Module1 {
         dam((std.dw*)t, p);
         return t;
     }
-    internal static unsafe void czx(Noisiness* t) {
+    internal static unsafe void NoisinessDestruct(Noisiness* t) {
         dao((std.dw*)t);
     }
     internal static unsafe void* dat(Noisiness.Impl* t, uint A_0) {
@@ -664,7 +664,7 @@ internal static partial class Module1 {
     }
 
     // ---- EnvelopeFollower: RMS amplitude and energy of each frame ----
-    internal static unsafe EnvelopeFollower* cqw(EnvelopeFollower* t, uint winSize, uint hopSize) {
+    internal static unsafe EnvelopeFollower* EnvelopeFollowerConstruct(EnvelopeFollower* t, uint winSize, uint hopSize) {
         var p = (EnvelopeFollower.Impl*)@new(64);
         p->winSize = winSize;
         p->hopSize = hopSize;
@@ -673,7 +673,7 @@ internal static partial class Module1 {
         crm((std.ct*)t, p);
         return t;
     }
-    internal static unsafe void cqx(EnvelopeFollower* t) {
+    internal static unsafe void EnvelopeFollowerDestruct(EnvelopeFollower* t) {
         cro((std.ct*)t);
     }
     internal static unsafe void* crv(EnvelopeFollower.Impl* t, uint A_0) {
@@ -714,7 +714,7 @@ internal static partial class Module1 {
     }
 
     // ---- ComplexDomain: deviation from the phase/magnitude predicted by the last two frames ----
-    internal static unsafe ComplexDomain* cny(ComplexDomain* t, uint winSize, uint hopSize) {
+    internal static unsafe ComplexDomain* ComplexDomainConstruct(ComplexDomain* t, uint winSize, uint hopSize) {
         var p = (ComplexDomain.Impl*)@new(224);
         FrameInit(&p->frame, winSize, hopSize, dmf(null, winSize));
         uint bins = (p->frame.fftSize / 2) + 1;
@@ -725,7 +725,7 @@ internal static partial class Module1 {
         cos((std.ch*)t, p);
         return t;
     }
-    internal static unsafe void coa(ComplexDomain* t) {
+    internal static unsafe void ComplexDomainDestruct(ComplexDomain* t) {
         cou((std.ch*)t);
     }
     internal static unsafe void cnj(ComplexDomain.Impl* t) {
@@ -759,12 +759,12 @@ internal static partial class Module1 {
     }
 
     // ---- EventDetector: onsets from the rise of the log energy over an adaptive threshold ----
-    internal static unsafe EventDetector* csr(EventDetector* t, uint winSize, uint hopSize) {
+    internal static unsafe EventDetector* EventDetectorConstruct(EventDetector* t, uint winSize, uint hopSize) {
         *(EventDetector.Impl**)t = null;
         cst(t, winSize, hopSize);
         return t;
     }
-    internal static unsafe EventDetector* csr(EventDetector* t, uint winSize, uint hopSize, double sensitivity, uint minInterval, double noiseFloor) {
+    internal static unsafe EventDetector* EventDetectorConstruct(EventDetector* t, uint winSize, uint hopSize, double sensitivity, uint minInterval, double noiseFloor) {
         *(EventDetector.Impl**)t = null;
         cst(t, winSize, hopSize, sensitivity, minInterval, noiseFloor);
         return t;
@@ -777,7 +777,7 @@ internal static partial class Module1 {
         t->noiseFloor = noiseFloor;
         t->ring = NewDoubles(winSize);
         t->scratch = NewDoubles(winSize);
-        t->envelope = cqw((EnvelopeFollower*)@new(16), winSize, hopSize);
+        t->envelope = EnvelopeFollowerConstruct((EnvelopeFollower*)@new(16), winSize, hopSize);
         crf(t->envelope, noiseFloor);
         t->threshold = (AdaptiveThreshold*)@new(8);
         // About one second of frames at common rates decides what counts as a rise.
@@ -865,7 +865,7 @@ internal static partial class Module1 {
         }
         return t->bpm;
     }
-    internal static unsafe void dwj(BeatTracker* t) {
-        css(&t->detector);
+    internal static unsafe void BeatTrackerDestruct(BeatTracker* t) {
+        EventDetectorDestruct(&t->detector);
     }
 }

@@ -694,7 +694,7 @@ internal static partial class Module1 {
         // -3 gives 0.
         return (System.Math.Abs(value) + value) / 2;
     }
-    internal static unsafe void css(cylerelFeatureExtraction.EventDetector* t) {
+    internal static unsafe void EventDetectorDestruct(cylerelFeatureExtraction.EventDetector* t) {
         ctp((std.db*)t);
     }
     internal static unsafe void cst(cylerelFeatureExtraction.EventDetector* t, uint winSize, uint hopSize) {
@@ -754,7 +754,7 @@ internal static partial class Module1 {
     internal static unsafe void cti(std.cy* t) {
         cylerelFeatureExtraction.EnvelopeFollower* v;
         if ((v = *(cylerelFeatureExtraction.EnvelopeFollower**)t) != null) {
-            cqx(v);
+            EnvelopeFollowerDestruct(v);
             delete(v, 16);
         }
     }
@@ -774,7 +774,7 @@ internal static partial class Module1 {
     internal static unsafe void ctm(std.da* t) {
         cylerelFeatureExtraction.ComplexDomain* v;
         if ((v = *(cylerelFeatureExtraction.ComplexDomain**)t) != null) {
-            coa(v);
+            ComplexDomainDestruct(v);
             delete(v, 16);
         }
     }
@@ -810,7 +810,7 @@ internal static partial class Module1 {
     }
     internal static unsafe void ctz(std.df* t, cylerelFeatureExtraction.EnvelopeFollower* _Ptr) {
         if (_Ptr != null) {
-            cqx(_Ptr);
+            EnvelopeFollowerDestruct(_Ptr);
             delete(_Ptr, 16);
         }
     }
@@ -840,7 +840,7 @@ internal static partial class Module1 {
     }
     internal static unsafe void cuh(std.dj* t, cylerelFeatureExtraction.ComplexDomain* _Ptr) {
         if (_Ptr != null) {
-            coa(_Ptr);
+            ComplexDomainDestruct(_Ptr);
             delete(_Ptr, 16);
         }
     }
@@ -863,7 +863,7 @@ internal static partial class Module1 {
         }
     }
     internal static unsafe void* cuq(cylerelFeatureExtraction.EnvelopeFollower* t, uint A_0) {
-        cqx(t);
+        EnvelopeFollowerDestruct(t);
         if ((A_0 & 1) != 0) {
             delete(t, 16);
         }
@@ -877,7 +877,7 @@ internal static partial class Module1 {
         return t;
     }
     internal static unsafe void* cus(cylerelFeatureExtraction.ComplexDomain* t, uint A_0) {
-        coa(t);
+        ComplexDomainDestruct(t);
         if ((A_0 & 1) != 0) {
             delete(t, 16);
         }
@@ -2774,9 +2774,9 @@ internal static partial class Module1 {
         return _arg;
     }
     internal static unsafe void* egc(cylerelFeatureExtraction.EventDetector* t, uint A_0) {
-        css(t);
+        EventDetectorDestruct(t);
         if ((A_0 & 1) != 0) {
-            // The destructor first releases the owned Impl through css, and then bit 0 decides
+            // The destructor first releases the owned Impl through EventDetectorDestruct, and then bit 0 decides
             // whether to free this 8-byte holder.
             delete(t, 8);
         }
@@ -2789,7 +2789,7 @@ internal static partial class Module1 {
         return t;
     }
     internal static unsafe void* egd(cylerelFeatureExtraction.Noisiness* t, uint A_0) {
-        czx(t);
+        NoisinessDestruct(t);
         if ((A_0 & 1) != 0) {
             delete(t, 16);
         }
@@ -2827,14 +2827,14 @@ internal static partial class Module1 {
     internal static unsafe void ehf(std.eu* t) { }
     internal static unsafe void ehg(std.ev* t) { }
     internal static unsafe void* ehn(cylerelFeatureExtraction.PitchFollower* t, uint A_0) {
-        dgk(t);
+        PitchFollowerDestruct(t);
         if ((A_0 & 1) != 0) {
             delete(t, 16);
         }
         return t;
     }
     internal static unsafe void* eho(cylerelFeatureExtraction.SpectralFlux* t, uint A_0) {
-        dkp(t);
+        SpectralFluxDestruct(t);
         if ((A_0 & 1) != 0) {
             delete(t, 16);
         }

@@ -26,8 +26,8 @@ namespace talmeTro
             cylerelFeatureExtraction.BeatTracker* impl = this.m_impl;
             if (impl != null)
             {
-                // dwj runs before delete, while the 72-byte block is still valid.
-                Module1.dwj(impl);
+                // BeatTrackerDestruct runs before delete, while the 72-byte block is still valid.
+                Module1.BeatTrackerDestruct(impl);
                 Module1.delete((void*)impl, 72UL);
                 // Clearing the pointer makes a repeated Dispose skip the release, so the block is
                 // never freed twice.

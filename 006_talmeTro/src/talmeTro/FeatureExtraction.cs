@@ -26,7 +26,7 @@ namespace talmeTro
         {
             var s = setting.m_impl;
             var follower = (cylerelFeatureExtraction.EnvelopeFollower*)Module1.@new(16uL);
-            Module1.cqw(follower, s->winSize, s->hopSize);
+            Module1.EnvelopeFollowerConstruct(follower, s->winSize, s->hopSize);
             try
             {
                 Module1.crf(follower, s->noiseFloor);
@@ -34,7 +34,7 @@ namespace talmeTro
             }
             finally
             {
-                Module1.cqx(follower);
+                Module1.EnvelopeFollowerDestruct(follower);
                 Module1.delete(follower, 16);
             }
         }
@@ -47,7 +47,7 @@ namespace talmeTro
         {
             var s = setting.m_impl;
             var noisiness = (cylerelFeatureExtraction.Noisiness*)Module1.@new(16uL);
-            Module1.czw(noisiness, s->winSize, s->hopSize);
+            Module1.NoisinessConstruct(noisiness, s->winSize, s->hopSize);
             try
             {
                 Module1.dai(noisiness, s->sensitivity);
@@ -56,7 +56,7 @@ namespace talmeTro
             }
             finally
             {
-                Module1.czx(noisiness);
+                Module1.NoisinessDestruct(noisiness);
                 Module1.delete(noisiness, 16);
             }
         }
@@ -69,14 +69,14 @@ namespace talmeTro
         {
             var s = setting.m_impl;
             var follower = (cylerelFeatureExtraction.PitchFollower*)Module1.@new(16uL);
-            Module1.dgj(follower, s->winSize, s->hopSize, s->minFreq, s->maxFreq, sampleRate, s->sensitivity, s->noiseFloor);
+            Module1.PitchFollowerConstruct(follower, s->winSize, s->hopSize, s->minFreq, s->maxFreq, sampleRate, s->sensitivity, s->noiseFloor);
             try
             {
                 return Analyse(Kind.Pitch, follower, audio, s->winSize, s->hopSize, progress, output);
             }
             finally
             {
-                Module1.dgk(follower);
+                Module1.PitchFollowerDestruct(follower);
                 Module1.delete(follower, 16);
             }
         }

@@ -19,7 +19,7 @@ public class SpectralFlux : IDisposable
     cylerelFeatureExtraction.SpectralFlux* obj = saved_impl;
     // This call runs on the object while its block is still valid, so it must stay ahead of
     // delete.
-    Module1.dkp(obj);
+    Module1.SpectralFluxDestruct(obj);
       // The size given to delete matches the 16 bytes requested from new below, and the two must
       // change together.
       Module1.delete(obj, 16);
@@ -33,7 +33,7 @@ public class SpectralFlux : IDisposable
   {
     if (allocated!=null)
   {
-    constructed = Module1.dko(allocated, winSize, hopSize);
+    constructed = Module1.SpectralFluxConstruct(allocated, winSize, hopSize);
   }
     else {
     // If allocation yields null, m_impl ends up null and every later accessor hands a null pointer
@@ -59,7 +59,7 @@ public class SpectralFlux : IDisposable
     if (saved_impl!=null)
   {
     cylerelFeatureExtraction.SpectralFlux* obj = saved_impl;
-    Module1.dkp(obj);
+    Module1.SpectralFluxDestruct(obj);
       Module1.delete(obj, 16);
       m_impl = null;
   }
@@ -118,7 +118,7 @@ public class PitchFollower : IDisposable
     if (saved_impl!=null)
   {
     cylerelFeatureExtraction.PitchFollower* obj = saved_impl;
-    Module1.dgk(obj);
+    Module1.PitchFollowerDestruct(obj);
       Module1.delete(obj, 16);
       m_impl = null;
   }
@@ -129,7 +129,7 @@ public class PitchFollower : IDisposable
   {
     if (allocated!=null)
   {
-    constructed = Module1.dgj(allocated, winSize, hopSize, minFreq, maxFreq, sampleRate, sensitivity, noiseFloor);
+    constructed = Module1.PitchFollowerConstruct(allocated, winSize, hopSize, minFreq, maxFreq, sampleRate, sensitivity, noiseFloor);
   }
     else {
     constructed = null;
@@ -148,7 +148,7 @@ public class PitchFollower : IDisposable
     if (saved_impl!=null)
   {
     cylerelFeatureExtraction.PitchFollower* obj = saved_impl;
-    Module1.dgk(obj);
+    Module1.PitchFollowerDestruct(obj);
       Module1.delete(obj, 16);
       m_impl = null;
   }
@@ -158,7 +158,7 @@ public class PitchFollower : IDisposable
   {
     if (allocated!=null)
   {
-    constructed = Module1.dgj(allocated, winSize, hopSize);
+    constructed = Module1.PitchFollowerConstruct(allocated, winSize, hopSize);
   }
     else {
     constructed = null;
@@ -177,7 +177,7 @@ public class PitchFollower : IDisposable
     if (saved_impl!=null)
   {
     cylerelFeatureExtraction.PitchFollower* obj = saved_impl;
-    Module1.dgk(obj);
+    Module1.PitchFollowerDestruct(obj);
       Module1.delete(obj, 16);
       m_impl = null;
   }
@@ -365,7 +365,7 @@ public class EventDetector : IDisposable
     if (saved_impl!=null)
   {
     cylerelFeatureExtraction.EventDetector* obj = saved_impl;
-    Module1.css(obj);
+    Module1.EventDetectorDestruct(obj);
       Module1.delete(obj, 8);
       m_impl = null;
   }
@@ -377,7 +377,7 @@ public class EventDetector : IDisposable
   {
     if (allocated!=null)
   {
-    constructed = Module1.csr(allocated, winSize, hopSize);
+    constructed = Module1.EventDetectorConstruct(allocated, winSize, hopSize);
   }
     else {
     constructed = null;
@@ -400,7 +400,7 @@ public class EventDetector : IDisposable
     if (saved_impl!=null)
   {
     cylerelFeatureExtraction.EventDetector* obj = saved_impl;
-    Module1.css(obj);
+    Module1.EventDetectorDestruct(obj);
       Module1.delete(obj, 8);
       m_impl = null;
   }
@@ -410,7 +410,7 @@ public class EventDetector : IDisposable
   {
     if (allocated!=null)
   {
-    constructed = Module1.csr(allocated, winSize, hopSize, sensitivity, minInterval, noiseFloor);
+    constructed = Module1.EventDetectorConstruct(allocated, winSize, hopSize, sensitivity, minInterval, noiseFloor);
   }
     else {
     constructed = null;
@@ -429,7 +429,7 @@ public class EventDetector : IDisposable
     if (saved_impl!=null)
   {
     cylerelFeatureExtraction.EventDetector* obj = saved_impl;
-    Module1.css(obj);
+    Module1.EventDetectorDestruct(obj);
       Module1.delete(obj, 8);
       m_impl = null;
   }
@@ -686,7 +686,7 @@ public class Noisiness : IDisposable
     if (saved_impl!=null)
   {
     cylerelFeatureExtraction.Noisiness* obj = saved_impl;
-    Module1.czx(obj);
+    Module1.NoisinessDestruct(obj);
       // The delete size must match the 16 bytes requested from new below.
       Module1.delete(obj, 16);
       m_impl = null;
@@ -697,7 +697,7 @@ public class Noisiness : IDisposable
   {
     if (allocated!=null)
   {
-    constructed = Module1.czw(allocated, winSize, hopSize);
+    constructed = Module1.NoisinessConstruct(allocated, winSize, hopSize);
   }
     else {
     constructed = null;
@@ -716,7 +716,7 @@ public class Noisiness : IDisposable
     if (saved_impl!=null)
   {
     cylerelFeatureExtraction.Noisiness* obj = saved_impl;
-    Module1.czx(obj);
+    Module1.NoisinessDestruct(obj);
       Module1.delete(obj, 16);
       m_impl = null;
   }
@@ -783,7 +783,7 @@ public class EnvelopeFollower : IDisposable
     if (saved_impl!=null)
   {
     cylerelFeatureExtraction.EnvelopeFollower* obj = saved_impl;
-    Module1.cqx(obj);
+    Module1.EnvelopeFollowerDestruct(obj);
       // The delete size must match the 16 bytes requested from new below.
       Module1.delete(obj, 16);
       m_impl = null;
@@ -794,7 +794,7 @@ public class EnvelopeFollower : IDisposable
   {
     if (allocated!=null)
   {
-    constructed = Module1.cqw(allocated, winSize, hopSize);
+    constructed = Module1.EnvelopeFollowerConstruct(allocated, winSize, hopSize);
   }
     else {
     constructed = null;
@@ -813,7 +813,7 @@ public class EnvelopeFollower : IDisposable
     if (saved_impl!=null)
   {
     cylerelFeatureExtraction.EnvelopeFollower* obj = saved_impl;
-    Module1.cqx(obj);
+    Module1.EnvelopeFollowerDestruct(obj);
       Module1.delete(obj, 16);
       m_impl = null;
   }
@@ -877,7 +877,7 @@ public class ComplexDomain : IDisposable
     if (saved_impl!=null)
   {
     cylerelFeatureExtraction.ComplexDomain* obj = saved_impl;
-    Module1.coa(obj);
+    Module1.ComplexDomainDestruct(obj);
       // The delete size must match the 16 bytes requested from new below.
       Module1.delete(obj, 16);
       m_impl = null;
@@ -888,7 +888,7 @@ public class ComplexDomain : IDisposable
   {
     if (allocated!=null)
   {
-    constructed = Module1.cny(allocated, winSize, hopSize);
+    constructed = Module1.ComplexDomainConstruct(allocated, winSize, hopSize);
   }
     else {
     constructed = null;
@@ -907,7 +907,7 @@ public class ComplexDomain : IDisposable
     if (saved_impl!=null)
   {
     cylerelFeatureExtraction.ComplexDomain* obj = saved_impl;
-    Module1.coa(obj);
+    Module1.ComplexDomainDestruct(obj);
       Module1.delete(obj, 16);
       m_impl = null;
   }
