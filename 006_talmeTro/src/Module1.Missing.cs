@@ -485,16 +485,16 @@ internal static partial class Module1 {
         cmw(t->prevMag, (t->frame.fftSize / 2) + 1, 8, 8);
         FrameFree(&t->frame);
     }
-    internal static unsafe double dkx(SpectralFlux* t) {
+    internal static unsafe double SpectralFluxGetHighFrequencyComponents(SpectralFlux* t) {
         return (*(SpectralFlux.Impl**)t)->hfc;
     }
-    internal static unsafe double dky(SpectralFlux* t) {
+    internal static unsafe double SpectralFluxGetRaw(SpectralFlux* t) {
         return (*(SpectralFlux.Impl**)t)->raw;
     }
-    internal static unsafe double dkz(SpectralFlux* t) {
+    internal static unsafe double SpectralFluxGetHalfRectified(SpectralFlux* t) {
         return (*(SpectralFlux.Impl**)t)->half;
     }
-    internal static unsafe double dla(SpectralFlux* t) {
+    internal static unsafe double SpectralFluxGetSquared(SpectralFlux* t) {
         return (*(SpectralFlux.Impl**)t)->squared;
     }
 
@@ -607,7 +607,7 @@ internal static partial class Module1 {
     internal static unsafe double dgz(PitchFollower* t) {
         return (*(PitchFollower.Impl**)t)->frame.noiseFloor;
     }
-    internal static unsafe double dha(PitchFollower* t) {
+    internal static unsafe double PitchFollowerGetPitch(PitchFollower* t) {
         return (*(PitchFollower.Impl**)t)->pitch;
     }
 
@@ -647,7 +647,7 @@ internal static partial class Module1 {
         double flatness = System.Math.Exp(logSum / bins) / (sum / bins);
         t->noisiness = eef(flatness * t->sensitivity, 0.0, 1.0);
     }
-    internal static unsafe double daf(Noisiness* t) {
+    internal static unsafe double NoisinessGetNoisiness(Noisiness* t) {
         return (*(Noisiness.Impl**)t)->noisiness;
     }
     internal static unsafe void dag(Noisiness* t, uint value) {
@@ -700,16 +700,16 @@ internal static partial class Module1 {
     internal static unsafe double crg(EnvelopeFollower* t) {
         return (*(EnvelopeFollower.Impl**)t)->noiseFloor;
     }
-    internal static unsafe double crh(EnvelopeFollower* t) {
+    internal static unsafe double EnvelopeFollowerGetAmplitude(EnvelopeFollower* t) {
         return (*(EnvelopeFollower.Impl**)t)->amplitude;
     }
-    internal static unsafe double cri(EnvelopeFollower* t) {
+    internal static unsafe double EnvelopeFollowerGetEnergy(EnvelopeFollower* t) {
         return (*(EnvelopeFollower.Impl**)t)->energy;
     }
-    internal static unsafe double crj(EnvelopeFollower* t) {
+    internal static unsafe double EnvelopeFollowerGetEnergyDerivative(EnvelopeFollower* t) {
         return (*(EnvelopeFollower.Impl**)t)->energyDerivative;
     }
-    internal static unsafe double crk(EnvelopeFollower* t) {
+    internal static unsafe double EnvelopeFollowerGetLogEnergyDerivative(EnvelopeFollower* t) {
         return (*(EnvelopeFollower.Impl**)t)->logEnergyDerivative;
     }
 
@@ -739,22 +739,22 @@ internal static partial class Module1 {
     internal static unsafe double cnl(ComplexDomain.Impl* t) {
         return t->rawCD - t->prevCD;
     }
-    internal static unsafe double coi(ComplexDomain* t) {
+    internal static unsafe double ComplexDomainGetPhaseDeviation(ComplexDomain* t) {
         return (*(ComplexDomain.Impl**)t)->phaseDev;
     }
-    internal static unsafe double coj(ComplexDomain* t) {
+    internal static unsafe double ComplexDomainGetRectifiedPhaseDeviation(ComplexDomain* t) {
         return (*(ComplexDomain.Impl**)t)->rectPhaseDev;
     }
-    internal static unsafe double cok(ComplexDomain* t) {
+    internal static unsafe double ComplexDomainGetRaw(ComplexDomain* t) {
         return (*(ComplexDomain.Impl**)t)->rawCD;
     }
-    internal static unsafe double com(ComplexDomain* t) {
+    internal static unsafe double ComplexDomainGetHalfRectified(ComplexDomain* t) {
         return (*(ComplexDomain.Impl**)t)->halfCD;
     }
-    internal static unsafe double con(ComplexDomain* t) {
+    internal static unsafe double ComplexDomainGetRawFlux(ComplexDomain* t) {
         return (*(ComplexDomain.Impl**)t)->rawCDFlux;
     }
-    internal static unsafe double coo(ComplexDomain* t) {
+    internal static unsafe double ComplexDomainGetHalfRectifiedFlux(ComplexDomain* t) {
         return (*(ComplexDomain.Impl**)t)->halfCDFlux;
     }
 
@@ -853,9 +853,9 @@ internal static partial class Module1 {
     }
 
     // ---- BeatTracker: tempo from the spacing of detected events ----
-    internal static unsafe double dwg(BeatTracker* t, double input) {
+    internal static unsafe double BeatTrackerTick(BeatTracker* t, double input) {
         t->time++;
-        if (csx(&t->detector, input)) {
+        if (EventDetectorTick(&t->detector, input)) {
             double seconds = (t->time - t->lastBeat) / System.Math.Max(t->sampleRate, 1u);
             double bpm = seconds > 0 ? 60.0 / seconds : 0;
             if (bpm >= t->minBPM && bpm <= t->maxBPM) {

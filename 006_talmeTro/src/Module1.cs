@@ -737,7 +737,7 @@ internal static partial class Module1 {
     internal static unsafe void csu(cylerelFeatureExtraction.EventDetector* t) {
         ctn((std.db*)t, null);
     }
-    internal static unsafe void csv(cylerelFeatureExtraction.EventDetector* t) {
+    internal static unsafe void EventDetectorReset(cylerelFeatureExtraction.EventDetector* t) {
         cso(*(cylerelFeatureExtraction.EventDetector.Impl**)t);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -745,7 +745,7 @@ internal static partial class Module1 {
         return *(cylerelFeatureExtraction.EventDetector.Impl**)t == null;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool csx(cylerelFeatureExtraction.EventDetector* t, double input) {
+    internal static unsafe bool EventDetectorTick(cylerelFeatureExtraction.EventDetector* t, double input) {
         return csm(*(cylerelFeatureExtraction.EventDetector.Impl**)t, input);
     }
     internal static unsafe cylerelFeatureExtraction.EnvelopeFollower* cth(std.cy* t) {

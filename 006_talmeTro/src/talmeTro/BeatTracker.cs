@@ -18,7 +18,7 @@ namespace talmeTro
 
         public unsafe double Tick(double input)
         {
-            return Module1.dwg(m_impl, input);
+            return Module1.BeatTrackerTick(m_impl, input);
         }
 
         private unsafe void ReleaseNative()

@@ -69,19 +69,19 @@ public class SpectralFlux : IDisposable
   /// </summary>
   public unsafe double HighFrequencyComponents()
   {
-    return Module1.dkx(m_impl);
+    return Module1.SpectralFluxGetHighFrequencyComponents(m_impl);
   }
   public unsafe double RawSpectralFlux()
   {
-    return Module1.dky(m_impl);
+    return Module1.SpectralFluxGetRaw(m_impl);
   }
   public unsafe double HalfRectifiedSpectralFlux()
   {
-    return Module1.dkz(m_impl);
+    return Module1.SpectralFluxGetHalfRectified(m_impl);
   }
   public unsafe double SquaredSpectralFlux()
   {
-    return Module1.dla(m_impl);
+    return Module1.SpectralFluxGetSquared(m_impl);
   }
   /// <summary>
   /// Native memory is released only when A_0 is true; the false path does nothing.
@@ -224,7 +224,7 @@ public class PitchFollower : IDisposable
   }
   public unsafe double GetPitch()
   {
-    return Module1.dha(m_impl);
+    return Module1.PitchFollowerGetPitch(m_impl);
   }
   protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
   {
@@ -439,7 +439,7 @@ public class EventDetector : IDisposable
   /// </summary>
   public unsafe void Reset()
   {
-    Module1.csv(m_impl);
+    Module1.EventDetectorReset(m_impl);
   }
   /// <summary>
   /// The native result is marshaled as a one-byte bool.
@@ -447,7 +447,7 @@ public class EventDetector : IDisposable
   [return: MarshalAs(UnmanagedType.U1)]
   public unsafe bool Tick(double input)
   {
-    return Module1.csx(m_impl, input);
+    return Module1.EventDetectorTick(m_impl, input);
   }
   /// <summary>
   /// WinSize and HopSize are read-only here; changing them means calling Init again.
@@ -750,7 +750,7 @@ public class Noisiness : IDisposable
   }
   public unsafe double GetNoisiness()
   {
-    return Module1.daf(m_impl);
+    return Module1.NoisinessGetNoisiness(m_impl);
   }
   protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
   {
@@ -823,19 +823,19 @@ public class EnvelopeFollower : IDisposable
   /// </summary>
   public unsafe double FollowAmplitude()
   {
-    return Module1.crh(m_impl);
+    return Module1.EnvelopeFollowerGetAmplitude(m_impl);
   }
   public unsafe double LocalEnergy()
   {
-    return Module1.cri(m_impl);
+    return Module1.EnvelopeFollowerGetEnergy(m_impl);
   }
   public unsafe double EnergyDerivative()
   {
-    return Module1.crj(m_impl);
+    return Module1.EnvelopeFollowerGetEnergyDerivative(m_impl);
   }
   public unsafe double LogEnergyDerivative()
   {
-    return Module1.crk(m_impl);
+    return Module1.EnvelopeFollowerGetLogEnergyDerivative(m_impl);
   }
   public unsafe double NoiseFloor
   {
@@ -917,27 +917,27 @@ public class ComplexDomain : IDisposable
   /// </summary>
   public unsafe double PhaseDeviation()
   {
-    return Module1.coi(m_impl);
+    return Module1.ComplexDomainGetPhaseDeviation(m_impl);
   }
   public unsafe double RectifiedPhaseDeviation()
   {
-    return Module1.coj(m_impl);
+    return Module1.ComplexDomainGetRectifiedPhaseDeviation(m_impl);
   }
   public unsafe double RawComplexDomain()
   {
-    return Module1.cok(m_impl);
+    return Module1.ComplexDomainGetRaw(m_impl);
   }
   public unsafe double HalfRectifiedComplexDomain()
   {
-    return Module1.com(m_impl);
+    return Module1.ComplexDomainGetHalfRectified(m_impl);
   }
   public unsafe double RawComplexDomainFlux()
   {
-    return Module1.con(m_impl);
+    return Module1.ComplexDomainGetRawFlux(m_impl);
   }
   public unsafe double HalfRectifiedComplexDomainFlux()
   {
-    return Module1.coo(m_impl);
+    return Module1.ComplexDomainGetHalfRectifiedFlux(m_impl);
   }
   protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
   {
