@@ -583,28 +583,28 @@ internal static partial class Module1 {
             }
         }
     }
-    internal static unsafe void dgs(PitchFollower* t, double value) {
+    internal static unsafe void PitchFollowerSetMinFrequency(PitchFollower* t, double value) {
         (*(PitchFollower.Impl**)t)->minFreq = value;
     }
-    internal static unsafe double dgt(PitchFollower* t) {
+    internal static unsafe double PitchFollowerGetMinFrequency(PitchFollower* t) {
         return (*(PitchFollower.Impl**)t)->minFreq;
     }
-    internal static unsafe void dgu(PitchFollower* t, double value) {
+    internal static unsafe void PitchFollowerSetMaxFrequency(PitchFollower* t, double value) {
         (*(PitchFollower.Impl**)t)->maxFreq = value;
     }
-    internal static unsafe double dgv(PitchFollower* t) {
+    internal static unsafe double PitchFollowerGetMaxFrequency(PitchFollower* t) {
         return (*(PitchFollower.Impl**)t)->maxFreq;
     }
-    internal static unsafe void dgw(PitchFollower* t, double value) {
+    internal static unsafe void PitchFollowerSetSensitivity(PitchFollower* t, double value) {
         (*(PitchFollower.Impl**)t)->sensitivity = value;
     }
-    internal static unsafe double dgx(PitchFollower* t) {
+    internal static unsafe double PitchFollowerGetSensitivity(PitchFollower* t) {
         return (*(PitchFollower.Impl**)t)->sensitivity;
     }
-    internal static unsafe void dgy(PitchFollower* t, double value) {
+    internal static unsafe void PitchFollowerSetNoiseFloor(PitchFollower* t, double value) {
         (*(PitchFollower.Impl**)t)->frame.noiseFloor = value;
     }
-    internal static unsafe double dgz(PitchFollower* t) {
+    internal static unsafe double PitchFollowerGetNoiseFloor(PitchFollower* t) {
         return (*(PitchFollower.Impl**)t)->frame.noiseFloor;
     }
     internal static unsafe double PitchFollowerGetPitch(PitchFollower* t) {
@@ -650,16 +650,16 @@ internal static partial class Module1 {
     internal static unsafe double NoisinessGetNoisiness(Noisiness* t) {
         return (*(Noisiness.Impl**)t)->noisiness;
     }
-    internal static unsafe void dag(Noisiness* t, uint value) {
+    internal static unsafe void NoisinessSetCepstrumLength(Noisiness* t, uint value) {
         (*(Noisiness.Impl**)t)->cepstrumLength = value;
     }
-    internal static unsafe uint dah(Noisiness* t) {
+    internal static unsafe uint NoisinessGetCepstrumLength(Noisiness* t) {
         return (*(Noisiness.Impl**)t)->cepstrumLength;
     }
-    internal static unsafe void dai(Noisiness* t, double value) {
+    internal static unsafe void NoisinessSetSensitivity(Noisiness* t, double value) {
         (*(Noisiness.Impl**)t)->sensitivity = value;
     }
-    internal static unsafe double daj(Noisiness* t) {
+    internal static unsafe double NoisinessGetSensitivity(Noisiness* t) {
         return (*(Noisiness.Impl**)t)->sensitivity;
     }
 
@@ -694,10 +694,10 @@ internal static partial class Module1 {
         t->logEnergyDerivative = cqt(t, System.Math.Log(t->prevEnergy + csj()), System.Math.Log(energy + csj()));
         t->prevEnergy = t->energy = energy;
     }
-    internal static unsafe void crf(EnvelopeFollower* t, double value) {
+    internal static unsafe void EnvelopeFollowerSetNoiseFloor(EnvelopeFollower* t, double value) {
         (*(EnvelopeFollower.Impl**)t)->noiseFloor = value;
     }
-    internal static unsafe double crg(EnvelopeFollower* t) {
+    internal static unsafe double EnvelopeFollowerGetNoiseFloor(EnvelopeFollower* t) {
         return (*(EnvelopeFollower.Impl**)t)->noiseFloor;
     }
     internal static unsafe double EnvelopeFollowerGetAmplitude(EnvelopeFollower* t) {
@@ -778,7 +778,7 @@ internal static partial class Module1 {
         t->ring = NewDoubles(winSize);
         t->scratch = NewDoubles(winSize);
         t->envelope = EnvelopeFollowerConstruct((EnvelopeFollower*)@new(16), winSize, hopSize);
-        crf(t->envelope, noiseFloor);
+        EnvelopeFollowerSetNoiseFloor(t->envelope, noiseFloor);
         t->threshold = (AdaptiveThreshold*)@new(8);
         // About one second of frames at common rates decides what counts as a rise.
         cgu(t->threshold, 16, sensitivity);
@@ -823,32 +823,32 @@ internal static partial class Module1 {
         }
         return false;
     }
-    internal static unsafe void cta(EventDetector* t, double value) {
+    internal static unsafe void EventDetectorSetNoiseFloor(EventDetector* t, double value) {
         var p = *(EventDetector.Impl**)t;
         p->noiseFloor = value;
-        crf(p->envelope, value);
+        EnvelopeFollowerSetNoiseFloor(p->envelope, value);
     }
-    internal static unsafe double ctb(EventDetector* t) {
+    internal static unsafe double EventDetectorGetNoiseFloor(EventDetector* t) {
         return (*(EventDetector.Impl**)t)->noiseFloor;
     }
-    internal static unsafe void ctc(EventDetector* t, uint value) {
+    internal static unsafe void EventDetectorSetMinInterval(EventDetector* t, uint value) {
         (*(EventDetector.Impl**)t)->minInterval = value;
     }
-    internal static unsafe uint ctd(EventDetector* t) {
+    internal static unsafe uint EventDetectorGetMinInterval(EventDetector* t) {
         return (*(EventDetector.Impl**)t)->minInterval;
     }
-    internal static unsafe uint cte(EventDetector* t) {
+    internal static unsafe uint EventDetectorGetWinSize(EventDetector* t) {
         return (*(EventDetector.Impl**)t)->winSize;
     }
-    internal static unsafe uint ctf(EventDetector* t) {
+    internal static unsafe uint EventDetectorGetHopSize(EventDetector* t) {
         return (*(EventDetector.Impl**)t)->hopSize;
     }
-    internal static unsafe void csy(EventDetector* t, double value) {
+    internal static unsafe void EventDetectorSetSensitivity(EventDetector* t, double value) {
         var p = *(EventDetector.Impl**)t;
         p->sensitivity = value;
         (*(AdaptiveThreshold.Impl**)p->threshold)->sensitivity = value;
     }
-    internal static unsafe double csz(EventDetector* t) {
+    internal static unsafe double EventDetectorGetSensitivity(EventDetector* t) {
         return (*(EventDetector.Impl**)t)->sensitivity;
     }
 

@@ -29,7 +29,7 @@ namespace talmeTro
             Module1.EnvelopeFollowerConstruct(follower, s->winSize, s->hopSize);
             try
             {
-                Module1.crf(follower, s->noiseFloor);
+                Module1.EnvelopeFollowerSetNoiseFloor(follower, s->noiseFloor);
                 return Analyse(Kind.Amplitude, follower, audio, s->winSize, s->hopSize, progress, output);
             }
             finally
@@ -50,7 +50,7 @@ namespace talmeTro
             Module1.NoisinessConstruct(noisiness, s->winSize, s->hopSize);
             try
             {
-                Module1.dai(noisiness, s->sensitivity);
+                Module1.NoisinessSetSensitivity(noisiness, s->sensitivity);
                 (*(cylerelFeatureExtraction.Noisiness.Impl**)noisiness)->frame.noiseFloor = s->noiseFloor;
                 return Analyse(Kind.Noisiness, noisiness, audio, s->winSize, s->hopSize, progress, output);
             }

@@ -189,37 +189,37 @@ public class PitchFollower : IDisposable
   public unsafe double Sensitivity
   {
     get {
-      return Module1.dgx(m_impl);
+      return Module1.PitchFollowerGetSensitivity(m_impl);
   }
     set {
-      Module1.dgw(m_impl, value);
+      Module1.PitchFollowerSetSensitivity(m_impl, value);
   }
   }
   public unsafe double MinFrequency
   {
     get {
-      return Module1.dgt(m_impl);
+      return Module1.PitchFollowerGetMinFrequency(m_impl);
   }
     set {
-      Module1.dgs(m_impl, value);
+      Module1.PitchFollowerSetMinFrequency(m_impl, value);
   }
   }
   public unsafe double MaxFrequency
   {
     get {
-      return Module1.dgv(m_impl);
+      return Module1.PitchFollowerGetMaxFrequency(m_impl);
   }
     set {
-      Module1.dgu(m_impl, value);
+      Module1.PitchFollowerSetMaxFrequency(m_impl, value);
   }
   }
   public unsafe double NoiseFloor
   {
     get {
-      return Module1.dgz(m_impl);
+      return Module1.PitchFollowerGetNoiseFloor(m_impl);
   }
     set {
-      Module1.dgy(m_impl, value);
+      Module1.PitchFollowerSetNoiseFloor(m_impl, value);
   }
   }
   public unsafe double GetPitch()
@@ -455,40 +455,40 @@ public class EventDetector : IDisposable
   public unsafe uint WinSize
   {
     get {
-      return Module1.cte(m_impl);
+      return Module1.EventDetectorGetWinSize(m_impl);
   }
   }
   public unsafe uint HopSize
   {
     get {
-      return Module1.ctf(m_impl);
+      return Module1.EventDetectorGetHopSize(m_impl);
   }
   }
   public unsafe uint MinInterval
   {
     get {
-      return Module1.ctd(m_impl);
+      return Module1.EventDetectorGetMinInterval(m_impl);
   }
     set {
-      Module1.ctc(m_impl, value);
+      Module1.EventDetectorSetMinInterval(m_impl, value);
   }
   }
   public unsafe double NoiseFloor
   {
     get {
-      return Module1.ctb(m_impl);
+      return Module1.EventDetectorGetNoiseFloor(m_impl);
   }
     set {
-      Module1.cta(m_impl, value);
+      Module1.EventDetectorSetNoiseFloor(m_impl, value);
   }
   }
   public unsafe double Sensitivity
   {
     get {
-      return Module1.csz(m_impl);
+      return Module1.EventDetectorGetSensitivity(m_impl);
   }
     set {
-      Module1.csy(m_impl, value);
+      Module1.EventDetectorSetSensitivity(m_impl, value);
   }
   }
   protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
@@ -724,28 +724,28 @@ public class Noisiness : IDisposable
   public unsafe double Sensitivity
   {
     get {
-      return Module1.daj(m_impl);
+      return Module1.NoisinessGetSensitivity(m_impl);
   }
     set {
-      Module1.dai(m_impl, value);
+      Module1.NoisinessSetSensitivity(m_impl, value);
   }
   }
   public unsafe double NoiseFloor
   {
     get {
-      return Module1.daj(m_impl);
+      return Module1.NoisinessGetSensitivity(m_impl);
   }
     set {
-      Module1.dai(m_impl, value);
+      Module1.NoisinessSetSensitivity(m_impl, value);
   }
   }
   public unsafe uint CepstrumLength
   {
     get {
-      return Module1.dah(m_impl);
+      return Module1.NoisinessGetCepstrumLength(m_impl);
   }
     set {
-      Module1.dag(m_impl, value);
+      Module1.NoisinessSetCepstrumLength(m_impl, value);
   }
   }
   public unsafe double GetNoisiness()
@@ -840,10 +840,10 @@ public class EnvelopeFollower : IDisposable
   public unsafe double NoiseFloor
   {
     get {
-      return Module1.crg(m_impl);
+      return Module1.EnvelopeFollowerGetNoiseFloor(m_impl);
   }
     set {
-      Module1.crf(m_impl, value);
+      Module1.EnvelopeFollowerSetNoiseFloor(m_impl, value);
   }
   }
   protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
