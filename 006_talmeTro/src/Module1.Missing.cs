@@ -407,15 +407,15 @@ internal static partial class Module1 {
     }
 
     // ---- AdaptiveThreshold: over the last winSize values, median / sensitivity + (1 - sensitivity) ----
-    internal static unsafe AdaptiveThreshold.Impl* cgl(AdaptiveThreshold.Impl* t, uint winSize, double sensitivity) {
+    internal static unsafe AdaptiveThreshold.Impl* AdaptiveThresholdImplConstruct(AdaptiveThreshold.Impl* t, uint winSize, double sensitivity) {
         t->winSize = winSize == 0 ? 1 : winSize;
         t->sensitivity = sensitivity;
         t->history = NewDoubles(t->winSize);
         t->sorted = NewDoubles(t->winSize);
-        cgp(t);
+        AdaptiveThresholdImplReset(t);
         return t;
     }
-    internal static unsafe void cgp(AdaptiveThreshold.Impl* t) {
+    internal static unsafe void AdaptiveThresholdImplReset(AdaptiveThreshold.Impl* t) {
         t->count = 0;
         t->pos = 0;
     }
@@ -481,7 +481,7 @@ internal static partial class Module1 {
     internal static unsafe void SpectralFluxDestruct(SpectralFlux* t) {
         dld((std.fj*)t);
     }
-    internal static unsafe void dke(SpectralFlux.Impl* t) {
+    internal static unsafe void SpectralFluxImplDestruct(SpectralFlux.Impl* t) {
         cmw(t->prevMag, (t->frame.fftSize / 2) + 1, 8, 8);
         FrameFree(&t->frame);
     }
@@ -519,7 +519,7 @@ internal static partial class Module1 {
     internal static unsafe void PitchFollowerDestruct(PitchFollower* t) {
         dhd((std.fb*)t);
     }
-    internal static unsafe void dfu(PitchFollower.Impl* t) {
+    internal static unsafe void PitchFollowerImplDestruct(PitchFollower.Impl* t) {
         cmw(t->nsdf, t->frame.winSize, 8, 8);
         FrameFree(&t->frame);
     }
@@ -728,7 +728,7 @@ internal static partial class Module1 {
     internal static unsafe void ComplexDomainDestruct(ComplexDomain* t) {
         cou((std.ch*)t);
     }
-    internal static unsafe void cnj(ComplexDomain.Impl* t) {
+    internal static unsafe void ComplexDomainImplDestruct(ComplexDomain.Impl* t) {
         uint bins = (t->frame.fftSize / 2) + 1;
         cmw(t->prevMag, bins, 8, 8);
         cmw(t->prevPhase, bins, 8, 8);
@@ -769,7 +769,7 @@ internal static partial class Module1 {
         cst(t, winSize, hopSize, sensitivity, minInterval, noiseFloor);
         return t;
     }
-    internal static unsafe EventDetector.Impl* csk(EventDetector.Impl* t, uint winSize, uint hopSize, double sensitivity, uint minInterval, double noiseFloor) {
+    internal static unsafe EventDetector.Impl* EventDetectorImplConstruct(EventDetector.Impl* t, uint winSize, uint hopSize, double sensitivity, uint minInterval, double noiseFloor) {
         t->winSize = winSize;
         t->hopSize = hopSize == 0 ? 1 : hopSize;
         t->sensitivity = sensitivity;
@@ -782,25 +782,25 @@ internal static partial class Module1 {
         t->threshold = (AdaptiveThreshold*)@new(8);
         // About one second of frames at common rates decides what counts as a rise.
         cgu(t->threshold, 16, sensitivity);
-        cso(t);
+        EventDetectorImplReset(t);
         return t;
     }
-    internal static unsafe void csl(EventDetector.Impl* t) {
+    internal static unsafe void EventDetectorImplDestruct(EventDetector.Impl* t) {
         cmw(t->ring, t->winSize, 8, 8);
         cmw(t->scratch, t->winSize, 8, 8);
         cti((std.cy*)&t->envelope);
         ctk((std.cz*)&t->threshold);
     }
-    internal static unsafe void cso(EventDetector.Impl* t) {
+    internal static unsafe void EventDetectorImplReset(EventDetector.Impl* t) {
         for (uint i = 0; i < t->winSize; i++) {
             t->ring[i] = 0;
         }
         t->pos = 0;
         t->sinceHop = 0;
         t->sinceLast = t->minInterval;
-        cgw(t->threshold);
+        AdaptiveThresholdReset(t->threshold);
     }
-    internal static unsafe bool csm(EventDetector.Impl* t, double input) {
+    internal static unsafe bool EventDetectorImplTick(EventDetector.Impl* t, double input) {
         t->ring[t->pos] = input;
         t->pos = (t->pos + 1) % t->winSize;
         if (t->sinceLast < uint.MaxValue) {

@@ -85,7 +85,7 @@ internal static partial class Module1 {
     internal static unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0) { return 0; }
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static void terminate() { System.Environment.FailFast(null); }
-    internal static unsafe void cgt(cylerelFeatureExtraction.AdaptiveThreshold* t) {
+    internal static unsafe void AdaptiveThresholdDestruct(cylerelFeatureExtraction.AdaptiveThreshold* t) {
         var v = *(cylerelFeatureExtraction.AdaptiveThreshold.Impl**)t;
         if (v != null) {
             cic((std.bp*)t, v);
@@ -99,7 +99,7 @@ internal static partial class Module1 {
         bool constructed = false;
         try {
             if (ptr != null) {
-                created = cgl(ptr, winSize, sensitivity);
+                created = AdaptiveThresholdImplConstruct(ptr, winSize, sensitivity);
             }
             constructed = true;
         }
@@ -123,8 +123,8 @@ internal static partial class Module1 {
             cic((std.bp*)t, old);
         }
     }
-    internal static unsafe void cgw(cylerelFeatureExtraction.AdaptiveThreshold* t) {
-        cgp(*(cylerelFeatureExtraction.AdaptiveThreshold.Impl**)t);
+    internal static unsafe void AdaptiveThresholdReset(cylerelFeatureExtraction.AdaptiveThreshold* t) {
+        AdaptiveThresholdImplReset(*(cylerelFeatureExtraction.AdaptiveThreshold.Impl**)t);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool cgx(cylerelFeatureExtraction.AdaptiveThreshold* t) {
@@ -463,10 +463,10 @@ internal static partial class Module1 {
     internal static unsafe void cos(std.ch* t, cylerelFeatureExtraction.ComplexDomain.Impl* _Ptr) {
         var old = *(cylerelFeatureExtraction.ComplexDomain.Impl**)t;
         *(cylerelFeatureExtraction.ComplexDomain.Impl**)t = _Ptr;
-        // The old object is destroyed (cnj) and then its 224 bytes are freed, always after the
+        // The old object is destroyed (ComplexDomainImplDestruct) and then its 224 bytes are freed, always after the
         // slot already holds the replacement.
         if (old != null) {
-            cnj(old);
+            ComplexDomainImplDestruct(old);
             delete(old, 224);
         }
     }
@@ -476,7 +476,7 @@ internal static partial class Module1 {
     internal static unsafe void cou(std.ch* t) {
         cylerelFeatureExtraction.ComplexDomain.Impl* v;
         if ((v = *(cylerelFeatureExtraction.ComplexDomain.Impl**)t) != null) {
-            cnj(v);
+            ComplexDomainImplDestruct(v);
             delete(v, 224);
         }
     }
@@ -513,7 +513,7 @@ internal static partial class Module1 {
     }
     internal static unsafe void cpi(std.cl* t, cylerelFeatureExtraction.ComplexDomain.Impl* _Ptr) {
         if (_Ptr != null) {
-            cnj(_Ptr);
+            ComplexDomainImplDestruct(_Ptr);
             delete(_Ptr, 224);
         }
     }
@@ -522,7 +522,7 @@ internal static partial class Module1 {
     /// destructor runs, for example for objects that were not allocated here.
     /// </summary>
     internal static unsafe void* cpk(cylerelFeatureExtraction.ComplexDomain.Impl* t, uint A_0) {
-        cnj(t);
+        ComplexDomainImplDestruct(t);
         if ((A_0 & 1) != 0) {
             delete(t, 224);
         }
@@ -705,7 +705,7 @@ internal static partial class Module1 {
         bool constructed = false;
         try {
             if (ptr != null) {
-                created = csk(ptr, winSize, hopSize, 0.5, 0, 1E-3);
+                created = EventDetectorImplConstruct(ptr, winSize, hopSize, 0.5, 0, 1E-3);
             }
             constructed = true;
         }
@@ -723,7 +723,7 @@ internal static partial class Module1 {
         bool constructed = false;
         try {
             if (ptr != null) {
-                created = csk(ptr, winSize, hopSize, sensitivity, minInterval, noiseFloor);
+                created = EventDetectorImplConstruct(ptr, winSize, hopSize, sensitivity, minInterval, noiseFloor);
             }
             constructed = true;
         }
@@ -738,7 +738,7 @@ internal static partial class Module1 {
         ctn((std.db*)t, null);
     }
     internal static unsafe void EventDetectorReset(cylerelFeatureExtraction.EventDetector* t) {
-        cso(*(cylerelFeatureExtraction.EventDetector.Impl**)t);
+        EventDetectorImplReset(*(cylerelFeatureExtraction.EventDetector.Impl**)t);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool csw(cylerelFeatureExtraction.EventDetector* t) {
@@ -746,7 +746,7 @@ internal static partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool EventDetectorTick(cylerelFeatureExtraction.EventDetector* t, double input) {
-        return csm(*(cylerelFeatureExtraction.EventDetector.Impl**)t, input);
+        return EventDetectorImplTick(*(cylerelFeatureExtraction.EventDetector.Impl**)t, input);
     }
     internal static unsafe cylerelFeatureExtraction.EnvelopeFollower* cth(std.cy* t) {
         return *(cylerelFeatureExtraction.EnvelopeFollower**)t;
@@ -764,7 +764,7 @@ internal static partial class Module1 {
     internal static unsafe void ctk(std.cz* t) {
         cylerelFeatureExtraction.AdaptiveThreshold* v;
         if ((v = *(cylerelFeatureExtraction.AdaptiveThreshold**)t) != null) {
-            cgt(v);
+            AdaptiveThresholdDestruct(v);
             delete(v, 8);
         }
     }
@@ -782,7 +782,7 @@ internal static partial class Module1 {
         var old = *(cylerelFeatureExtraction.EventDetector.Impl**)t;
         *(cylerelFeatureExtraction.EventDetector.Impl**)t = _Ptr;
         if (old != null) {
-            csl(old);
+            EventDetectorImplDestruct(old);
             delete(old, 128);
         }
     }
@@ -792,7 +792,7 @@ internal static partial class Module1 {
     internal static unsafe void ctp(std.db* t) {
         cylerelFeatureExtraction.EventDetector.Impl* v;
         if ((v = *(cylerelFeatureExtraction.EventDetector.Impl**)t) != null) {
-            csl(v);
+            EventDetectorImplDestruct(v);
             delete(v, 128);
         }
     }
@@ -825,7 +825,7 @@ internal static partial class Module1 {
     }
     internal static unsafe void cud(std.dh* t, cylerelFeatureExtraction.AdaptiveThreshold* _Ptr) {
         if (_Ptr != null) {
-            cgt(_Ptr);
+            AdaptiveThresholdDestruct(_Ptr);
             delete(_Ptr, 8);
         }
     }
@@ -858,7 +858,7 @@ internal static partial class Module1 {
     }
     internal static unsafe void cul(std.dl* t, cylerelFeatureExtraction.EventDetector.Impl* _Ptr) {
         if (_Ptr != null) {
-            csl(_Ptr);
+            EventDetectorImplDestruct(_Ptr);
             delete(_Ptr, 128);
         }
     }
@@ -870,7 +870,7 @@ internal static partial class Module1 {
         return t;
     }
     internal static unsafe void* cur(cylerelFeatureExtraction.AdaptiveThreshold* t, uint A_0) {
-        cgt(t);
+        AdaptiveThresholdDestruct(t);
         if ((A_0 & 1) != 0) {
             delete(t, 8);
         }
@@ -884,7 +884,7 @@ internal static partial class Module1 {
         return t;
     }
     internal static unsafe void* cut(cylerelFeatureExtraction.EventDetector.Impl* t, uint A_0) {
-        csl(t);
+        EventDetectorImplDestruct(t);
         if ((A_0 & 1) != 0) {
             delete(t, 128);
         }
@@ -1430,7 +1430,7 @@ internal static partial class Module1 {
         var old = *(cylerelFeatureExtraction.PitchFollower.Impl**)t;
         *(cylerelFeatureExtraction.PitchFollower.Impl**)t = _Ptr;
         if (old != null) {
-            dfu(old);
+            PitchFollowerImplDestruct(old);
             delete(old, 232);
         }
     }
@@ -1440,7 +1440,7 @@ internal static partial class Module1 {
     internal static unsafe void dhd(std.fb* t) {
         cylerelFeatureExtraction.PitchFollower.Impl* v;
         if ((v = *(cylerelFeatureExtraction.PitchFollower.Impl**)t) != null) {
-            dfu(v);
+            PitchFollowerImplDestruct(v);
             delete(v, 232);
         }
     }
@@ -1458,12 +1458,12 @@ internal static partial class Module1 {
     }
     internal static unsafe void dho(std.fd* t, cylerelFeatureExtraction.PitchFollower.Impl* _Ptr) {
         if (_Ptr != null) {
-            dfu(_Ptr);
+            PitchFollowerImplDestruct(_Ptr);
             delete(_Ptr, 232);
         }
     }
     internal static unsafe void* dhr(cylerelFeatureExtraction.PitchFollower.Impl* t, uint A_0) {
-        dfu(t);
+        PitchFollowerImplDestruct(t);
         if ((A_0 & 1) != 0) {
             delete(t, 232);
         }
@@ -1584,7 +1584,7 @@ internal static partial class Module1 {
         var old = *(cylerelFeatureExtraction.SpectralFlux.Impl**)t;
         *(cylerelFeatureExtraction.SpectralFlux.Impl**)t = _Ptr;
         if (old != null) {
-            dke(old);
+            SpectralFluxImplDestruct(old);
             delete(old, 192);
         }
     }
@@ -1594,7 +1594,7 @@ internal static partial class Module1 {
     internal static unsafe void dld(std.fj* t) {
         cylerelFeatureExtraction.SpectralFlux.Impl* v;
         if ((v = *(cylerelFeatureExtraction.SpectralFlux.Impl**)t) != null) {
-            dke(v);
+            SpectralFluxImplDestruct(v);
             delete(v, 192);
         }
     }
@@ -1612,12 +1612,12 @@ internal static partial class Module1 {
     }
     internal static unsafe void dlh(std.fl* t, cylerelFeatureExtraction.SpectralFlux.Impl* _Ptr) {
         if (_Ptr != null) {
-            dke(_Ptr);
+            SpectralFluxImplDestruct(_Ptr);
             delete(_Ptr, 192);
         }
     }
     internal static unsafe void* dli(cylerelFeatureExtraction.SpectralFlux.Impl* t, uint A_0) {
-        dke(t);
+        SpectralFluxImplDestruct(t);
         if ((A_0 & 1) != 0) {
             delete(t, 192);
         }
