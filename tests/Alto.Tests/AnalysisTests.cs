@@ -457,6 +457,35 @@ namespace Alto.Tests
             }
         }
 
+        /// <summary>Each zoom renders a new picture and releases the one it replaces; closing releases the last.</summary>
+        [Fact]
+        public void SpectrogramZoomReleasesThePictureItReplaces()
+        {
+            AudioFile tone = TestFiles.Sine(44100, 1, BitDepthType.Signed16, 0.5f, 1000, 0.5f);
+            Spectrogram spectro = new Spectrogram(tone.Data, 512, 512, Window.WindowType.Hanning, tone.SampleRate);
+            System.Drawing.Bitmap first, second;
+            using (SpectrogramForm form = new SpectrogramForm())
+            {
+                form.SpectrogramDisplay.Spectrogram = spectro;
+                form.Show();
+                form.SpectrogramDisplay.Refresh();
+                first = form.SpectrogramDisplay.Bitmap;
+                Wheel(form.SpectrogramDisplay, 120);
+                second = form.SpectrogramDisplay.Bitmap;
+                Assert.NotSame(first, second);
+                Assert.Throws<ArgumentException>(() => first.Width);
+                Assert.Equal(form.SpectrogramDisplay.Width, second.Width);
+                form.Close();
+            }
+            Assert.Throws<ArgumentException>(() => second.Width);
+        }
+
+        private static void Wheel(Control control, int delta)
+        {
+            try { typeof(Control).GetMethod("OnMouseWheel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.None, 0, control.Width / 2, control.Height / 2, delta) }); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
         private static object Field(object target, string name)
         {
             for (Type t = target.GetType(); t != null; t = t.BaseType)

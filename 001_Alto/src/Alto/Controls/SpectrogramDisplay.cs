@@ -21,6 +21,11 @@ namespace Alto.Controls
 		/// from m_params.
 		/// </summary>
 		private Bitmap                       m_bitmap = null;
+		/// <summary>
+		/// The last render, kept after m_bitmap is cleared so that it is disposed when the next
+		/// render replaces it or the control is disposed.
+		/// </summary>
+		private Bitmap                       m_lastBitmap = null;
 
 
 		// Zoom functions are crude and temporary.
@@ -335,8 +340,11 @@ namespace Alto.Controls
 			if (m_bitmap == null)
 			{
 				// r and m_params are passed by reference, so Render may change them. The result is
-				// reused until a setter or zoom/pan clears m_bitmap.
-				m_bitmap = SpectrogramDisplayRenderer.Render(e.Graphics, ref r, ref m_params, m_zoomLevel);
+				// reused until a setter or zoom/pan clears m_bitmap. The render it replaces is
+				// disposed here, once nothing draws it any more.
+				if (m_lastBitmap != null)
+					m_lastBitmap.Dispose();
+				m_bitmap = m_lastBitmap = SpectrogramDisplayRenderer.Render(e.Graphics, ref r, ref m_params, m_zoomLevel);
 			}
 
 			if (m_bitmap != null)
@@ -772,6 +780,8 @@ namespace Alto.Controls
 			{
 				if( components != null )
 					components.Dispose();
+				if( m_lastBitmap != null )
+					m_lastBitmap.Dispose();
 			}
 
 			base.Dispose( disposing );
