@@ -480,6 +480,18 @@ namespace Alto.Tests
             Assert.Throws<ArgumentException>(() => second.Width);
         }
 
+        /// <summary>The wheel over the detailed view before it has a spectrogram does nothing.</summary>
+        [Fact]
+        public void SpectrogramWheelBeforeASpectrogramDoesNothing()
+        {
+            using (SpectrogramForm form = new SpectrogramForm())
+            {
+                Wheel(form.SpectrogramDisplay, 120);
+                Wheel(form.SpectrogramDisplay, -120);
+                Assert.Null(form.SpectrogramDisplay.Bitmap);
+            }
+        }
+
         private static void Wheel(Control control, int delta)
         {
             try { typeof(Control).GetMethod("OnMouseWheel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.None, 0, control.Width / 2, control.Height / 2, delta) }); }

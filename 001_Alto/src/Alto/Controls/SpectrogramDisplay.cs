@@ -395,6 +395,11 @@ namespace Alto.Controls
 				if (m_zoomLevel > 32)
 					m_zoomLevel = 32;
 
+				// Nothing is shown yet (no spectrogram, or not yet painted), so there is nothing
+				// to zoom into.
+				if (m_bitmap == null)
+					return;
+
 				bool doUpdate = false;
 				// Level 1 shows every frame and 0 Hz up to Nyquist.
 				if (m_zoomLevel == 1)
