@@ -99,6 +99,21 @@ namespace Alto.Tests
             Assert.True(File.Exists(Path.Combine(m_root, src)), src);
         }
 
+        /// <summary>Reference files of 6 GB in all: the report and the report view show their total size.</summary>
+        [Fact]
+        public void ReferenceTotalSizeOver4GiBIsShownWhole()
+        {
+            DialogueProject.Analyze();
+            foreach (Alto.Data.FileReport report in Globals.Project.AnalysisReport.LanguageReports["English"].FileReports.Values)
+                report.FileSize = 2000000000;
+            string path = Path.Combine(m_root, "Report.pdf");
+            AltoCLI.Program.PublishReport(path, false);
+            Assert.Contains(StringUtils.BytesToString(6000000000), ReadBack(path));
+
+            AltoReportPanel.StatisticsTotalPanel total = new AltoReportPanel.StatisticsTotalPanel(1000, 0);
+            Assert.Equal(6000000000L, Convert.ToInt64(total.GetType().GetField("m_refFilseSize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(total)));
+        }
+
         /// <summary>Everything a reader sees in the report: pages, PDF text or cells (with formulas).</summary>
         private static string ReadBack(string path)
         {

@@ -907,7 +907,7 @@ namespace Alto.Controls
 
             private uint m_referenceFileNum;
             private string m_refLanguageName;
-            private uint m_refFilseSize;// in byte
+            private long m_refFilseSize;// in byte
             private float m_refFilesTotalDuration;
             #endregion
 

@@ -28,7 +28,7 @@ namespace Alto.Controls
                     return 0;
                 }
 
-                UInt32 refFileSize = 0;
+                Int64 refFileSize = 0;
                 float refFileDuration = 0.0f;
                 // Sums size and duration over the reference language only. A missing
                 // reference-language key in LanguageReports throws here.

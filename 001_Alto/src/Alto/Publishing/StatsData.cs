@@ -133,8 +133,8 @@ namespace Alto.Publishing
         private float m_noDupricationErrorNum;
         public float NoDuplicationErrorNum { get { return m_noDupricationErrorNum; } }
 
-        private uint m_refFilesTotalSize;
-        public uint RefLanguageTotalFileSize { get { return m_refFilesTotalSize; } }
+        private long m_refFilesTotalSize;
+        public long RefLanguageTotalFileSize { get { return m_refFilesTotalSize; } }
 
         private float m_refFilesTotalDuration;
         public float RefLanguageTotalDuration { get { return m_refFilesTotalDuration; } }
@@ -231,7 +231,7 @@ namespace Alto.Publishing
             var refFileReports = Globals.Project.AnalysisReport.LanguageReports[m_languageName].FileReports.Values.ToList();
             foreach (var report in refFileReports)
             {
-                // uint accumulation. The localized total size is kept as a long.
+                // long accumulation, like the localized total size, so totals past 4 GiB do not wrap.
                 m_refFilesTotalSize += report.FileSize;
                 m_refFilesTotalDuration += report.Duration;
             }
