@@ -204,6 +204,63 @@ namespace Alto.Tests
         }
 
         /// <summary>
+        /// A new name that is already taken ends the run as failed behind the progress window,
+        /// and the file renamed before it gets its original name back, as the window then says.
+        /// </summary>
+        [Fact]
+        public void ARenameOntoATakenNameEndsAsFailedAndGivesTheNamesBack()
+        {
+            string folder = TestFiles.NewFolder();
+            bool fromCommandLine = Globals.FromCommandLine;
+            try
+            {
+                string hat = TestFiles.WriteSine(Path.Combine(folder, "hat.wav"), 0.5f);
+                string kick = TestFiles.WriteSine(Path.Combine(folder, "kick_01.wav"), 0.5f);
+                string snare = TestFiles.WriteSine(Path.Combine(folder, "snare_01.wav"), 0.5f);
+                string taken = TestFiles.WriteSine(Path.Combine(folder, "snare.wav"), 0.5f);
+                var files = new List<string> { hat, kick, snare };
+                ReadMetaInfo(files);
+                var root = new RenamingRuleSettingsNode(RenamingRule.Root);
+                var r = (RemovingRuleSettings)root.AddNode(RenamingRule.Removing).RenamingRuleSettings;
+                r.RemoveMode = BatchRenameWorker.Removes.Text;
+                r.RemovingTextDetail.TargetText = "_01";
+                r.RemovingTextDetail.Position = BatchRenameWorker.RemovePositions.All;
+
+                using (var form = new Form { Width = 900, Height = 800 })
+                {
+                    var rules = ShowRules(form, root.Child.GetXmlElement());
+                    var parameter = new BatchRenameParameter
+                    {
+                        RenameTargets = files.ToArray(),
+                        RenameFunctionTreeRoot = rules.GetRenamingFunctionTree(),
+                        RenamedFileDictionary = files.ToDictionary(f => f, f => string.Empty)
+                    };
+                    Globals.FromCommandLine = false;
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                    using (var progress = new ProgressForm())
+                    {
+                        progress.Reports.Add("File name");
+                        progress.WorkerObject = new BatchRenameWorker(parameter);
+                        progress.Show();
+                        for (int i = 0; i < 6000 && progress.Visible; i++)
+                        {
+                            Application.DoEvents();
+                            System.Threading.Thread.Sleep(10);
+                        }
+                        Assert.True(progress.Failed);
+                    }
+                }
+                Assert.Equal(new[] { hat, kick, snare, taken }.OrderBy(f => f), Directory.GetFiles(folder).OrderBy(f => f));
+            }
+            finally
+            {
+                Globals.FromCommandLine = fromCommandLine;
+                RenameToolForm.AudioMetaInfoDictionary.Clear();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
         /// A preset made in the preset list is written to the user's preset file and comes back,
         /// with its rules, in a new preset list.
         /// </summary>

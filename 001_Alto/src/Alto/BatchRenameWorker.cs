@@ -930,11 +930,11 @@ namespace Alto
 
         public override void Process(ProgressForm progressForm)
         {
+            Dictionary<string, string> renameHistory = new Dictionary<string, string>();
             try
             {
                 string[] argForProgressForm = new string[] { "file" };
                 int renamedFileCount = 0;
-                Dictionary<string, string> renameHistory = new Dictionary<string, string>();
 
                 foreach (string filePath in m_parameter.RenameTargets)
                 {
@@ -980,14 +980,14 @@ namespace Alto
                         File.Delete(processedFullName);
                     }
 
+                    string originalFullName = fileInfo.FullName;
+                    fileInfo.MoveTo(processedFullName);
                     if (!m_parameter.CopyToNewFolder)
                     {
-                        // Records new name to old name so an abort can undo the moves in reverse
-                        // order. Add throws if two files map to the same new name, and the outer
-                        // catch then ends the run silently.
-                        renameHistory.Add(processedFullName, fileInfo.FullName);
+                        // Records new name to old name, once the move is done, so an abort or a
+                        // failure can undo the moves in reverse order.
+                        renameHistory.Add(processedFullName, originalFullName);
                     }
-                    fileInfo.MoveTo(processedFullName);
 
                     //オリジナルのファイルパスがキーになっているので、名前が変わったときは対応させる
                     if (m_parameter.CopyToNewFolder == false && m_parameter.RenamedFileDictionary.ContainsKey(filePath))
@@ -1037,6 +1037,14 @@ namespace Alto
             }
             catch (System.Exception)
             {
+                // A failure, such as a new name that is already taken, gives the files renamed so
+                // far their original names back, as an abort does, and is passed on so that the
+                // progress form ends as failed.
+                foreach (KeyValuePair<string, string> previousNewName in renameHistory.Reverse())
+                {
+                    File.Move(previousNewName.Key, previousNewName.Value);
+                }
+                throw;
             }
         }
 
