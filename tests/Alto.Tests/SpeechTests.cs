@@ -259,5 +259,45 @@ namespace Alto.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        /// <summary>
+        /// A line whose file cannot be written (a folder already has its name) ends the run as
+        /// failed behind the progress window, as the window's Generate button runs it.
+        /// </summary>
+        [Fact]
+        public void ALineThatCannotBeWrittenEndsTheRunAsFailed()
+        {
+            string folder = TestFiles.NewFolder();
+            bool fromCommandLine = Globals.FromCommandLine;
+            try
+            {
+                Assert.True(SpeechUtils.Initialize());
+                var lines = new List<SpeechSynthesizerUtils.OutputData>
+                {
+                    new SpeechSynthesizerUtils.OutputData { Dialogue = "Hello.", CharacterName = "Alice", NoIndexFileName = "Hello." },
+                    new SpeechSynthesizerUtils.OutputData { Dialogue = "Yes.", CharacterName = "Bob", NoIndexFileName = "Yes." }
+                };
+                Directory.CreateDirectory(Path.Combine(folder, "Bob_Yes..wav"));
+                Globals.FromCommandLine = false;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                using (var progress = new ProgressForm())
+                {
+                    progress.Reports.Add("Dialogue");
+                    progress.WorkerObject = new GenerateSpeechFilesWorker(Parameters(lines, folder));
+                    progress.Show();
+                    for (int i = 0; i < 6000 && progress.Visible; i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(10);
+                    }
+                    Assert.True(progress.Failed);
+                }
+            }
+            finally
+            {
+                Globals.FromCommandLine = fromCommandLine;
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }

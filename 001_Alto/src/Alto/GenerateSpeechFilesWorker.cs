@@ -206,8 +206,8 @@ namespace Alto {
 
 		/// <summary>
 		/// Returns at once, without calling the completion callback, when speech settings, dialogue
-		/// lines or the output folder are missing. Any later exception is swallowed, and the
-		/// callback then runs from finally.
+		/// lines or the output folder are missing. Any later exception is passed on, so that the
+		/// progress form ends as failed, and the callback still runs from finally.
 		/// </summary>
 		public override void Process(ProgressForm progressForm) {
 			if ((m_parameter.SpeechSettings == null) || (m_parameter.DialogueLines == null) ||
@@ -237,8 +237,8 @@ namespace Alto {
 					}
 
 					Utils.SpeechUtils.GenerateFile(filePath, m_parameter.DialogueLines[i].Dialogue, settings);
-					// Add throws if the same dialogue line object appears twice. The catch then
-					// ends the whole run.
+					// Add throws if the same dialogue line object appears twice. That ends the whole
+					// run as failed.
 					m_outputFileDictionary.Add(m_parameter.DialogueLines[i], filePath);
 					m_parameter.DialogueLines[i].OutputFileName = filePath;
 
@@ -255,6 +255,7 @@ namespace Alto {
 					Thread.Sleep(100);
 				}
 			} catch (Exception) {
+				throw;
 			} finally {
 				if (m_parameter.GenerateSpeechFilesCompleted != null) {
 					m_parameter.GenerateSpeechFilesCompleted();
