@@ -145,13 +145,16 @@ namespace Alto.Tests
             Assert.Contains("public const uint hello = 0x01000000;", french);
         }
 
-        /// <summary>Runs a lip-sync job with the registry pointing the program at the FaceFX stand-in.</summary>
-        private static void WithFaceFX(Action run)
+        /// <summary>
+        /// Runs a lip-sync job with the registry pointing the program at the FaceFX stand-in, or
+        /// at installPath when given.
+        /// </summary>
+        private static void WithFaceFX(Action run, string installPath = null)
         {
             const string key = @"SOFTWARE\WOW6432Node\OC3 Entertainment\FaceFX\FaceFX Studio";
             RegistryKey faceFX = Registry.LocalMachine.CreateSubKey(key);
             object before = faceFX.GetValue("LastInstallPath");
-            faceFX.SetValue("LastInstallPath", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/FaceFX/bin/Debug")));
+            faceFX.SetValue("LastInstallPath", installPath ?? Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/FaceFX/bin/Debug")));
             try
             {
                 run();
@@ -210,6 +213,38 @@ namespace Alto.Tests
                 Assert.Equal(files, XElement.Load(destination).Elements("Animation").Select(a => (string)a.Attribute("Audio")));
                 Assert.Equal("source actor", File.ReadAllText(source));
             });
+        }
+
+        /// <summary>
+        /// FaceFX that cannot be started (its install folder holds no program) ends the job as
+        /// failed behind the progress window, not as a lip sync that succeeded.
+        /// </summary>
+        [Fact]
+        public void LipSyncWhoseFaceFXCannotStartEndsAsFailed()
+        {
+            WithFaceFX(() =>
+            {
+                string actor = Path.Combine(m_folder, "actor.facefx");
+                File.WriteAllText(actor, "new actor");
+                LipSyncParameters parameters = new LipSyncParameters
+                {
+                    Settings = new FaceFXSettings { AudioFiles = Globals.Project.GetLanguageFiles("English").ToArray(), SourceActorFile = actor, AnimUseFileName = true },
+                };
+                Globals.FromCommandLine = false;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
+                using (ProgressForm progress = new ProgressForm())
+                {
+                    progress.Reports.Add("File");
+                    progress.WorkerObject = new LipSyncWorker(parameters);
+                    progress.Show();
+                    for (int i = 0; i < 6000 && progress.Visible; i++)
+                    {
+                        System.Windows.Forms.Application.DoEvents();
+                        System.Threading.Thread.Sleep(10);
+                    }
+                    Assert.True(progress.Failed);
+                }
+            }, m_folder);
         }
 
         [Fact]

@@ -58,7 +58,7 @@ namespace Alto
 			}
 			catch (Exception)
 			{
-
+				throw;
 			}
 			finally
 			{
