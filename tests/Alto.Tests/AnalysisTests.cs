@@ -434,6 +434,32 @@ namespace Alto.Tests
             }
         }
 
+        /// <summary>
+        /// A 7.1 file the loudness measurement cannot take ends the run as failed, so the window
+        /// does not report the files as corrected.
+        /// </summary>
+        [Fact]
+        public void LoudnessEqualizerThatCannotMeasureAFileEndsAsFailed()
+        {
+            DialogueProject.Open(m_root);
+            string surround = Path.Combine(m_root, "French", "line04.wav");
+            AudioUtils.PutAudioData(surround, TestFiles.Sine(48000, 8, BitDepthType.Signed16, DialogueProject.Normal, 1000), null, out bool cancelled, out Type error);
+            LoudnessEqualizerParameters p = new LoudnessEqualizerParameters { Files = new System.Collections.Generic.List<string> { surround } };
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            using (ProgressForm progress = new ProgressForm())
+            {
+                progress.Reports.Add("File");
+                progress.WorkerObject = new LoudnessEqualizerWorker(p);
+                progress.Show();
+                for (int i = 0; i < 6000 && progress.Visible; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                Assert.True(progress.Failed);
+            }
+        }
+
         [Fact]
         public void SpectrogramShowsTheToneAtItsFrequency()
         {

@@ -80,7 +80,7 @@ namespace Alto
 			}
 			catch (Exception)
 			{
-
+				throw;
 			}
             finally
 			{
