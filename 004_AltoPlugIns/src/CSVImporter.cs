@@ -223,13 +223,12 @@ namespace AltoPlugIns
                             for (int i = 0; i < fields.Length; i++)
                                 fields[i] = fields[i].Trim();
 
-                            // reference file should not be empty
-                            if (fields[0] != "")
+                            // reference file should not be empty; a later row repeating a
+                            // reference path (after trimming) is skipped, so the first row wins
+                            if (fields[0] != "" && !m_audioFiles.ContainsKey(fields[0]))
                             {
                                 List<string> localizedPaths = new List<string>(fields);
                                 localizedPaths.RemoveAt(0);
-                                // Add throws ArgumentException if two rows share the same
-                                // reference path after trimming.
                                 m_audioFiles.Add(fields[0], localizedPaths);
                             }
                         }

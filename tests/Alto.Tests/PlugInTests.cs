@@ -74,6 +74,23 @@ namespace Alto.Tests
             Assert.Equal(english.Concat(french), reopened.GetAllFiles());
         }
 
+        /// <summary>
+        /// A CSV row repeating an earlier reference path does not stop the import: the first row
+        /// for that path is kept, as a sheet project keeps it.
+        /// </summary>
+        [Fact]
+        public void CsvImporterKeepsTheFirstOfTwoRowsWithTheSameReferencePath()
+        {
+            string csv = Path.Combine(m_root, "twice.csv");
+            File.WriteAllLines(csv, new[] { "English,French", "en/a.wav,fr/a.wav", "en/b.wav,fr/b.wav", " en/a.wav ,fr/a2.wav" });
+            IImporterPlugIn importer = m_manager.Importers.Single(p => p.Name == "CSV Importer");
+            Assert.True(importer.IsValidProjectFile(csv));
+
+            var source = new PluginProject(csv, importer);
+            Assert.Equal(new[] { "en/a.wav", "en/b.wav" }, source.GetReferencePaths());
+            Assert.Equal("fr/a.wav", source.GetLocalizedPath("en/a.wav", "French"));
+        }
+
         [Fact]
         public void XmlExporterWritesTheProjectFilesThroughTheExportForm()
         {
