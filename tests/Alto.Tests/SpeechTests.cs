@@ -299,5 +299,32 @@ namespace Alto.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        /// <summary>
+        /// A character name with a slash still names a file in the output folder: the slash,
+        /// invalid in a file name, is left out.
+        /// </summary>
+        [Fact]
+        public void ACharacterNameWithASlashStillNamesAFileInTheOutputFolder()
+        {
+            string folder = TestFiles.NewFolder();
+            try
+            {
+                Assert.True(SpeechUtils.Initialize());
+                var lines = new List<SpeechSynthesizerUtils.OutputData>
+                {
+                    new SpeechSynthesizerUtils.OutputData { Dialogue = "Yes.", CharacterName = "Alice/Bob", NoIndexFileName = "Yes." }
+                };
+                Generate(Parameters(lines, folder));
+
+                string file = Path.Combine(folder, "AliceBob_Yes..wav");
+                Assert.Equal(file, lines[0].OutputFileName);
+                Assert.True(Seconds(file) > 0.2f);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }

@@ -148,9 +148,8 @@ namespace Alto.Utils
 			{
 				escapeCharacters.Add(Regex.Escape(invalidChar.ToString()));
 			}
-			// Only characters whose escaped form has a backslash are kept, as only they can match
-			// text escaped by Regex.Escape.
-			escapeCharacters = escapeCharacters.Where(s => s.Contains(@"\")).ToList();
+			// Characters Regex.Escape leaves as they are, such as quotation marks, slashes and
+			// angle brackets, keep their plain form, which matches them in the escaped text.
 			return escapeCharacters.ToArray();
 		}
 	}
