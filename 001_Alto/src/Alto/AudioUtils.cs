@@ -139,7 +139,7 @@ namespace Alto
                     // A BitRate of 0 means no rate was requested, so defaults are chosen.
                     if (audioFile.BitRate == 0)
                     {
-                        info.Mp3Mode = Mp3Modes.Mono; // use CBR 320kb/s by default
+                        info.Mp3Mode = audioFile.Channels == 1 ? Mp3Modes.Mono : Mp3Modes.Stereo; // use CBR 320kb/s by default
                         info.VbrMode = VbrModes.Off;
                         info.BitRate = 320000f;
                     }
