@@ -121,6 +121,24 @@ namespace Alto.Tests
             }
         }
 
+        /// <summary>A Mixer added to the rack with no sample chosen leaves the previewed file as it is.</summary>
+        [Fact]
+        public void AMixerWithNoSampleLeavesThePreviewAsItIs()
+        {
+            Globals.Settings = new ProgramSettings();
+            string wav = TestFiles.WriteSine(Path.Combine(m_folder, "tone.wav"), 0.5f);
+            using (VelteNexToolForm form = new VelteNexToolForm())
+            {
+                form.Show();
+                form.AddFiles(new[] { wav });
+                float[] dry = form.ProcessPreview(wav);
+                form.AddEffect("Mixer");
+                float[] mixed = form.ProcessPreview(wav);
+                Assert.NotNull(mixed);
+                Assert.Equal(Rms(dry), Rms(mixed), 3);
+            }
+        }
+
         /// <summary>
         /// "Process Files..." writes each checked file beside it through the rack: a -6 dB gain
         /// and a +12 dB EQ band at 4 kHz lower the 100 Hz tone by 6 dB and raise the 4 kHz tone

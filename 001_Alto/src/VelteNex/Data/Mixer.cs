@@ -111,10 +111,14 @@ namespace VelteNex.Data
 
         public override void Reset()
         {
+            // Without a sample there is no dictionary or groove to reset, since both are only
+            // created when Initialize finds a loaded sample.
+            if (this.m_audioFile == null)
+            {
+                return;
+            }
             // Update the sample rate if the new one does not exist
             uint sampleRate = (uint)VelteNex.SampleRate;
-            // Reset needs Initialize to have loaded a sample first, since both the dictionary and
-            // the groove are only created then.
             if (!this.m_audioData.ContainsKey(sampleRate))
             {
                 float[] buffer;
@@ -160,15 +164,19 @@ namespace VelteNex.Data
         public override float[] Process(float[] input)
         {
             // Gain and tuning advance once per sample, so each modulation curve must hold one
-            // value per input sample (as many as m_inputLength).
-            for (uint i = 0; i < this.m_inputLength; ++i)
+            // value per input sample (as many as m_inputLength). Without a sample the input
+            // passes through unchanged.
+            if (this.m_audioFile != null)
             {
-                // Playback speed parameter with modulation
-                this.m_groove.Gain = this.m_gainMod.Tick(v => AudioUtils.DBToAmp(v));
-                this.m_groove.SetPlayBackSpeedFromCent(this.m_tuningMod.Tick());
+                for (uint i = 0; i < this.m_inputLength; ++i)
+                {
+                    // Playback speed parameter with modulation
+                    this.m_groove.Gain = this.m_gainMod.Tick(v => AudioUtils.DBToAmp(v));
+                    this.m_groove.SetPlayBackSpeedFromCent(this.m_tuningMod.Tick());
 
-                // Output mixing
-                input[i] += this.m_groove.Tick();
+                    // Output mixing
+                    input[i] += this.m_groove.Tick();
+                }
             }
 
             // Update cache
