@@ -90,6 +90,15 @@ namespace Alto.Tests
             Assert.True(Brightness(output) < Brightness(input) / 2);
         }
 
+        /// <summary>Noise limited to 200 Hz - 4 kHz comes out at the level of that band, not 52 dB under it.</summary>
+        [Fact]
+        public void BandLimitedNoiseKeepsTheLevelOfItsBand()
+        {
+            global::VelteNex.DSP.BandLimitedNoise noise = new global::VelteNex.DSP.BandLimitedNoise(200f, 4000f, Rate);
+            float[] output = Enumerable.Range(0, Rate).Select(i => noise.Tick()).ToArray();
+            Assert.True(Rms(output) > 0.1, "RMS " + Rms(output));
+        }
+
         [Fact]
         public void ACompressorLowersALoudVoice()
         {

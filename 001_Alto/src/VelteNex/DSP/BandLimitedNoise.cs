@@ -28,12 +28,12 @@ namespace VelteNex.DSP
         private float m_scaler;
 
         /// <summary>
-        /// Cutoff frequency for low-pass filter.
+        /// Cutoff frequency for high-pass filter.
         /// </summary>
         private float m_lowFrequency = 400.0f;
 
         /// <summary>
-        /// Cutoff frequency for high-pass filter.
+        /// Cutoff frequency for low-pass filter.
         /// </summary>
         private float m_highFrequency = 500.0f;
 
@@ -81,11 +81,11 @@ namespace VelteNex.DSP
             // Cutoffs are clamped to Nyquist and then normalised to the range 0 to 0.5. For
             // example, 400 Hz at 44100 Hz gives about 0.00907.
             m_lowpass = new Biquad(Biquad.Type.Lowpass,
-            System.Math.Min(m_lowFrequency, 0.5f * m_sampleRate) / m_sampleRate,
+            System.Math.Min(m_highFrequency, 0.5f * m_sampleRate) / m_sampleRate,
                 1, 1);
 
             m_highpass = new Biquad(Biquad.Type.Highpass,
-            System.Math.Min(m_highFrequency, 0.5f * m_sampleRate) / m_sampleRate,
+            System.Math.Min(m_lowFrequency, 0.5f * m_sampleRate) / m_sampleRate,
                 1, 1);
 
             UpdateScaler();
@@ -141,10 +141,10 @@ namespace VelteNex.DSP
             set
             {
                 m_lowFrequency = value;
-                if (null != m_lowpass)
+                if (null != m_highpass)
                 {
                     // Unlike Init, this path neither clamps to Nyquist nor swaps low and high.
-                    m_lowpass.Fc =
+                    m_highpass.Fc =
                         m_lowFrequency / m_sampleRate;
                         UpdateScaler();
                 }
@@ -160,9 +160,9 @@ namespace VelteNex.DSP
             set
             {
                 m_highFrequency = value;
-                if (null != m_highpass)
+                if (null != m_lowpass)
                 {
-                    m_highpass.Fc =
+                    m_lowpass.Fc =
                         m_highFrequency / m_sampleRate;
                         UpdateScaler();
                 }
