@@ -733,10 +733,10 @@ public class Noisiness : IDisposable
   public unsafe double NoiseFloor
   {
     get {
-      return Module1.NoisinessGetSensitivity(m_impl);
+      return (*(cylerelFeatureExtraction.Noisiness.Impl**)m_impl)->frame.noiseFloor;
   }
     set {
-      Module1.NoisinessSetSensitivity(m_impl, value);
+      (*(cylerelFeatureExtraction.Noisiness.Impl**)m_impl)->frame.noiseFloor = value;
   }
   }
   public unsafe uint CepstrumLength
