@@ -166,17 +166,14 @@ namespace VelteNex.Data
             // Gain and tuning advance once per sample, so each modulation curve must hold one
             // value per input sample (as many as m_inputLength). Without a sample the input
             // passes through unchanged.
-            if (this.m_audioFile != null)
+            for (uint i = 0; this.m_audioFile != null && i < this.m_inputLength; ++i)
             {
-                for (uint i = 0; i < this.m_inputLength; ++i)
-                {
-                    // Playback speed parameter with modulation
-                    this.m_groove.Gain = this.m_gainMod.Tick(v => AudioUtils.DBToAmp(v));
-                    this.m_groove.SetPlayBackSpeedFromCent(this.m_tuningMod.Tick());
+                // Playback speed parameter with modulation
+                this.m_groove.Gain = this.m_gainMod.Tick(v => AudioUtils.DBToAmp(v));
+                this.m_groove.SetPlayBackSpeedFromCent(this.m_tuningMod.Tick());
 
-                    // Output mixing
-                    input[i] += this.m_groove.Tick();
-                }
+                // Output mixing
+                input[i] += this.m_groove.Tick();
             }
 
             // Update cache
