@@ -534,5 +534,37 @@ namespace Alto.Tests
             }
             throw new MissingFieldException(target.GetType().Name, name);
         }
+        /// <summary>A project that lists a reference file twice, as a spreadsheet project can.</summary>
+        [Fact]
+        public void AnalysesOfAProjectListingAFileTwiceEndAsFailed()
+        {
+            DialogueProject.Open(m_root);
+            Globals.Project.ReferencePaths.Add(Globals.Project.ReferencePaths[0]);
+            Globals.Project.AnalysisReport.Initialize();
+            Assert.True(EndsAsFailed(new AnalysisWorker(new AnalysisParameters { Report = Globals.Project.AnalysisReport, ParallelOptions = new ParallelOptions() })));
+
+            Globals.Project.SingleLanguageAnalysisSettings.Languages.Add("French");
+            Globals.Project.SingleLanguageAnalysisReport.Initialize();
+            Assert.True(EndsAsFailed(new SingleLanguageAnalysisWorker(new SingleLanguageAnalysisParameters { Report = Globals.Project.SingleLanguageAnalysisReport, ParallelOptions = new ParallelOptions() })));
+        }
+
+        /// <summary>Runs the worker in a progress window, as the program does, and tells whether it ended as failed.</summary>
+        private static bool EndsAsFailed(Worker worker)
+        {
+            Globals.FromCommandLine = false;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            using (ProgressForm progress = new ProgressForm())
+            {
+                progress.Reports.Add("File");
+                progress.WorkerObject = worker;
+                progress.Show();
+                for (int i = 0; i < 6000 && progress.Visible; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                return progress.Failed;
+            }
+        }
     }
 }

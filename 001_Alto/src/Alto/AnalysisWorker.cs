@@ -60,7 +60,7 @@ namespace Alto
             }
             catch (Exception)
             {
-                // don't need to do anything
+                throw;
             }
             finally
             {

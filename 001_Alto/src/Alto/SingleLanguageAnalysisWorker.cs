@@ -47,6 +47,7 @@ namespace Alto
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
