@@ -548,6 +548,22 @@ namespace Alto.Tests
             Assert.True(EndsAsFailed(new SingleLanguageAnalysisWorker(new SingleLanguageAnalysisParameters { Report = Globals.Project.SingleLanguageAnalysisReport, ParallelOptions = new ParallelOptions() })));
         }
 
+        /// <summary>A file added on disk since the analysis has no report to correct from.</summary>
+        [Fact]
+        public void CorrectionOfAFileAddedSinceTheAnalysisEndsAsFailed()
+        {
+            DialogueProject.Open(m_root);
+            DialogueProject.Analyze();
+            TestFiles.WriteSine(Path.Combine(m_root, "English", "line04.wav"), DialogueProject.Normal, 1000);
+            TestFiles.WriteSine(Path.Combine(m_root, "French", "line04.wav"), DialogueProject.Quiet, 1000);
+            Globals.Project.ReferencePaths = Globals.Project.SourceProject.GetReferencePaths();
+            CorrectionSettings c = Globals.Project.CorrectionSettings;
+            c.Languages.Add("French");
+            c.CorrectLoudness = true;
+
+            Assert.True(EndsAsFailed(new CorrectionWorker(new CorrectionParameters { CorrectionSettings = c, AnalysisSettings = Globals.Project.ComparativeAnalysisSettings, Report = Globals.Project.AnalysisReport })));
+        }
+
         /// <summary>Runs the worker in a progress window, as the program does, and tells whether it ended as failed.</summary>
         private static bool EndsAsFailed(Worker worker)
         {

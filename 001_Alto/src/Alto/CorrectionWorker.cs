@@ -51,7 +51,7 @@ namespace Alto
 			}
 			catch (Exception)
 			{
-
+				throw;
 			}
 			finally
 			{
