@@ -564,6 +564,18 @@ namespace Alto.Tests
             Assert.True(EndsAsFailed(new CorrectionWorker(new CorrectionParameters { CorrectionSettings = c, AnalysisSettings = Globals.Project.ComparativeAnalysisSettings, Report = Globals.Project.AnalysisReport })));
         }
 
+        [Fact]
+        public void QuickCheckOfAnUnreadableFileEndsAsFailed()
+        {
+            DialogueProject.Open(m_root);
+            File.WriteAllText(Path.Combine(m_root, "French", "line04.wav"), "not audio");
+            string settingsPath = Path.Combine(m_root, "check.qcs"), error;
+            QuickCheckFileInfo reference = new QuickCheckFileInfo { FileType = "WAVE", SampleRate = 44100, BitDepth = BitDepthType.Signed16, Channels = 1 };
+            Assert.True(new QuickCheckSettings().Write(settingsPath, ref reference, out error));
+
+            Assert.True(EndsAsFailed(new QuickCheckWorker(QuickCheckForm.CreateContext(Path.Combine(m_root, "French"), settingsPath, Path.Combine(m_root, "check.xlsx")))));
+        }
+
         /// <summary>Runs the worker in a progress window, as the program does, and tells whether it ended as failed.</summary>
         private static bool EndsAsFailed(Worker worker)
         {

@@ -268,6 +268,11 @@ namespace Alto
                 progress.DisplayTime = true;
                 progress.WorkerObject = new QuickCheckWorker(context);
                 progress.ShowDialog(this);
+                if (progress.Failed)
+                {
+                    AltoMessageBox.Show("The check failed.", AltoMessageBox.AltoMessageBoxButtons.OK, AltoMessageBox.AltoMessageBoxIcon.Cross);
+                    return;
+                }
             }
             DialogResult = DialogResult.OK;
         }

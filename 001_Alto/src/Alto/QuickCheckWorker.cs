@@ -266,6 +266,7 @@ namespace Alto
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
