@@ -383,8 +383,8 @@ namespace Alto.Publishing
 
         /// <summary>
         /// Builds the three sheets and removes every other sheet from the workbook. Any exception
-        /// is swallowed, and the sheets are released and publishing is finished even after an abort
-        /// or a failure.
+        /// is passed on to the caller, and the sheets are released and publishing is finished even
+        /// after an abort or a failure.
         /// </summary>
         public void Create(Workbook wb, AnalysisReport report, ProgressForm form, List<string> includeReports)
         {
@@ -464,6 +464,7 @@ namespace Alto.Publishing
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
