@@ -218,6 +218,44 @@ namespace Alto.Tests
             }
         }
 
+        /// <summary>
+        /// The line's interval box takes each keystroke as it is typed: clearing it with Backspace
+        /// and typing 250 sets the interval to 250.
+        /// </summary>
+        [Fact]
+        public void ClearingTheIntervalAndTypingANewOneSetsIt()
+        {
+            const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+            string folder = TestFiles.NewFolder();
+            try
+            {
+                MakeProject(folder, 1);
+                Globals.Project.InteractiveDialogue.DialogueLineDictionary[LINE].Interval = 100;
+                using (var form = new InteractiveDialogueForm())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    object steps = typeof(BlockPlayControl).GetField("m_blockSetting", hidden).GetValue(form.Controls[0]);
+                    var interval = (AltoNumericUpDown)steps.GetType().GetField("m_nudMsec", hidden).GetValue(steps);
+                    var box = (TextBox)typeof(AltoNumericUpDown).GetField("m_textBox", hidden).GetValue(interval);
+                    MethodInfo wndProc = box.GetType().GetMethod("WndProc", hidden);
+                    box.Focus();
+                    box.Select(box.TextLength, 0);
+                    foreach (char key in "\b\b\b250")
+                    {
+                        wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x0102, (IntPtr)key, IntPtr.Zero) });   // WM_CHAR
+                    }
+                    Assert.Equal(250f, Globals.Project.InteractiveDialogue.DialogueLineDictionary[LINE].Interval);
+                    form.Close();
+                }
+            }
+            finally
+            {
+                Globals.Project = null;
+                Directory.Delete(folder, true);
+            }
+        }
+
         [Fact]
         public void TheDialogueIsSavedAndReloadedWithTheProject()
         {

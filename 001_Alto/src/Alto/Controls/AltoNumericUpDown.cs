@@ -328,7 +328,9 @@ namespace Alto.Controls
                 }
                 // Writing the text raises the text box's TextChanged. With
                 // CallValueChangedEventDuringInput on, that parses the text and sets Value again.
-                m_textBox.Text = m_value.ToString(System.Globalization.CultureInfo.CurrentCulture);
+                // While typed text is being parsed, the text is left as typed.
+                if (!m_textBox.Inputting)
+                    m_textBox.Text = m_value.ToString(System.Globalization.CultureInfo.CurrentCulture);
                 // Raised on every assignment, even when the value is unchanged or clamped, and
                 // once per timer tick while a button is held.
                 if (this.ValueChanged != null) this.ValueChanged(m_value);
@@ -659,6 +661,18 @@ namespace Alto.Controls
             }
 
             private bool m_bCallValueChangedEventDuringInput = false;
+            private bool m_bInputting = false;
+            /// <summary>
+            /// True while a text change is parsed during input, so the value is taken without
+            /// writing the text back.
+            /// </summary>
+            public bool Inputting
+            {
+                get
+                {
+                    return this.m_bInputting;
+                }
+            }
             public bool CallValueChangedEventDuringInput
             {
                 set
@@ -731,10 +745,14 @@ namespace Alto.Controls
             {
                 base.OnTextChanged(e);
                 // With CallValueChangedEventDuringInput on, every text change is parsed and
-                // committed at once, not only on focus loss or a control key.
+                // committed at once, not only on focus loss or a control key. The text stays as
+                // typed, so partial input such as "-", "1." or an empty box can be completed; it is
+                // written back on focus loss or a control key.
                 if (this.m_bCallValueChangedEventDuringInput && this.m_checkValueEvent != null)
                 {
+                    this.m_bInputting = true;
                     this.m_checkValueEvent(this.Text);
+                    this.m_bInputting = false;
                 }
             }
 
@@ -911,13 +929,14 @@ namespace Alto.Controls
                     this.m_textBox.Text = m_value.ToString(System.Globalization.CultureInfo.CurrentCulture);
                 }
                 // Going through Value means the parsed number is also rounded, written back as
-                // text and reported through ValueChanged.
+                // text (except during input) and reported through ValueChanged.
                 this.Value = this.m_value;
             }
             else
             {
                 // Unparsable text such as "-", "" or "1.2.3" falls back to the saved value.
-                // Setting it rewrites the text box and raises ValueChanged again.
+                // Setting it rewrites the text box, except during input, and raises ValueChanged
+                // again.
                 this.Value = currentValue;
             }
         }
