@@ -198,6 +198,33 @@ namespace Alto.Tests
         }
 
         /// <summary>
+        /// The Japanese keyboard's half/full-width key (key code 244, which has no Keys name)
+        /// pressed in the script column box or the voice box leaves the choice as it was.
+        /// </summary>
+        [Fact]
+        public void TheHalfFullWidthKeyLeavesTheColumnAndVoiceAsTheyWere()
+        {
+            const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+            var sheets = new Dictionary<string, object[,]> { { "Lines", SheetValues(new[] { "Character", "Line" }, new[] { "Alice", "Hello there." }) } };
+            using (var dialog = new SpeechSynthesizerCharacterDialogueExcelSettingsForm(sheets))
+            using (var window = new SpeechSynthesizerForm())
+            {
+                dialog.Show();
+                window.Show();
+                var script = (AltoComboBox2)dialog.Controls.Find("m_cmbDialogueColumn", false)[0];
+                var voices = (AltoComboBox)typeof(SpeechSynthesizerForm).GetField("m_cmbVoices", hidden).GetValue(window);
+                Action<Control, Keys> press = (box, key) => typeof(Control).GetMethod("OnPreviewKeyDown", hidden).Invoke(box, new object[] { new PreviewKeyDownEventArgs(key) });
+                script.SelectedIndex = script.Items.IndexOf("A");
+                voices.SelectedIndex = 0;
+
+                press(script, (Keys)244);
+                press(voices, (Keys)244);
+                Assert.Equal("A", script.SelectedText);
+                Assert.Equal(0, voices.SelectedIndex);
+            }
+        }
+
+        /// <summary>
         /// An unnumbered Final Draft script, read through the synthesizer window's script reader,
         /// still gives its dialogue lines.
         /// </summary>

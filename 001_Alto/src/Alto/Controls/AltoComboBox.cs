@@ -650,8 +650,9 @@ namespace Alto.Controls
                     {
                         // Only letter keys can match, because their Keys names are single
                         // upper-case letters like the dictionary keys. A digit key is named "D1"
-                        // or "NumPad1" and never equals a one-character key.
-                        if (m_jumpItemListDictionary.ContainsKey(Enum.GetName(typeof(Keys), e.KeyCode).ToUpper()))
+                        // or "NumPad1" and never equals a one-character key. A key code with no
+                        // name, such as a Japanese keyboard's half/full-width key, matches nothing.
+                        if (m_jumpItemListDictionary.ContainsKey((Enum.GetName(typeof(Keys), e.KeyCode) ?? string.Empty).ToUpper()))
                         {
                             JumpItems(Enum.GetName(typeof(Keys), e.KeyCode).ToUpper());
                         }

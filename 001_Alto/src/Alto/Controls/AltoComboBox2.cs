@@ -652,8 +652,9 @@ namespace Alto.Controls
                     break;
                 default:
                     // Keys.B gives "B". Keys whose names are longer, such as "Space" or "D1",
-                    // never match a one-character entry, so they are ignored.
-                    if(m_jumpItemListDictionary.ContainsKey(Enum.GetName(typeof(Keys),e.KeyCode).ToUpper()))
+                    // never match a one-character entry, so they are ignored, and so are key codes
+                    // with no name, such as a Japanese keyboard's half/full-width key.
+                    if(m_jumpItemListDictionary.ContainsKey((Enum.GetName(typeof(Keys),e.KeyCode) ?? string.Empty).ToUpper()))
                         JumpItems(Enum.GetName(typeof(Keys), e.KeyCode).ToUpper());
                     break;
             }
