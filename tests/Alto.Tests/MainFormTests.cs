@@ -123,5 +123,51 @@ namespace Alto.Tests
                 Globals.FromCommandLine = fromCommandLine;
             }
         }
+
+        /// <summary>
+        /// Files straight under one top-level folder give a root with several children and nothing
+        /// to fold: each file is listed once and the add ends. The tree is built on a thread of its
+        /// own so that a worker that never ends fails the test instead of stopping the run.
+        /// </summary>
+        [Fact]
+        public void TheFileTreeListsTheFilesOfATopLevelFolderOnce()
+        {
+            string folder = Path.Combine(Path.GetPathRoot(Path.GetTempPath()), "voices");
+            string[] files = { Path.Combine(folder, "one.wav"), Path.Combine(folder, "two.wav") };
+            var listed = new List<string>();
+            var thread = new System.Threading.Thread(() =>
+            {
+                using (var form = new Form())
+                using (var progress = new ProgressForm())
+                {
+                    var tree = new TreeView();
+                    form.Controls.Add(tree);
+                    form.Show();
+                    new AddFilesWorker(new AddFileParameters { FilesTreeView = tree, FilePaths = files }).Process(progress);
+                    var nodes = new Stack<TreeNode>(tree.Nodes.Cast<TreeNode>());
+                    while (nodes.Count != 0)
+                    {
+                        TreeNode node = nodes.Pop();
+                        if (node.ImageIndex == 2) listed.Add((string)node.Tag);
+                        foreach (TreeNode child in node.Nodes) nodes.Push(child);
+                    }
+                }
+            });
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            bool fromCommandLine = Globals.FromCommandLine;
+            Globals.FromCommandLine = true;
+            try
+            {
+                thread.Start();
+                bool ended = thread.Join(30000);
+                if (!ended) thread.Abort();
+                Assert.True(ended);
+                Assert.Equal(files, listed.OrderBy(f => f));
+            }
+            finally
+            {
+                Globals.FromCommandLine = fromCommandLine;
+            }
+        }
     }
 }

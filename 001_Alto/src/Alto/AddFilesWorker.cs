@@ -151,7 +151,8 @@ namespace Alto
                 // Collapses the chain of single-child folders under the first root into that root.
                 // Its text becomes the joined path, for example "a/b/c". The deepest folder's
                 // children are then cloned under the root, and the root's original first child is
-                // removed.
+                // removed. A root with several children, or with a file as its only child, has no
+                // chain and is left as it is.
                 m_parameters.FilesTreeView.Invoke(new MethodInvoker(() =>
                 {
                     TreeNode root = m_parameters.FilesTreeView.Nodes[0];
@@ -164,6 +165,9 @@ namespace Alto
                         current = current.Nodes[0];
                         parentString = parentString + "/" + current.Text;
                     }
+                    // Nothing was folded, so the root keeps its children as they are.
+                    if (current == root)
+                        return;
                     foreach (TreeNode child in current.Nodes)
                     {
                         TreeNode tmpChild = (TreeNode) child.Clone();
