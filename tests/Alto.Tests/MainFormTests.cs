@@ -169,5 +169,37 @@ namespace Alto.Tests
                 Globals.FromCommandLine = fromCommandLine;
             }
         }
+
+        /// <summary>
+        /// Run behind its progress window as the main window does, an error while building the tree
+        /// (a file named without a folder) ends the add as failed, while a list whose every name
+        /// starts with a dot just adds nothing.
+        /// </summary>
+        [Fact]
+        public void AnErrorInTheFileTreeEndsTheAddAsFailed()
+        {
+            Func<string, bool> failed = path =>
+            {
+                using (var form = new Form())
+                using (var progress = new ProgressForm())
+                {
+                    var tree = new TreeView();
+                    form.Controls.Add(tree);
+                    form.Show();
+                    progress.Reports.Add("File");
+                    progress.WorkerObject = new AddFilesWorker(new AddFileParameters { FilesTreeView = tree, FilePaths = new[] { path } });
+                    progress.Show();
+                    for (int i = 0; i < 6000 && progress.Visible; i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(10);
+                    }
+                    return progress.Failed;
+                }
+            };
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Assert.True(failed("one.wav"));
+            Assert.False(failed(Path.Combine(Path.GetTempPath(), "voices", ".one.wav")));
+        }
     }
 }

@@ -155,6 +155,9 @@ namespace Alto
                 // chain and is left as it is.
                 m_parameters.FilesTreeView.Invoke(new MethodInvoker(() =>
                 {
+                    // Every path may have been skipped for a leading dot, leaving nothing to collapse.
+                    if (m_parameters.FilesTreeView.Nodes.Count == 0)
+                        return;
                     TreeNode root = m_parameters.FilesTreeView.Nodes[0];
                     TreeNode current = root;
                     string parentString = root.Text;
@@ -188,12 +191,12 @@ namespace Alto
             }
             catch (Exception)
             {
-                // don't need to do anything
+                throw;
             }
             finally
             {
                 // The callback runs in finally, so it also fires on early abort or when an error
-                // is swallowed. It reports whatever counts were reached.
+                // is passed on to the progress form. It reports whatever counts were reached.
                 if (m_parameters.AddFilesComplete != null)
                 {
                     m_parameters.AddFilesComplete(m_parameters.NumFiles, m_parameters.NumFolders);
