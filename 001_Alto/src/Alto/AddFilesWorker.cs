@@ -111,12 +111,14 @@ namespace Alto
                         {
                             currentPath += segment + Path.DirectorySeparatorChar;
                             parentNode = results[0];
-                            // The parents of an existing folder are expanded directly, not through
-                            // Invoke.
-                            for (TreeNode p = parentNode.Parent; p != null; p = p.Parent)
+                            // The parents of an existing folder are expanded through Invoke as well.
+                            m_parameters.FilesTreeView.Invoke(new MethodInvoker(() =>
                             {
-                                p.Expand();
-                            }
+                                for (TreeNode p = parentNode.Parent; p != null; p = p.Parent)
+                                {
+                                    p.Expand();
+                                }
+                            }));
                         }
                         if (progressForm.Aborted)
                         {
