@@ -419,19 +419,7 @@ namespace Alto.Tests
             DialogueProject.Open(m_root);
             Directory.Delete(Path.Combine(m_root, "French"), true);
             CheckAlternatesParameters p = new CheckAlternatesParameters { SelectedLanguages = new System.Collections.Generic.List<string> { "French" } };
-            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            using (ProgressForm progress = new ProgressForm())
-            {
-                progress.Reports.Add("File");
-                progress.WorkerObject = new CheckAlternatesWorker(p);
-                progress.Show();
-                for (int i = 0; i < 6000 && progress.Visible; i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(10);
-                }
-                Assert.True(progress.Failed);
-            }
+            Assert.True(TestFiles.EndsAsFailed(new CheckAlternatesWorker(p)));
         }
 
         /// <summary>
@@ -445,19 +433,7 @@ namespace Alto.Tests
             string surround = Path.Combine(m_root, "French", "line04.wav");
             AudioUtils.PutAudioData(surround, TestFiles.Sine(48000, 8, BitDepthType.Signed16, DialogueProject.Normal, 1000), null, out bool cancelled, out Type error);
             LoudnessEqualizerParameters p = new LoudnessEqualizerParameters { Files = new System.Collections.Generic.List<string> { surround } };
-            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            using (ProgressForm progress = new ProgressForm())
-            {
-                progress.Reports.Add("File");
-                progress.WorkerObject = new LoudnessEqualizerWorker(p);
-                progress.Show();
-                for (int i = 0; i < 6000 && progress.Visible; i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(10);
-                }
-                Assert.True(progress.Failed);
-            }
+            Assert.True(TestFiles.EndsAsFailed(new LoudnessEqualizerWorker(p)));
         }
 
         [Fact]
@@ -541,11 +517,11 @@ namespace Alto.Tests
             DialogueProject.Open(m_root);
             Globals.Project.ReferencePaths.Add(Globals.Project.ReferencePaths[0]);
             Globals.Project.AnalysisReport.Initialize();
-            Assert.True(EndsAsFailed(new AnalysisWorker(new AnalysisParameters { Report = Globals.Project.AnalysisReport, ParallelOptions = new ParallelOptions() })));
+            Assert.True(TestFiles.EndsAsFailed(new AnalysisWorker(new AnalysisParameters { Report = Globals.Project.AnalysisReport, ParallelOptions = new ParallelOptions() })));
 
             Globals.Project.SingleLanguageAnalysisSettings.Languages.Add("French");
             Globals.Project.SingleLanguageAnalysisReport.Initialize();
-            Assert.True(EndsAsFailed(new SingleLanguageAnalysisWorker(new SingleLanguageAnalysisParameters { Report = Globals.Project.SingleLanguageAnalysisReport, ParallelOptions = new ParallelOptions() })));
+            Assert.True(TestFiles.EndsAsFailed(new SingleLanguageAnalysisWorker(new SingleLanguageAnalysisParameters { Report = Globals.Project.SingleLanguageAnalysisReport, ParallelOptions = new ParallelOptions() })));
         }
 
         /// <summary>A file added on disk since the analysis has no report to correct from.</summary>
@@ -561,7 +537,7 @@ namespace Alto.Tests
             c.Languages.Add("French");
             c.CorrectLoudness = true;
 
-            Assert.True(EndsAsFailed(new CorrectionWorker(new CorrectionParameters { CorrectionSettings = c, AnalysisSettings = Globals.Project.ComparativeAnalysisSettings, Report = Globals.Project.AnalysisReport })));
+            Assert.True(TestFiles.EndsAsFailed(new CorrectionWorker(new CorrectionParameters { CorrectionSettings = c, AnalysisSettings = Globals.Project.ComparativeAnalysisSettings, Report = Globals.Project.AnalysisReport })));
         }
 
         [Fact]
@@ -573,26 +549,7 @@ namespace Alto.Tests
             QuickCheckFileInfo reference = new QuickCheckFileInfo { FileType = "WAVE", SampleRate = 44100, BitDepth = BitDepthType.Signed16, Channels = 1 };
             Assert.True(new QuickCheckSettings().Write(settingsPath, ref reference, out error));
 
-            Assert.True(EndsAsFailed(new QuickCheckWorker(QuickCheckForm.CreateContext(Path.Combine(m_root, "French"), settingsPath, Path.Combine(m_root, "check.xlsx")))));
-        }
-
-        /// <summary>Runs the worker in a progress window, as the program does, and tells whether it ended as failed.</summary>
-        private static bool EndsAsFailed(Worker worker)
-        {
-            Globals.FromCommandLine = false;
-            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            using (ProgressForm progress = new ProgressForm())
-            {
-                progress.Reports.Add("File");
-                progress.WorkerObject = worker;
-                progress.Show();
-                for (int i = 0; i < 6000 && progress.Visible; i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(10);
-                }
-                return progress.Failed;
-            }
+            Assert.True(TestFiles.EndsAsFailed(new QuickCheckWorker(QuickCheckForm.CreateContext(Path.Combine(m_root, "French"), settingsPath, Path.Combine(m_root, "check.xlsx")))));
         }
     }
 }

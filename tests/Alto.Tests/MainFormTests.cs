@@ -181,23 +181,13 @@ namespace Alto.Tests
             Func<string, bool> failed = path =>
             {
                 using (var form = new Form())
-                using (var progress = new ProgressForm())
                 {
                     var tree = new TreeView();
                     form.Controls.Add(tree);
                     form.Show();
-                    progress.Reports.Add("File");
-                    progress.WorkerObject = new AddFilesWorker(new AddFileParameters { FilesTreeView = tree, FilePaths = new[] { path } });
-                    progress.Show();
-                    for (int i = 0; i < 6000 && progress.Visible; i++)
-                    {
-                        Application.DoEvents();
-                        System.Threading.Thread.Sleep(10);
-                    }
-                    return progress.Failed;
+                    return TestFiles.EndsAsFailed(new AddFilesWorker(new AddFileParameters { FilesTreeView = tree, FilePaths = new[] { path } }));
                 }
             };
-            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Assert.True(failed("one.wav"));
             Assert.False(failed(Path.Combine(Path.GetTempPath(), "voices", ".one.wav")));
         }

@@ -84,18 +84,7 @@ namespace Alto.Tests
         /// </summary>
         private static void Run(Worker worker)
         {
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            using (var progress = new ProgressForm())
-            {
-                progress.Reports.Add("Task");
-                progress.WorkerObject = worker;
-                progress.Show();
-                for (int i = 0; i < 6000 && progress.Visible; i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
-            }
+            TestFiles.EndsAsFailed(worker);
         }
 
         [Fact]

@@ -235,20 +235,7 @@ namespace Alto.Tests
                         RenameFunctionTreeRoot = rules.GetRenamingFunctionTree(),
                         RenamedFileDictionary = files.ToDictionary(f => f, f => string.Empty)
                     };
-                    Globals.FromCommandLine = false;
-                    System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                    using (var progress = new ProgressForm())
-                    {
-                        progress.Reports.Add("File name");
-                        progress.WorkerObject = new BatchRenameWorker(parameter);
-                        progress.Show();
-                        for (int i = 0; i < 6000 && progress.Visible; i++)
-                        {
-                            Application.DoEvents();
-                            System.Threading.Thread.Sleep(10);
-                        }
-                        Assert.True(progress.Failed);
-                    }
+                    Assert.True(TestFiles.EndsAsFailed(new BatchRenameWorker(parameter)));
                 }
                 Assert.Equal(new[] { hat, kick, snare, taken }.OrderBy(f => f), Directory.GetFiles(folder).OrderBy(f => f));
             }

@@ -295,7 +295,6 @@ namespace Alto.Tests
         public void ALineThatCannotBeWrittenEndsTheRunAsFailed()
         {
             string folder = TestFiles.NewFolder();
-            bool fromCommandLine = Globals.FromCommandLine;
             try
             {
                 Assert.True(SpeechUtils.Initialize());
@@ -305,24 +304,10 @@ namespace Alto.Tests
                     new SpeechSynthesizerUtils.OutputData { Dialogue = "Yes.", CharacterName = "Bob", NoIndexFileName = "Yes." }
                 };
                 Directory.CreateDirectory(Path.Combine(folder, "Bob_Yes..wav"));
-                Globals.FromCommandLine = false;
-                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                using (var progress = new ProgressForm())
-                {
-                    progress.Reports.Add("Dialogue");
-                    progress.WorkerObject = new GenerateSpeechFilesWorker(Parameters(lines, folder));
-                    progress.Show();
-                    for (int i = 0; i < 6000 && progress.Visible; i++)
-                    {
-                        Application.DoEvents();
-                        System.Threading.Thread.Sleep(10);
-                    }
-                    Assert.True(progress.Failed);
-                }
+                Assert.True(TestFiles.EndsAsFailed(new GenerateSpeechFilesWorker(Parameters(lines, folder))));
             }
             finally
             {
-                Globals.FromCommandLine = fromCommandLine;
                 Directory.Delete(folder, true);
             }
         }

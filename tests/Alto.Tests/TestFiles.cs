@@ -43,5 +43,36 @@ namespace Alto.Tests
             AudioUtils.PutAudioData(path, Sine(sampleRate, 1, BitDepthType.Signed16, level, frequency, seconds), null, out cancelled, out error);
             return path;
         }
+
+        /// <summary>
+        /// Runs the worker behind its progress window, as the program does, and tells whether it
+        /// ended as failed. The window is shown without a modal loop of its own, so this thread
+        /// pumps its messages until it closes.
+        /// </summary>
+        public static bool EndsAsFailed(Worker worker)
+        {
+            bool fromCommandLine = Globals.FromCommandLine;
+            Globals.FromCommandLine = false;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
+            try
+            {
+                using (ProgressForm progress = new ProgressForm())
+                {
+                    progress.Reports.Add("File");
+                    progress.WorkerObject = worker;
+                    progress.Show();
+                    for (int i = 0; i < 6000 && progress.Visible; i++)
+                    {
+                        System.Windows.Forms.Application.DoEvents();
+                        System.Threading.Thread.Sleep(10);
+                    }
+                    return progress.Failed;
+                }
+            }
+            finally
+            {
+                Globals.FromCommandLine = fromCommandLine;
+            }
+        }
     }
 }

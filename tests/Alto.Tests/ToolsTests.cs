@@ -230,20 +230,7 @@ namespace Alto.Tests
                 {
                     Settings = new FaceFXSettings { AudioFiles = Globals.Project.GetLanguageFiles("English").ToArray(), SourceActorFile = actor, AnimUseFileName = true },
                 };
-                Globals.FromCommandLine = false;
-                System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
-                using (ProgressForm progress = new ProgressForm())
-                {
-                    progress.Reports.Add("File");
-                    progress.WorkerObject = new LipSyncWorker(parameters);
-                    progress.Show();
-                    for (int i = 0; i < 6000 && progress.Visible; i++)
-                    {
-                        System.Windows.Forms.Application.DoEvents();
-                        System.Threading.Thread.Sleep(10);
-                    }
-                    Assert.True(progress.Failed);
-                }
+                Assert.True(TestFiles.EndsAsFailed(new LipSyncWorker(parameters)));
             }, m_folder);
         }
 
