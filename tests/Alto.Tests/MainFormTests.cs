@@ -88,52 +88,28 @@ namespace Alto.Tests
         }
 
         /// <summary>
-        /// The tree worker lists files from two folders under one root: the single-folder chain is
-        /// folded into the root, and each file appears once.
+        /// The tree worker lists each file once: from two folders under one root, where the
+        /// single-folder chain is folded into the root, and straight under one top-level folder,
+        /// where there is nothing to fold.
         /// </summary>
         [Fact]
         public void TheFileTreeListsEachFileOnce()
         {
-            string[] files = { Path.Combine(Path.GetTempPath(), "voices", "a", "one.wav"), Path.Combine(Path.GetTempPath(), "voices", "b", "two.wav") };
-            bool fromCommandLine = Globals.FromCommandLine;
-            Globals.FromCommandLine = true;
-            try
-            {
-                using (var form = new Form())
-                using (var progress = new ProgressForm())
-                {
-                    var tree = new TreeView();
-                    form.Controls.Add(tree);
-                    form.Show();
-                    new AddFilesWorker(new AddFileParameters { FilesTreeView = tree, FilePaths = files }).Process(progress);
-
-                    var listed = new List<string>();
-                    var nodes = new Stack<TreeNode>(tree.Nodes.Cast<TreeNode>());
-                    while (nodes.Count != 0)
-                    {
-                        TreeNode node = nodes.Pop();
-                        if (node.ImageIndex == 2) listed.Add((string)node.Tag);
-                        foreach (TreeNode child in node.Nodes) nodes.Push(child);
-                    }
-                    Assert.Equal(files, listed.OrderBy(f => f));
-                }
-            }
-            finally
-            {
-                Globals.FromCommandLine = fromCommandLine;
-            }
+            string folder = Path.Combine(Path.GetTempPath(), "voices");
+            string[] files = { Path.Combine(folder, "a", "one.wav"), Path.Combine(folder, "b", "two.wav") };
+            Assert.Equal(files, ListedFiles(files));
+            folder = Path.Combine(Path.GetPathRoot(Path.GetTempPath()), "voices");
+            files = new[] { Path.Combine(folder, "one.wav"), Path.Combine(folder, "two.wav") };
+            Assert.Equal(files, ListedFiles(files));
         }
 
         /// <summary>
-        /// Files straight under one top-level folder give a root with several children and nothing
-        /// to fold: each file is listed once and the add ends. The tree is built on a thread of its
-        /// own so that a worker that never ends fails the test instead of stopping the run.
+        /// Builds the file tree from the paths and gives the files it lists, in order. The tree is
+        /// built on a thread of its own so that a worker that never ends fails the test instead of
+        /// stopping the run.
         /// </summary>
-        [Fact]
-        public void TheFileTreeListsTheFilesOfATopLevelFolderOnce()
+        private static IEnumerable<string> ListedFiles(string[] files)
         {
-            string folder = Path.Combine(Path.GetPathRoot(Path.GetTempPath()), "voices");
-            string[] files = { Path.Combine(folder, "one.wav"), Path.Combine(folder, "two.wav") };
             var listed = new List<string>();
             var thread = new System.Threading.Thread(() =>
             {
@@ -162,7 +138,7 @@ namespace Alto.Tests
                 bool ended = thread.Join(30000);
                 if (!ended) thread.Abort();
                 Assert.True(ended);
-                Assert.Equal(files, listed.OrderBy(f => f));
+                return listed.OrderBy(f => f);
             }
             finally
             {
