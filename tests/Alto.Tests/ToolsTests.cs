@@ -216,6 +216,32 @@ namespace Alto.Tests
         }
 
         /// <summary>
+        /// With the file name as the animation name, a name with spaces names the animation whole;
+        /// so do a group name and an analysis actor path with spaces.
+        /// </summary>
+        [Fact]
+        public void LipSyncKeepsNamesWithSpacesWhole()
+        {
+            WithFaceFX(() =>
+            {
+                string actor = Path.Combine(m_folder, "actor.facefx"), audio = Path.Combine(m_folder, "hello big world.wav");
+                File.WriteAllText(actor, "new actor");
+                TestFiles.WriteSine(audio, 0.5f);
+                LipSyncParameters parameters = new LipSyncParameters
+                {
+                    Settings = new FaceFXSettings { AudioFiles = new[] { audio }, SourceActorFile = actor, AnimUseFileName = true, GroupName = "Main Dialogue", AnalysisActorFile = Path.Combine(m_folder, "analysis actor.facefx") },
+                };
+
+                new LipSyncWorker(parameters).Process(null);
+
+                XElement animation = XElement.Load(actor).Element("Animation");
+                Assert.Equal("hello big world", (string)animation.Attribute("Name"));
+                Assert.Equal("Main Dialogue", (string)animation.Attribute("Group"));
+                Assert.Equal(Path.Combine(m_folder, "analysis actor.facefx"), (string)animation.Attribute("AnalysisActor"));
+            });
+        }
+
+        /// <summary>
         /// FaceFX that cannot be started (its install folder holds no program) ends the job as
         /// failed behind the progress window, not as a lip sync that succeeded.
         /// </summary>

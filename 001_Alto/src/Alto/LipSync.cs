@@ -167,7 +167,7 @@ namespace Alto
 			command = "%analyze -audio " + StringUtils.AddQuotes(audioFile) + " -language " + settings.AnalysisLanguage;
 			if (settings.GroupName != "Default")
 			{
-				command += " -group " + settings.GroupName;
+				command += " -group " + StringUtils.AddQuotes(settings.GroupName);
 			}
 
 			string animName = "";
@@ -181,12 +181,12 @@ namespace Alto
 				// follow the file's position in the list.
 				animName = settings.AnimText + m_index.ToString();
 			}
-			command += " -anim " + animName;
+			command += " -anim " + StringUtils.AddQuotes(animName);
 			m_index++;
 			
 			if (settings.AnalysisActorFile != "Default")
 			{
-				command += " -analysisactor " + settings.AnalysisActorFile;
+				command += " -analysisactor " + StringUtils.AddQuotes(settings.AnalysisActorFile);
 			}
 
 			// A .txt file with the same base name as the audio is treated as the dialogue text.
